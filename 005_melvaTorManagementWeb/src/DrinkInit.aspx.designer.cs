@@ -1,0 +1,7 @@
+namespace melvaTorManagementWeb
+{
+    public partial class DrinkInit
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

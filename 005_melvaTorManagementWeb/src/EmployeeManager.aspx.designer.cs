@@ -1,0 +1,27 @@
+namespace melvaTorManagementWeb
+{
+    public partial class EmployeeManager
+    {
+        protected global::System.Web.UI.WebControls.ImageButton ibtnAdd;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl SearchBarStatus;
+        protected global::System.Web.UI.WebControls.ImageButton ibtnSearch;
+        protected global::System.Web.UI.WebControls.TextBox txtKeywords;
+        protected global::System.Web.UI.WebControls.DropDownList ddlPageSize;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl ListPanel;
+        protected global::System.Web.UI.WebControls.GridView gvList;
+        protected global::Wuqi.Webdiyer.AspNetPager xPager;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl EditPanel;
+        protected global::System.Web.UI.WebControls.Label lblOperateMode;
+        protected global::System.Web.UI.WebControls.TextBox txtName;
+        protected global::System.Web.UI.WebControls.TextBox txtWorkNo;
+        protected global::System.Web.UI.WebControls.TextBox txtPassword;
+        protected global::System.Web.UI.WebControls.TextBox txtPassword2;
+        protected global::System.Web.UI.WebControls.RadioButtonList rblGender;
+        protected global::System.Web.UI.WebControls.TextBox txtTitle;
+        protected global::System.Web.UI.WebControls.TextBox txtConfirmCode;
+        protected global::System.Web.UI.WebControls.DropDownList ddlDepartment;
+        protected global::System.Web.UI.WebControls.DropDownList ddlRole;
+        protected global::System.Web.UI.WebControls.Button lbtnSave;
+        protected global::System.Web.UI.WebControls.Button lbtnCancel;
+    }
+}

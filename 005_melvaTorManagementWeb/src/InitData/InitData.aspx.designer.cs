@@ -1,0 +1,7 @@
+namespace melvaTorManagementWeb.InitData
+{
+    public partial class InitData
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,27 @@
+using Migrant.Blocks.Base;
+
+namespace Migrant.Blocks._3_0
+{
+    /// <summary>
+    /// 重量确认上传
+    /// </summary>
+    public class Command重量确认上传 : CommandDetailReHint<Bits重量确认上传, Bits重量确认上传Item, TextTable, Text重量确认上传Item>
+    {
+        protected override TextTable Convert(Bits重量确认上传 parameters)
+        {
+            // Only the table number from the header is passed to the text header.
+            return new TextTable { 台号 = parameters.台号 };
+        }
+
+        protected override Bits重量确认上传Item[] GetItems(Bits重量确认上传 parameters)
+        {
+            return parameters.Items;
+        }
+
+        protected override Text重量确认上传Item Convert(Bits重量确认上传 header, Bits重量确认上传Item 明细, int index)
+        {
+            // Each detail row is copied field by field. index is not used.
+            return new Text重量确认上传Item { 菜品流水号 = 明细.菜品流水号, 菜品号 = 明细.菜品号, 数量 = 明细.数量, 辅助数量 = 明细.辅助数量 };
+        }
+    }
+}
