@@ -157,7 +157,7 @@ namespace melvaTorManagementWeb
             telveDor.Area area = new telveDor.Area();
             area.ConnectString = SiteConfig.ConnectString;
             int? recordCount = 0;
-            List<telveDor.Area> list = area.Query(this.txtKeywords.Text, this.SortExpression, this.SortDirection, this.PageSize, this.xPager.CurrentPageIndex, ref recordCount, base.UserState.DepartmentID);
+            List<telveDor.Area> list = area.Query(this.txtKeywords.Text, this.SortExpression, this.SortDirection, this.PageSize, this.xPager.CurrentPageIndex, ref recordCount, UserState.DepartmentID);
             this.xPager.RecordCount = recordCount.Value;
             this.gvList.DataSource = list;
             this.gvList.DataBind();
@@ -177,8 +177,8 @@ namespace melvaTorManagementWeb
                 {
                     ConnectString = SiteConfig.ConnectString
                 };
-                item.LoadByAdminForEffactCode(base.UserState.AdminID, new Guid(base.PageState.CurrentModuleItemId));
-                List<CmsManageFramework.Privilege> list = privilege.ListByModuleItem(new Guid(base.PageState.CurrentModuleItemId));
+                item.LoadByAdminForEffactCode(UserState.AdminID, new Guid(PageState.CurrentModuleItemId));
+                List<CmsManageFramework.Privilege> list = privilege.ListByModuleItem(new Guid(PageState.CurrentModuleItemId));
                 foreach (CmsManageFramework.Privilege privilege2 in list)
                 {
                     if ((privilege2.Code & item.EffectiveCode) == 2)
@@ -313,7 +313,7 @@ namespace melvaTorManagementWeb
         {
             if (!base.IsPostBack)
             {
-                base.PageState.SetPageState(base.Request.Url.ToString());
+                PageState.SetPageState(base.Request.Url.ToString());
                 this.ModuleItemRightControl();
                 base.GetLanguageId();
                 this.InitForm();
@@ -335,7 +335,7 @@ namespace melvaTorManagementWeb
                         return;
                     }
                     Guid? newAreaID = new Guid?(Guid.Empty);
-                    if (area.Add(ref newAreaID, this.txtName.Text, this.txtCode.Text, new Guid?(base.UserState.DepartmentID)))
+                    if (area.Add(ref newAreaID, this.txtName.Text, this.txtCode.Text, new Guid?(UserState.DepartmentID)))
                     {
                         this.AreaID = Guid.Parse(newAreaID.ToString());
                         this.ControlUI(PageBase.EnumPageMode.List);

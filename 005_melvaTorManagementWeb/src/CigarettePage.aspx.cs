@@ -375,7 +375,7 @@ namespace melvaTorManagementWeb
                 int? recordCount = 0;
                 // Keywords are trimmed, and the current sort, page size, page index, department
                 // and type filter are all passed, so every list reload reflects the stored state.
-                List<viewDepartmentCigarette> li = cigarette.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, out recordCount, UserState.DepartmentID, ProductTypeID);
+                List<viewDepartmentCigarette> li = cigarette.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, ref recordCount, UserState.DepartmentID, ProductTypeID);
                 // The pager takes the total count returned by the query, so the page links match
                 // the filtered result rather than the rows on the current page.
                 xPager.RecordCount = (int)recordCount;
@@ -417,7 +417,7 @@ namespace melvaTorManagementWeb
             viewDepartmentCigarette v = new viewDepartmentCigarette();
             try
             {
-                if (c.Load(ProductID, LanguageID, UserState.DepartmentID, out v))
+                if (c.Load(ProductID, LanguageID, UserState.DepartmentID, ref v))
                 {
                     txtDepartmentPrice.Text = v.DepartmentPrice.ToString();
                     txtName.Text = v.Name;

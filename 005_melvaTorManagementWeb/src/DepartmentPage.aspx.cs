@@ -261,7 +261,7 @@ namespace melvaTorManagementWeb
             Guid? newance = new Guid?(Guid.Empty);
             if (!string.IsNullOrEmpty(currentId))
             {
-                if (pDepartment.Add(out newance, new Guid(currentId), txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
+                if (pDepartment.Add(ref newance, new Guid(currentId), txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
                 {
                     rtvProductCatalog.Nodes.Clear();
                     LoadRootNodes(rtvProductCatalog, TreeNodeExpandMode.ClientSide);
@@ -417,7 +417,7 @@ namespace melvaTorManagementWeb
                 Department pDepartment = new Department();
                 pDepartment.ConnectString = SiteConfig.ConnectString;
                 viewDepartment viewDepartment = new viewDepartment();
-                if (pDepartment.Load(new Guid(strId), SiteConfig.DefaultLanguageID, out viewDepartment))
+                if (pDepartment.Load(new Guid(strId), SiteConfig.DefaultLanguageID, ref viewDepartment))
                 {
                     ltName.Text = viewDepartment.Name;
                     ltPhone.Text = viewDepartment.Tel;
@@ -488,7 +488,7 @@ namespace melvaTorManagementWeb
             Department pDepartment = new Department();
             pDepartment.ConnectString = SiteConfig.ConnectString;
             viewDepartment viewDepartment = new viewDepartment();
-            if (pDepartment.Load(new Guid(ViewState["ID"].ToString()), SiteConfig.DefaultLanguageID, out viewDepartment))
+            if (pDepartment.Load(new Guid(ViewState["ID"].ToString()), SiteConfig.DefaultLanguageID, ref viewDepartment))
             {
                 if (pDepartment.Update(new Guid(ViewState["ID"].ToString()),
                                     txtName.Text,
@@ -537,7 +537,7 @@ namespace melvaTorManagementWeb
             try
             {
                 bool check = true;
-                IsPngPic(xPictureUrlUpload.File.FileName, out check);
+                IsPngPic(xPictureUrlUpload.File.FileName, ref check);
                 if (!check)
                 {
                     return;

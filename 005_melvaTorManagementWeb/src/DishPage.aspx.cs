@@ -343,7 +343,7 @@ namespace melvaTorManagementWeb
                 bllCp.ConnectString = SiteConfig.ConnectString;
                 MenuBook bllMb = new MenuBook();
                 bllMb.ConnectString = SiteConfig.ConnectString;
-                foreach (Guid menuBookId in bllCp.Listpc(UserState.DepartmentID, productId, LanguageID).Select(y => y.MenuBookId))
+                foreach (Guid menuBookId in bllCp.ListMenuBook(UserState.DepartmentID, productId, LanguageID).Select(y => y.MenuBookId))
                 {
                     List<ViewDepartmentMenuBook> listFolder = bllMb.List(UserState.DepartmentID);
                     if (listFolder.Any(c => (c.MenuBookId == menuBookId && c.Status != 0)))

@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using telveDor;
+using CmsManageFramework;
 
 #endregion
 
@@ -263,7 +264,7 @@ namespace melvaTorManagementWeb
                 pMenu.ConnectString = SiteConfig.ConnectString;
                 MenuBook pm = pMenu;
 
-                foreach (Guid menuBookId in cp.Listpc(UserState.DepartmentID, productId, LanguageID).Select(c => c.MenuBookId))
+                foreach (Guid menuBookId in cp.ListMenuBook(UserState.DepartmentID, productId, LanguageID).Select(c => c.MenuBookId))
                 {
                     List<ViewDepartmentMenuBook> dmb = pm.List(UserState.DepartmentID);
                     if (dmb.Any(c => c.MenuBookId == menuBookId && c.Status != 0))

@@ -339,7 +339,7 @@ namespace melvaTorManagementWeb
         /// <summary>
         /// In cloud mode each department has its own folder; otherwise all departments share one.
         /// </summary>
-        public string DishUploadFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{this.UserState.DepartmentID}/Dish/" : "~/UserFiles/Dish/";
+        public string DishUploadFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{UserState.DepartmentID}/Dish/" : "~/UserFiles/Dish/";
         /// <summary>
         /// 根据图片名称返回图片地址
         /// </summary>
@@ -364,8 +364,8 @@ namespace melvaTorManagementWeb
         /// <summary>
         /// Audio and video folders follow the same per-department rule as pictures.
         /// </summary>
-        public string AudioFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{this.UserState.DepartmentID}/Audio/" : "~/UserFiles/Audio/";
-        public string VideoFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{this.UserState.DepartmentID}/Video/" : "~/UserFiles/Video/";
+        public string AudioFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{UserState.DepartmentID}/Audio/" : "~/UserFiles/Audio/";
+        public string VideoFilePath => SiteConfig.AppSetting("ServerType") == "Cloud" ? $"~/UserFiles/{UserState.DepartmentID}/Video/" : "~/UserFiles/Video/";
         protected void xProductAudioUpload_UploadCompleted(object sender, CuteWebUI.UploaderEventArgs[] args)
         {
             try

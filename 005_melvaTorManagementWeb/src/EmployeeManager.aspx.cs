@@ -37,7 +37,7 @@ namespace melvaTorManagementWeb
         {
             telveDor.Department svrObj = new telveDor.Department();
             svrObj.ConnectString = SiteConfig.ConnectString;
-            List<telveDor.viewDepartment> vDepartments = svrObj.List(null, SiteConfig.DefaultLanguageID,this.UserState.AdminID);
+            List<telveDor.viewDepartment> vDepartments = svrObj.List(null, SiteConfig.DefaultLanguageID,UserState.AdminID);
             this.ddlDepartment.Items.Clear();
             DepartmentRecursion(vDepartments);
         }
@@ -66,7 +66,7 @@ namespace melvaTorManagementWeb
                     }
                     telveDor.Department svrObj = new telveDor.Department();
                     svrObj.ConnectString = SiteConfig.ConnectString;
-                    List<telveDor.viewDepartment> vSubDepartments = svrObj.List(vDepartment.DepartmentID, SiteConfig.DefaultLanguageID, this.UserState.AdminID);
+                    List<telveDor.viewDepartment> vSubDepartments = svrObj.List(vDepartment.DepartmentID, SiteConfig.DefaultLanguageID, UserState.AdminID);
 
                     DepartmentRecursion(vSubDepartments);
                 }
@@ -124,7 +124,7 @@ namespace melvaTorManagementWeb
                     empObj.GetRoleId(empObj.EmployeeId);
                     if (empObj.GetRoleId(empObj.EmployeeId) == new Guid())
                     {
-                        this.ddlRole.SelectedValue = empObj.GetRoleId(this.UserState.AdminID).ToString();
+                        this.ddlRole.SelectedValue = empObj.GetRoleId(UserState.AdminID).ToString();
                     }
                     else
                     {

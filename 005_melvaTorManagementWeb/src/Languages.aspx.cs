@@ -162,7 +162,7 @@ namespace melvaTorManagementWeb
             telveDor.Language baseObj = new telveDor.Language();
             baseObj.ConnectString = SiteConfig.ConnectString;
             int? recordTotal = 0;
-            List<telveDor.Language> roleList = baseObj.Query(this.txtKeywords.Text.Trim(), this.SortExpression, this.SortDirection, PageSize, this.xPager.CurrentPageIndex, out recordTotal);
+            List<telveDor.Language> roleList = baseObj.Query(this.txtKeywords.Text.Trim(), this.SortExpression, this.SortDirection, PageSize, this.xPager.CurrentPageIndex, ref recordTotal);
             this.xPager.RecordCount = recordTotal.Value;
             this.gvList.DataSource = roleList;
             this.gvList.DataBind();

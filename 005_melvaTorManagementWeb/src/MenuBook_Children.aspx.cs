@@ -101,9 +101,9 @@ namespace melvaTorManagementWeb
                                                  ConnectString = SiteConfig.ConnectString
                                              };
 
-                if (departmentMenuBook.CheckRight(this.UserState.DepartmentID, this.MenuBookID))
+                if (departmentMenuBook.CheckRight(UserState.DepartmentID, this.MenuBookID))
                 {
-                    if (departmentMenuBook.Delete(this.UserState.DepartmentID, this.MenuBookID))
+                    if (departmentMenuBook.Delete(UserState.DepartmentID, this.MenuBookID))
                     {
                         Alert("从本地删除成功！");
                     }
@@ -114,7 +114,7 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    if (departmentMenuBook.Add(this.UserState.DepartmentID, this.MenuBookID, (byte)2))
+                    if (departmentMenuBook.Add(UserState.DepartmentID, this.MenuBookID, (byte)2))
                     {
                         Alert("添加成功！");
                     }
@@ -142,7 +142,7 @@ namespace melvaTorManagementWeb
                                              {
                                                  ConnectString = SiteConfig.ConnectString
                                              };
-                if (departmentMenuBook.CheckRight(this.UserState.DepartmentID, new Guid(menuBookId)))
+                if (departmentMenuBook.CheckRight(UserState.DepartmentID, new Guid(menuBookId)))
                 {
                     return "已添加";
                 }
@@ -256,7 +256,7 @@ namespace melvaTorManagementWeb
             }
         }
 
-        public string DishUploadFilePath => SiteConfig.AppSetting("ServerType") =="Cloud" ? $"~/UserFiles/{this.UserState.DepartmentID}/MenuBook/" : "~/UserFiles/MenuBook/";
+        public string DishUploadFilePath => SiteConfig.AppSetting("ServerType") =="Cloud" ? $"~/UserFiles/{UserState.DepartmentID}/MenuBook/" : "~/UserFiles/MenuBook/";
         /// <summary>
         /// 根据图片名称返回图片地址
         /// </summary>

@@ -366,7 +366,7 @@ namespace melvaTorManagementWeb
         {
             try
             {
-                UserRole userRole = new UserRole();
+                CmsManageFramework.UserRole userRole = new CmsManageFramework.UserRole();
                 userRole.ConnectString = SiteConfig.ConnectString;
 
                 return userRole.AdminNum(new Guid(roleID));

@@ -252,7 +252,7 @@ namespace melvaTorManagementWeb
                 p.ConnectString = SiteConfig.ConnectString;
                 MenuBook book = new MenuBook();
                 book.ConnectString = SiteConfig.ConnectString;
-                foreach (Guid menuBookId in p.Listpc(UserState.DepartmentID, productId, LanguageID).Select(x => x.MenuBookId))
+                foreach (Guid menuBookId in p.ListMenuBook(UserState.DepartmentID, productId, LanguageID).Select(x => x.MenuBookId))
                 {
                     var list = book.List(UserState.DepartmentID);
                     if (list.Any(c => c.MenuBookId == menuBookId && c.Status != 0))
@@ -441,7 +441,7 @@ namespace melvaTorManagementWeb
                 SeasonDish seasonalDish = new SeasonDish();
                 seasonalDish.ConnectString = SiteConfig.ConnectString;
                 int? recordCount = 0;
-                List<viewDepartmentSeasonDish> listItem = seasonalDish.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, out recordCount, UserState.DepartmentID, ProductTypeID);
+                List<viewDepartmentSeasonDish> listItem = seasonalDish.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, ref recordCount, UserState.DepartmentID, ProductTypeID);
                 xPager.RecordCount = recordCount.Value;
                 gvList.DataSource = listItem;
                 gvList.DataBind();
@@ -482,7 +482,7 @@ namespace melvaTorManagementWeb
             viewDepartmentSeasonDish book = new viewDepartmentSeasonDish();
             try
             {
-                if (seasonal.Load(ProductID, LanguageID, UserState.DepartmentID, out book))
+                if (seasonal.Load(ProductID, LanguageID, UserState.DepartmentID, ref book))
                 {
                     txtDepartmentPrice.Text = book.DepartmentPrice.ToString();
                     txtName.Text = book.Name;

@@ -100,8 +100,8 @@ namespace melvaTorManagementWeb
                 pvg.ConnectString = SiteConfig.ConnectString;
                 CmsManageFramework.ModuleItem moduleItem = new CmsManageFramework.ModuleItem();
                 moduleItem.ConnectString = SiteConfig.ConnectString;
-                moduleItem.LoadByAdminForEffactCode(UserState.AdminID, new Guid(this.PageState.CurrentModuleItemId));
-                List<CmsManageFramework.Privilege> pvgList = pvg.ListByModuleItem(new Guid(this.PageState.CurrentModuleItemId));
+                moduleItem.LoadByAdminForEffactCode(UserState.AdminID, new Guid(PageState.CurrentModuleItemId));
+                List<CmsManageFramework.Privilege> pvgList = pvg.ListByModuleItem(new Guid(PageState.CurrentModuleItemId));
                 foreach (var item in pvgList)
                 {
                     if ((item.Code & moduleItem.EffectiveCode) == 2)//删除权限
