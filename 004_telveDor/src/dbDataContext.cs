@@ -11,17 +11,6 @@ namespace telveDor
 {
 	public partial class dbDataContext : System.Data.Linq.DataContext
 	{
-        /// <summary>
-        /// GetTable returns the context's table for Employee. Queries against it run through this
-        /// DataContext and its connection.
-        /// </summary>
-        public System.Data.Linq.Table<Employee> Employee
-		{
-			get
-			{
-				return this.GetTable<Employee>();
-			}
-		}
 		
 		/// <summary>
 		/// All three ids are nullable. A null argument is sent to the procedure as a database NULL.
