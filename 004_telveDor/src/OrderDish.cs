@@ -1080,7 +1080,7 @@ namespace telveDor
             {
                 using (dbDataContext db = new dbDataContext(ConnectString))
                 {
-                    int result = db.OrderDishUpdate(orderDishId, num, price, unitPrice, discount,name,spec);
+                    int result = db.OrderDishUpdate(orderDishId, num, price, discount, unitPrice, name, spec);
                     if (result == 0)
                     {
                         return true;

@@ -48,12 +48,11 @@ namespace telveDor
 		}
 		
 		/// <summary>
-		/// Maps dbo.ProductImport. UnitPrice is declared Decimal(18,0), so the value is sent with
-		/// no fractional digits. For example, 12.50 reaches the procedure as a whole number. The
-		/// add and update methods declare their prices as Decimal(10,2).
+		/// Maps dbo.ProductImport. UnitPrice is declared Decimal(18,2), so a price such as 12.50
+		/// reaches the procedure with its cents, as the add and update methods send theirs.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.ProductImport")]
-		public int ProductImport([global::System.Data.Linq.Mapping.ParameterAttribute(Name="MenuBookId", DbType="UniqueIdentifier")] System.Nullable<System.Guid> menuBookId, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="CookStyleCode", DbType="VarChar(10)")] string cookStyleCode, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="CuisinesCode", DbType="VarChar(10)")] string cuisinesCode, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Code", DbType="VarChar(10)")] string code, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Name", DbType="NVarChar(20)")] string name, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="UnitPrice", DbType="Decimal(18,0)")] System.Nullable<decimal> unitPrice, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Unit", DbType="NVarChar(10)")] string unit, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="IsByWeight", DbType="Bit")] System.Nullable<bool> isByWeight, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="GuestRequest", DbType="VarChar(300)")] string guestRequest, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="OrderNo", DbType="Int")] System.Nullable<int> orderNo)
+		public int ProductImport([global::System.Data.Linq.Mapping.ParameterAttribute(Name="MenuBookId", DbType="UniqueIdentifier")] System.Nullable<System.Guid> menuBookId, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="CookStyleCode", DbType="VarChar(10)")] string cookStyleCode, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="CuisinesCode", DbType="VarChar(10)")] string cuisinesCode, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Code", DbType="VarChar(10)")] string code, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Name", DbType="NVarChar(20)")] string name, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="UnitPrice", DbType="Decimal(18,2)")] System.Nullable<decimal> unitPrice, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="Unit", DbType="NVarChar(10)")] string unit, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="IsByWeight", DbType="Bit")] System.Nullable<bool> isByWeight, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="GuestRequest", DbType="VarChar(300)")] string guestRequest, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="OrderNo", DbType="Int")] System.Nullable<int> orderNo)
 		{
 			// The argument list repeats the parameter declarations in order: book, cook style,
 			// cuisine, then product fields. Reordering either list alone breaks the mapping.
