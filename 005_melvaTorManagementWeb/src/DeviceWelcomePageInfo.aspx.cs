@@ -66,7 +66,7 @@ namespace melvaTorManagementWeb
                 Device DeviceDAL = new Device() { ConnectString = SiteConfig.ConnectString };
                 int totalrecord = 0;
                 List<Device> DeviceList = new List<Device>();
-                DeviceList = DeviceDAL.ListDeviceByDepartment(UserState.DepartmentID, WelcomePageID, this.txtKeyword.Text.Trim(), this.xPager.PageSize, this.xPager.CurrentPageIndex, out totalrecord);
+                DeviceList = DeviceDAL.ListDeviceByDepartment(UserState.DepartmentID, WelcomePageID, this.txtKeyword.Text.Trim(), this.xPager.PageSize, this.xPager.CurrentPageIndex, ref totalrecord);
                 this.xPager.RecordCount = totalrecord;
                 this.lvDevice.DataSource = DeviceList;
                 this.lvDevice.DataBind();

@@ -91,7 +91,7 @@ namespace melvaTorManagementWeb
             telveDor.Employee empObj = new telveDor.Employee();
             empObj.ConnectString = SiteConfig.ConnectString;
             int? recordTotal = 0;
-            List<telveDor.Employee> roleList = empObj.Query(this.txtKeywords.Text, this.SortExpression, this.SortDirection, this.PageSize, this.xPager.CurrentPageIndex, out recordTotal, UserState.DepartmentID);
+            List<telveDor.Employee> roleList = empObj.Query(this.txtKeywords.Text, this.SortExpression, this.SortDirection, this.PageSize, this.xPager.CurrentPageIndex, ref recordTotal, UserState.DepartmentID);
             this.xPager.RecordCount = recordTotal.Value;
             this.gvList.DataSource = roleList;
             this.gvList.DataBind();
@@ -226,7 +226,7 @@ namespace melvaTorManagementWeb
                 if (this.EmployeeID == Guid.Empty)
                 {
                     Guid? addId = new Guid();
-                    if (empObj.Add(out addId, txtWorkNo.Text, this.rblGender.SelectedValue, txtTitle.Text, passWord, txtName.Text, txtConfirmCode.Text, new Guid(ddlDepartment.SelectedValue.ToString())))
+                    if (empObj.Add(ref addId, txtWorkNo.Text, this.rblGender.SelectedValue, txtTitle.Text, passWord, txtName.Text, txtConfirmCode.Text, new Guid(ddlDepartment.SelectedValue.ToString())))
                     {
                         this.EmployeeID = new Guid(addId.ToString());
                         this.ControlUI(EnumPageMode.List);
