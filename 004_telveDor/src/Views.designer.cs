@@ -10315,6 +10315,10 @@ namespace telveDor
 
 		private byte _Status;
 
+		private byte _BatchNo;
+
+		private bool _PrintStatus;
+
 		private string _Name;
 
 		private decimal _Num;
@@ -10375,6 +10379,38 @@ namespace telveDor
 				if ((this._Status != value))
 				{
 					this._Status = value;
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BatchNo", DbType="TinyInt NOT NULL")]
+		public byte BatchNo
+		{
+			get
+			{
+				return this._BatchNo;
+			}
+			set
+			{
+				if ((this._BatchNo != value))
+				{
+					this._BatchNo = value;
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PrintStatus", DbType="Bit NOT NULL")]
+		public bool PrintStatus
+		{
+			get
+			{
+				return this._PrintStatus;
+			}
+			set
+			{
+				if ((this._PrintStatus != value))
+				{
+					this._PrintStatus = value;
 				}
 			}
 		}
