@@ -680,7 +680,13 @@ namespace telveDor
             临时 = 3,
             已上 = 4,
             退菜未送 = 7,
-            退菜 = 8
+            退菜 = 8,
+            // The names the service uses for the same codes.
+            wait = 未送,
+            IsWaitConfirm = 未送,
+            已发送 = 已送,
+            IsChecked = 已送,
+            IsServed = 已上
         }
         /// <summary>
         /// For use as a service object. Its field values stay at their defaults until Load fills

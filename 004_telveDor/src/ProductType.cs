@@ -426,6 +426,24 @@ namespace telveDor
         /// <summary>
         /// As with NameIsExist, any error reports the code as taken.
         /// </summary>
+        /// <summary>
+        /// Whether an active product type of departmentId already has this category code.
+        /// </summary>
+        public bool CodeIsExist(string code, Guid departmentId)
+        {
+            try
+            {
+                using (dbDataContext db = new dbDataContext(ConnectString))
+                {
+                    return db.ProductType.Any(x => x.Status > 0 && x.CategoryCode == code && x.DepartmentId == departmentId);
+                }
+            }
+            catch (Exception)
+            {
+                return true;
+            }
+        }
+
         public bool CodeIsExist(string code)
         {
             try
