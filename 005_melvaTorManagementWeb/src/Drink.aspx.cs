@@ -434,7 +434,7 @@ namespace melvaTorManagementWeb
 
                 int? recordCount = 0;
 
-                List<viewDepartmentDrink> catalogs = p.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, out recordCount, UserState.DepartmentID, ProductTypeID);
+                List<viewDepartmentDrink> catalogs = p.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, ref recordCount, UserState.DepartmentID, ProductTypeID);
 
                 xPager.RecordCount = recordCount.Value;
 
@@ -481,7 +481,7 @@ namespace melvaTorManagementWeb
 
             try
             {
-                if (d1.Load(ProductID, LanguageID, UserState.DepartmentID, out vdp))
+                if (d1.Load(ProductID, LanguageID, UserState.DepartmentID, ref vdp))
                 {
                     txtCapacity.Text = vdp.Capacity;
                     txtName.Text = vdp.Name;

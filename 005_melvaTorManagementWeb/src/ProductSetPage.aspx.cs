@@ -343,7 +343,7 @@ public class ProductSetPage : PageBase
             // The filter comes from the keyword box and the selected type; the page index comes
             // from the pager.
             List<viewDepartmentProductSet> iList = RM.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression,
-                SortDirection, PageSize, xPager.CurrentPageIndex, out RecordCount, UserState.DepartmentID, ProductTypeID);
+                SortDirection, PageSize, xPager.CurrentPageIndex, ref RecordCount, UserState.DepartmentID, ProductTypeID);
 
             xPager.RecordCount = RecordCount.Value;
 
@@ -383,7 +383,7 @@ public class ProductSetPage : PageBase
         viewDepartmentProductSet Dish = new viewDepartmentProductSet();
         try
         {
-            if (RM.Load(ProductID, LanguageID,UserState.DepartmentID,out Dish))
+            if (RM.Load(ProductID, LanguageID,UserState.DepartmentID,ref Dish))
             {
                 txtDepartmentPrice.Text = Dish.DepartmentPrice.ToString();
                 txtName.Text = Dish.Name;
