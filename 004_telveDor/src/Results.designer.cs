@@ -374,6 +374,10 @@ namespace telveDor
 
 		private int _CuisinesStatus;
 
+		private System.Guid _ProductTypeId;
+
+		private byte _Type;
+
 		private string _LanguageId;
 
 		private string _Name;
@@ -418,6 +422,38 @@ namespace telveDor
 				if ((this._CuisinesStatus != value))
 				{
 					this._CuisinesStatus = value;
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ProductTypeId", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid ProductTypeId
+		{
+			get
+			{
+				return this._ProductTypeId;
+			}
+			set
+			{
+				if ((this._ProductTypeId != value))
+				{
+					this._ProductTypeId = value;
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Type", DbType="TinyInt NOT NULL")]
+		public byte Type
+		{
+			get
+			{
+				return this._Type;
+			}
+			set
+			{
+				if ((this._Type != value))
+				{
+					this._Type = value;
 				}
 			}
 		}
