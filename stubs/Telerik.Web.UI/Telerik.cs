@@ -141,7 +141,7 @@ namespace Telerik.Web.UI
 
         private void LoadChildren(RadTreeNode node)
         {
-            MethodInfo method = Page.GetType().GetMethods(BindingFlags.Public | BindingFlags.Static)
+            MethodInfo method = Page.GetType().GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)
                 .FirstOrDefault(m => m.ReturnType == typeof(RadTreeNodeData[])
                     && m.GetParameters().Length == 1
                     && m.GetParameters()[0].ParameterType == typeof(RadTreeNodeData));
