@@ -8,7 +8,7 @@
 //   Role(RoleID, Name, Comment)
 //   ModuleRolePermission(ModuleID, RoleID)         menu groups a role sees
 //   RolePermission(ModuleItemID, RoleID, EffectiveCode) pages a role may use, with its privilege bits
-//   UserRole(EmployeeID, RoleID)                   role of a staff member (telveDor.Employee)
+//   UserRole(UserId, RoleID)                       role of a staff member (UserId = telveDor.Employee.EmployeeId; 004 maps the same table)
 // Every class carries its own rows and its ConnectString, as the callers use them.
 using System;
 using System.Collections.Generic;
@@ -172,7 +172,7 @@ namespace CmsManageFramework
             {
                 var codes = (from u in db.GetTable<UserRole>()
                              join p in db.GetTable<RolePermission>() on u.RoleID equals p.RoleID
-                             where u.EmployeeID == adminId && p.ModuleItemID == moduleItemId
+                             where u.UserId == adminId && p.ModuleItemID == moduleItemId
                              select p.EffectiveCode).ToList();
                 EffectiveCode = codes.Aggregate(0, (a, b) => a | b);
                 return codes.Count > 0;
@@ -369,7 +369,7 @@ namespace CmsManageFramework
             using (var db = Db())
                 return Fill((from u in db.GetTable<UserRole>()
                              join r in db.GetTable<Role>() on u.RoleID equals r.RoleID
-                             where u.EmployeeID == employeeId
+                             where u.UserId == employeeId
                              select r).FirstOrDefault());
         }
 
@@ -510,7 +510,7 @@ namespace CmsManageFramework
     [Table(Name = "dbo.UserRole")]
     public class UserRole : CmsBase
     {
-        [Column(IsPrimaryKey = true)] public Guid EmployeeID { get; set; }
+        [Column(IsPrimaryKey = true)] public Guid UserId { get; set; }
         [Column(IsPrimaryKey = true)] public Guid RoleID { get; set; }
 
         /// <summary>How many staff members hold the role.</summary>
@@ -526,8 +526,8 @@ namespace CmsManageFramework
             using (var db = Db())
             {
                 var table = db.GetTable<UserRole>();
-                table.DeleteAllOnSubmit(table.Where(u => u.EmployeeID == employeeId));
-                table.InsertOnSubmit(new UserRole { EmployeeID = employeeId, RoleID = roleId });
+                table.DeleteAllOnSubmit(table.Where(u => u.UserId == employeeId));
+                table.InsertOnSubmit(new UserRole { UserId = employeeId, RoleID = roleId });
                 db.SubmitChanges();
                 return true;
             }
