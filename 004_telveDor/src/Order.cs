@@ -7,10 +7,10 @@ using System.Text;
 namespace telveDor
 {
     /// <summary>
-    /// Table orders: the row of dbo.[Order] and its data methods. Status 0 marks a void order
-    /// (Failure), 2 an order the POS confirmed (OrderProcessed), 3 a settled one (Finish). Load
-    /// copies the row into this instance with its TableBox and Device; LoadByTable also fills
-    /// Dishes.
+    /// Table orders: the row of dbo.[Order] and its data methods. Status 1 marks an open order,
+    /// 0 a void one (Failure), 3 a settled one (Finish); OrderListByTable lists the open orders of
+    /// a table, newest first. Load copies the row into this instance with its TableBox and
+    /// Device; LoadByTable also fills Dishes.
     /// </summary>
     public partial class Order
     {
@@ -307,7 +307,7 @@ namespace telveDor
 
         #region 打印
         /// <summary>
-        /// Orders whose dishes are not printed yet.
+        /// Orders with dish lines queued for the printer.
         /// </summary>
         public List<viewOrder> ListNotPrint()
         {
@@ -318,13 +318,14 @@ namespace telveDor
         }
 
         /// <summary>
-        /// The order's dish lines that are not printed yet, with their Chinese names.
+        /// The order's dish lines queued for the printer (PrintStatus, set by OrderDish.DoPrint and
+        /// cleared by OrderPrint), with their Chinese names.
         /// </summary>
         public List<viewOrderDishChinese> ListNotPrintOrder(Guid orderId)
         {
             using (dbDataContext db = new dbDataContext(ConnectString))
             {
-                return db.viewOrderDishChinese.Where(x => x.OrderId == orderId && x.Status > 0 && !x.PrintStatus).OrderBy(x => x.BatchNo).ToList();
+                return db.viewOrderDishChinese.Where(x => x.OrderId == orderId && x.Status > 0 && x.PrintStatus).OrderBy(x => x.BatchNo).ToList();
             }
         }
 

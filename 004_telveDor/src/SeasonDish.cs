@@ -1118,7 +1118,7 @@ namespace telveDor
                     // Only Name is changed. If no row matches, v is null and the assignment
                     // throws. If several match, SingleOrDefault throws. Either way the catch
                     // returns false.
-                    SeasonDish v = db.SeasonDish.Where(x => x.ProductId == productID && this.LanguageId == "zh-cn").SingleOrDefault();
+                    SeasonDish v = db.SeasonDish.Where(x => x.ProductId == productID && x.LanguageId == "zh-cn").SingleOrDefault();
                     v.Name = name;
                     // SubmitChanges writes only the changes tracked on v. The method returns true
                     // whenever no exception occurs.
