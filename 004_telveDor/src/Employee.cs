@@ -182,6 +182,7 @@ namespace telveDor
         /// </summary>
         public bool Login(string workNo, string passHash)
         {
+            ErrorMessage = null;
             if (LoadWhere(x => x.WorkNo == workNo && x.PassHash == passHash))
                 return true;
             if (ErrorMessage == null)
