@@ -324,15 +324,18 @@ namespace iMenuWcfService
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "WX/Cuisines2/{menubookId}/{scode}/{styleCode}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         Interface.InvokeResult WxCuisinesList(string menubookId, string scode, string styleCode);
+        [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "WX/ProductPrice/{ProductNo}/{priceCode}/{unit}/{unitPrice}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         Interface.InvokeResult WxProductPriceAdd(string ProductNo, string priceCode, string unit, string unitPrice);
 
 
         //推荐菜色
 
+        [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "WX/WxProductRecommendAdd/{ProductNo}/{name}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         Interface.InvokeResult WxProductRecommendAdd(string ProductNo, string name);
 
+        [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "WX/WxMenuAdd/{DepartmentId}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         Interface.InvokeResult WxMenuAdd(string DepartmentId);
 

@@ -9,9 +9,7 @@ using System.ServiceModel.Web;
 using System.Net.Security;
 using Newtonsoft.Json.Converters;
 using System.ServiceModel.Activation;
-using E0571.Framework;
 using telveDor;
-using iMenuWcfService.Op;
 using iMenuWcfService.Interface;
 using iMenuWcfService.Business;
 using iMenuWcfService.Helper;
@@ -45,7 +43,7 @@ namespace iMenuWcfService
                 l_sbLog.AppendLine(string.Format("  RestaurantNo = {0}", restaurantNo));
                 l_sbLog.AppendLine(string.Format("  Udid         = {0}", udid));
 
-                MenuBook _menu = new MenuBook();
+                telveDor.MenuBook _menu = new telveDor.MenuBook();
                 _menu.ConnectString = Common.ConnectString();
                 List<ViewDepartmentMenuBook> _listmenu = _menu.ListByDepartmentNo(restaurantNo, language);
                 if (_listmenu != null)
@@ -112,7 +110,7 @@ namespace iMenuWcfService
                 l_sbLog.AppendLine(string.Format("  Udid     = {0}", udid));
                 l_sbLog.AppendLine(string.Format("  Language = {0}", language));
                 int? _totcount = 0;
-                CookStyle _cookstyle = new CookStyle(Common.DbConnectString.ToString());
+                telveDor.CookStyle _cookstyle = new telveDor.CookStyle(Common.DbConnectString.ToString());
                 List<viewCookStyle> _list = _cookstyle.Query(new Guid(menuId), language, "", "orderno,cookstyleid", "asc", 1000, 1, ref _totcount);
                 if (_list != null)
                 {
@@ -537,7 +535,7 @@ namespace iMenuWcfService
             try
             {
                 l_sbLog.AppendLine("[WxCancelReasonAdd]");
-                CancelReason _cancelreason = new CancelReason() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.CancelReason _cancelreason = new telveDor.CancelReason() { ConnectString = Common.DbConnectString.ToString() };
                 if (_cancelreason.Add(code, name))
                 {
                     l_sbLog.AppendLine("创建成功！");
@@ -572,7 +570,7 @@ namespace iMenuWcfService
             try
             {
                 l_sbLog.AppendLine("[WxCookstyleAdd]");
-                CookStyle _cookstyle = new CookStyle() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.CookStyle _cookstyle = new telveDor.CookStyle() { ConnectString = Common.DbConnectString.ToString() };
                 if (_cookstyle.Add(Guid.NewGuid(), "导入信息", Int32.Parse(orderNo), name, "", "", new Guid(menuId), "zh-cn", code))
                 {
                     l_sbLog.AppendLine("创建成功！");
@@ -607,7 +605,7 @@ namespace iMenuWcfService
             try
             {
                 l_sbLog.AppendLine("[WxCuisinesAdd]");
-                Cuisines _cuisines = new Cuisines() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Cuisines _cuisines = new telveDor.Cuisines() { ConnectString = Common.DbConnectString.ToString() };
                 ProductType _producttype = new ProductType() { ConnectString = Common.DbConnectString.ToString() };
                 DepartmentMenuBook _depMenubook = new DepartmentMenuBook() { ConnectString = Common.DbConnectString.ToString() };
                 if (_cuisines.Add(new Guid(menuBookId), cookStyleCode, name, code, (short)Int16.Parse(orderNo)))

@@ -239,7 +239,7 @@ namespace iMenuWcfService
 
         #endregion
 
-        private static void WriteLog(string content)
+        private void WriteLog(string content)
         {
 
             string dir = Path.Combine(System.Web.Hosting.HostingEnvironment.ApplicationPhysicalPath, "Logs");

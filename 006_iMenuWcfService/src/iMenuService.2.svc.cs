@@ -4,21 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using iMenuWcfService.SandoService;
 using iMenuWcfService.TMallService;
 using Newtonsoft.Json.Linq;
 using iMenuWcfService.Helper;
 using Newtonsoft.Json;
 using telveDor;
 using iMenuWcfService.Business.OEM;
-using iMenuOem.JzMallLib;
-using BrilaRix.PmsKxLib;
 using iMenuOemLib;
 using iMenuWcfService.Interface;
-using E0571.Framework.Configuration;
 using System.IO.Compression;
 using iMenuWcfService.Interface.Sando;
-using E0571.Messaging;
 
 namespace iMenuWcfService
 {
@@ -105,7 +100,7 @@ namespace iMenuWcfService
 
                 #region 取得订单Table IpadNo EmployeeNo 等数据
 
-                dbDataContext orderDb = new dbDataContext(Common.ConnectString());
+                telveDor.dbDataContext orderDb = new telveDor.dbDataContext(Common.ConnectString());
                 // Looks up table, device, employee, confirm code and department for the order.
                 // SingleOrDefault throws if the view holds more than one row for the id. If no row
                 // is found the codes stay empty strings and the till calls below go ahead with
@@ -391,7 +386,7 @@ namespace iMenuWcfService
                                 sandoOrderInfo.uid = workNumber;
                                 sandoOrderInfo.psw = password;
                                 sandoOrderInfo.tid = tableCode;
-                                sandoOrderInfo.items = new List<OrderItem>();
+                                sandoOrderInfo.items = new List<Interface.Sando.OrderItem>();
 
                                 foreach (var item in listDish)
                                 {

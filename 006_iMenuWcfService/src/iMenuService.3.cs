@@ -60,7 +60,7 @@ namespace iMenuWcfService
                                 var ConfirmCode = task_content["ConfirmCode"].ToString();
                                 var DeviceUdid = task_content["DeviceUdid"].ToString();
 
-                                Device d = new Device(Common.DbConnectString);
+                                telveDor.Device d = new telveDor.Device(Common.DbConnectString);
                                 Guid departmentid = new Guid();
                                 if (d.Load(DeviceUdid))
                                 {
@@ -159,7 +159,7 @@ namespace iMenuWcfService
             log.AddLine(string.Format("password   = {0}", "******"));
             try
             {
-                Device d = new Device(Common.ConnectString());
+                telveDor.Device d = new telveDor.Device(Common.ConnectString());
                 if (d.Load(udid))
                 {
                     // 是否为确认的iPad
@@ -211,7 +211,7 @@ namespace iMenuWcfService
             string terminalNo = "";
             try
             {
-                Device d = new Device(Common.ConnectString());
+                telveDor.Device d = new telveDor.Device(Common.ConnectString());
                 if (d.Load(udid))                //取终端的终端号
                 {
                     terminalNo = d.Code;
@@ -420,7 +420,7 @@ namespace iMenuWcfService
                 }
                 var ms = new MemoryStream(Encoding.Unicode.GetBytes(order.Dishes));
                 var dishes = jsonDeSer.ReadObject(ms) as List<OrderDish>;
-                Order o = new Order(Common.ConnectString());
+                telveDor.Order o = new telveDor.Order(Common.ConnectString());
                 telveDor.OrderDish od = new telveDor.OrderDish(Common.ConnectString());
 
                 order.OrderId = order.OrderId.Replace("\"", "");

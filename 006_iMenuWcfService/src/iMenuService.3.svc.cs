@@ -35,8 +35,8 @@ namespace iMenuWcfService
             {
                 // All four data-access objects share one connection string and are reused for
                 // every dish line in this call.
-                Order orderBLL = new Order() { ConnectString = Common.DbConnectString.ToString() };
-                OrderDish orderDishBLL = new OrderDish() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Order orderBLL = new telveDor.Order() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.OrderDish orderDishBLL = new telveDor.OrderDish() { ConnectString = Common.DbConnectString.ToString() };
                 Product productBLL = new Product() { ConnectString = Common.DbConnectString.ToString() };
                 telveDor.Device deviceBLL = new telveDor.Device() { ConnectString = Common.DbConnectString.ToString() };
 
@@ -156,7 +156,7 @@ namespace iMenuWcfService
                                     try
                                     {
                                         sb.Clear();
-                                        menubookId = productBLL.GetMenubookId(productCode, out sb);
+                                        menubookId = productBLL.GetMenubookId(productCode, ref sb);
                                         log.AddLine(sb.ToString());
                                         if (menubookId == Guid.Empty)
                                         {
@@ -178,7 +178,7 @@ namespace iMenuWcfService
                                     try
                                     {
                                         sb.Clear();
-                                        menubookId = productBLL.GetMenubookId(depId, productCode, out sb);
+                                        menubookId = productBLL.GetMenubookId(depId, productCode, ref sb);
                                         log.AddLine(sb.ToString());
                                         if (menubookId == Guid.Empty)
                                         {
@@ -204,7 +204,7 @@ namespace iMenuWcfService
                             try
                             {
                                 sb.Clear();
-                                menubookId = productBLL.GetMenubookId(productCode, out sb);
+                                menubookId = productBLL.GetMenubookId(productCode, ref sb);
                                 log.AddLine(sb.ToString());
                             }
                             catch (Exception ex)
@@ -235,7 +235,7 @@ namespace iMenuWcfService
                     // The order is keyed by table code, menubook and device. The shown code
                     // depends on it for the OrderId, EmployeeId and DeviceId used by every dish
                     // below.
-                    Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, tabRemark, out sb);
+                    telveDor.Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, tabRemark, ref sb);
                     log.AddLine(sb.ToString());
 
                     //取设备UDID
@@ -318,7 +318,7 @@ namespace iMenuWcfService
                                     log.AddLine(string.Format("dishName:{0}", dishName));
                                     log.AddLine(string.Format("dishPrice:{0}", dishPrice));
                                     log.AddLine(string.Format("unitPrice:{0}", UnitCutAmt.ToString()));
-                                    OrderDish.OrderDishStatus orderDishStatus = OrderDish.OrderDishStatus.IsWaitConfirm;
+                                    telveDor.OrderDish.OrderDishStatus orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsWaitConfirm;
 
                                     // A 3-token line has no rr[3]. The IndexOutOfRangeException
                                     // lands in the catch and the dish is taken as sent. Only a
@@ -328,18 +328,18 @@ namespace iMenuWcfService
                                         log.AddLine(rr[3]);
                                         if (rr[3] == "1")
                                         {
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsServed;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsServed;
                                             log.AddLine("菜肴状态:已上");
                                         }
                                         else
                                         {
                                             log.AddLine("菜肴状态:已送");
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         }
                                     }
                                     catch (Exception ex1)
                                     {
-                                        orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                        orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         log.AddLine("菜肴状态:已送");
                                     }
 
@@ -415,8 +415,8 @@ namespace iMenuWcfService
 
             try
             {
-                Order orderBLL = new Order() { ConnectString = Common.DbConnectString.ToString() };
-                OrderDish orderDishBLL = new OrderDish() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Order orderBLL = new telveDor.Order() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.OrderDish orderDishBLL = new telveDor.OrderDish() { ConnectString = Common.DbConnectString.ToString() };
                 Product productBLL = new Product() { ConnectString = Common.DbConnectString.ToString() };
                 telveDor.Device deviceBLL = new telveDor.Device() { ConnectString = Common.DbConnectString.ToString() };
 
@@ -482,7 +482,7 @@ namespace iMenuWcfService
                                 try
                                 {
                                     sb.Clear();
-                                    menubookId = productBLL.GetMenubookId(depId, productCode, out sb);
+                                    menubookId = productBLL.GetMenubookId(depId, productCode, ref sb);
                                     log.AddLine(sb.ToString());
                                     if (menubookId == Guid.Empty)
                                     {
@@ -509,7 +509,7 @@ namespace iMenuWcfService
                     //取订单信息
                     sb.Clear();
                     // This overload takes no remark, so this format carries no whole-order note.
-                    Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, out sb);
+                    telveDor.Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, ref sb);
                     log.AddLine(sb.ToString());
 
                     //取设备UDID
@@ -557,7 +557,7 @@ namespace iMenuWcfService
                                     log.AddLine(string.Format("EmployeeId:{0}", orderMasterEntity.EmployeeId));
                                     log.AddLine(string.Format("udid:{0}", udid));
                                     log.AddLine(string.Format("dishName:{0}", dishName));
-                                    OrderDish.OrderDishStatus orderDishStatus = OrderDish.OrderDishStatus.IsWaitConfirm;
+                                    telveDor.OrderDish.OrderDishStatus orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsWaitConfirm;
 
                                     try
                                     {
@@ -566,18 +566,18 @@ namespace iMenuWcfService
                                         // served. Any other value marks it sent.
                                         if (rr[4] == "1")
                                         {
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsServed;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsServed;
                                             log.AddLine("菜肴状态:已上");
                                         }
                                         else
                                         {
                                             log.AddLine("菜肴状态:已送");
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         }
                                     }
                                     catch (Exception ex1)
                                     {
-                                        orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                        orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         log.AddLine("菜肴状态:已送");
                                     }
 
@@ -646,8 +646,8 @@ namespace iMenuWcfService
 
             try
             {
-                Order orderBLL = new Order() { ConnectString = Common.DbConnectString.ToString() };
-                OrderDish orderDishBLL = new OrderDish() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Order orderBLL = new telveDor.Order() { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.OrderDish orderDishBLL = new telveDor.OrderDish() { ConnectString = Common.DbConnectString.ToString() };
                 Product productBLL = new Product() { ConnectString = Common.DbConnectString.ToString() };
                 telveDor.Device deviceBLL = new telveDor.Device() { ConnectString = Common.DbConnectString.ToString() };
 
@@ -713,7 +713,7 @@ namespace iMenuWcfService
                                 try
                                 {
                                     sb.Clear();
-                                    menubookId = productBLL.GetMenubookId(depId, productCode, out sb);
+                                    menubookId = productBLL.GetMenubookId(depId, productCode, ref sb);
                                     log.AddLine(sb.ToString());
                                     if (menubookId == Guid.Empty)
                                     {
@@ -739,7 +739,7 @@ namespace iMenuWcfService
 
                     //取订单信息
                     sb.Clear();
-                    Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, out sb);
+                    telveDor.Order orderMasterEntity = orderBLL.LoadForWxOrder(tableCode, menubookId, deviceNo, ref sb);
                     log.AddLine(sb.ToString());
 
                     //取设备UDID
@@ -785,7 +785,7 @@ namespace iMenuWcfService
                                     log.AddLine(string.Format("EmployeeId:{0}", orderMasterEntity.EmployeeId));
                                     log.AddLine(string.Format("udid:{0}", udid));
                                     log.AddLine(string.Format("dishName:{0}", dishName));
-                                    OrderDish.OrderDishStatus orderDishStatus = OrderDish.OrderDishStatus.IsWaitConfirm;
+                                    telveDor.OrderDish.OrderDishStatus orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsWaitConfirm;
 
                                     try
                                     {
@@ -794,18 +794,18 @@ namespace iMenuWcfService
                                         // instead of "1". Anything else counts as sent.
                                         if (rr[4] == "√")
                                         {
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsServed;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsServed;
                                             log.AddLine("菜肴状态:已上");
                                         }
                                         else
                                         {
                                             log.AddLine("菜肴状态:已送");
-                                            orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                            orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         }
                                     }
                                     catch (Exception ex1)
                                     {
-                                        orderDishStatus = OrderDish.OrderDishStatus.IsChecked;
+                                        orderDishStatus = telveDor.OrderDish.OrderDishStatus.IsChecked;
                                         log.AddLine("菜肴状态:已送");
                                     }
 

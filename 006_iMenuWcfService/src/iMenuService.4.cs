@@ -10,11 +10,8 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Runtime.Serialization.Json;
 using System.Configuration;
-using E0571.Framework.Model;
 using telveDor;
-using iMenuWcfService.Get;
 using iMenuWcfService.Helper;
-using iMenuWcfService.OtherHost;
 using iMenuWcfService.Business;
 using iMenuWcfService.Business.OEM;
 using iMenuWcfService.Interface;
@@ -32,7 +29,7 @@ namespace iMenuWcfService
         /// </summary>
         /// <param name="specDate"></param>
         /// <returns></returns>
-        InvokeResultProductStatus IiMenuService.OemQianHengDishStatusQuery(string specDate)
+        InvokeResultProductStatus IiMenuService.OemLanvaRiaDishStatusQuery(string specDate)
         {
             var xResult = new InvokeResultProductStatus();
             try
@@ -87,7 +84,7 @@ namespace iMenuWcfService
         /// </summary>
         /// <param name="tableNo"></param>
         /// <returns></returns>
-        InvokeResultAOrder IiMenuService.OemQianHengOrderQuery(string tableNo)
+        InvokeResultAOrder IiMenuService.OemLanvaRiaOrderQuery(string tableNo)
         {
             StringBuilder sbLog = new StringBuilder();
             InvokeResultAOrder xResult = new InvokeResultAOrder();
@@ -550,9 +547,9 @@ namespace iMenuWcfService
                       dish.DishNo,
                       x菜品名称,
                       x菜品单位,
-                      dish.Num,
-                      dish.Price,
-                      dish.Price
+                      (double)dish.Num,
+                      (double)dish.Price,
+                      (double)dish.Price
                       ).SingleOrDefault().Column1;
 
                     // A dish is recorded locally only after the partner accepts it. A partner

@@ -15,7 +15,6 @@ using System.Web;
 using System.Xml.Serialization;
 using iMenuWcfService.Business;
 using Newtonsoft.Json;
-using ELMEVEX.Framework;
 using iMenuOemLib;
 using telveDor;
 using Encoding = System.Text.Encoding;
@@ -282,7 +281,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     var query = x.p_interface_ListUnsendOrders();
                     result.Orders = new List<Interface.Order>();
@@ -341,7 +340,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     var query = x.p_interface_ListOrderDishes(billNo);
                     result.OrderItems = new List<Interface.OrderItem>();
@@ -400,7 +399,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     // Any nonzero return code from the procedure becomes Result false with no
                     // Message set.
@@ -439,7 +438,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     var query = x.p_interface_ListUnprocessOperations();
                     result.Operations = new List<Business.OrderOperation>();
@@ -498,7 +497,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     // Success is defined as a procedure return value of 0.
                     if (x.p_interface_SetOperationStatus(new Guid(taskId), byte.Parse(status), message, reply) == 0)
@@ -544,7 +543,7 @@ namespace iMenuWcfService
 
             try
             {
-                using (var x = new dbDataContext(Common.DbConnectString))
+                using (var x = new telveDor.dbDataContext(Common.DbConnectString))
                 {
                     // Returns 0 on success. Any other value leaves Result false without a failure
                     // log line.

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using telveDor;
-using iMenuWcfService.Domain;
 using iMenuWcfService.Helper;
 using Newtonsoft.Json;
 using iMenuWcfService.Interface;
 using System.Data.SqlClient;
 using System.Data;
-using performance;
 using System.ServiceModel;
 using System.Text;
 
@@ -240,9 +238,9 @@ namespace iMenuWcfService
             try
             {
                 telveDor.Order orderBox = new telveDor.Order { ConnectString = Common.DbConnectString.ToString() };
-                OrderDish orderDishBox = new OrderDish { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.OrderDish orderDishBox = new telveDor.OrderDish { ConnectString = Common.DbConnectString.ToString() };
                 Product productBox = new Product { ConnectString = Common.DbConnectString.ToString() };
-                Device deviceBox = new Device { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Device deviceBox = new telveDor.Device { ConnectString = Common.DbConnectString.ToString() };
                 string[] arrResult = strResult.Split(new Char[] { '|' });
                 // The message layout is table number first, then a device segment whose second
                 // space-separated token is the device number. For "T01|DEV 002|..." deviceNo is
@@ -386,9 +384,9 @@ namespace iMenuWcfService
             try
             {
                 telveDor.Order orderBox = new telveDor.Order { ConnectString = Common.DbConnectString.ToString() };
-                OrderDish orderDishBox = new OrderDish { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.OrderDish orderDishBox = new telveDor.OrderDish { ConnectString = Common.DbConnectString.ToString() };
                 Product productBox = new Product { ConnectString = Common.DbConnectString.ToString() };
-                Device deviceBox = new Device { ConnectString = Common.DbConnectString.ToString() };
+                telveDor.Device deviceBox = new telveDor.Device { ConnectString = Common.DbConnectString.ToString() };
 
                 string strRestaurantCode = "";
                 string[] arrResult = strResult.Split(new Char[] { '|' });
@@ -414,7 +412,7 @@ namespace iMenuWcfService
                     {
                         // An empty restaurant code is turned into an exception only so it gets
                         // logged. Execution continues with an empty code.
-                        Department departmentBox = new Department { ConnectString = Common.DbConnectString.ToString() };
+                        telveDor.Department departmentBox = new telveDor.Department { ConnectString = Common.DbConnectString.ToString() };
                         strRestaurantCode = departmentBox.GetDeviceDepartmentCodeByDeviceNo(deviceNo);
                         if (String.IsNullOrEmpty(strRestaurantCode))
                         {

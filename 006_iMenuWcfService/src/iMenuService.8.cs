@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using iMenuWcfService.Helper;
-using iMenuWcfService.Business.Menu;
 using iMenuWcfService.Interface;
-using iMenuWcfService.Interface.Menu;
 using Newtonsoft.Json;
 using System.ServiceModel.Activation;
 using iMenuWcfService.Business.PreOrder;
 using iMenuWcfService.Interface.PreOrder;
-using iMenuWcfService.Business.Setting;
-using iMenuWcfService.Interface.Setting;
 
 namespace iMenuWcfService
 {

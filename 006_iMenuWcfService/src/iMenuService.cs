@@ -153,7 +153,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.MenuBook o = new telveDor.MenuBook() { ConnectString = Helper.Common.DbConnectString.ToString() };
-                List<telveDor.ViewDepartmentMenuBook> list = o.Query(GetDepartmentId(udid), "", "orderno,menuId", "asc", 1000, 1, out recordCount, "", telveDor.MenuBookStatus.ALL);
+                List<telveDor.ViewDepartmentMenuBook> list = o.Query(GetDepartmentId(udid), "", "orderno,menuId", "asc", 1000, 1, ref recordCount, "", telveDor.MenuBookStatus.ALL);
                 if (list != null)
                 {
                     List<MenuBook> result = new List<MenuBook>();
@@ -218,7 +218,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.MenuBook o = new telveDor.MenuBook() { ConnectString = Helper.Common.DbConnectString.ToString() };
-                List<telveDor.ViewDepartmentMenuBook> list = o.Query(GetDepartmentId(udid), "", "orderno,menuId", "asc", 1000, 1, out recordCount, language, telveDor.MenuBookStatus.ALL);
+                List<telveDor.ViewDepartmentMenuBook> list = o.Query(GetDepartmentId(udid), "", "orderno,menuId", "asc", 1000, 1, ref recordCount, language, telveDor.MenuBookStatus.ALL);
                 if (list != null)
                 {
                     List<MenuBook> result = new List<MenuBook>();
@@ -284,7 +284,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.CookStyle o = new telveDor.CookStyle(Helper.Common.DbConnectString.ToString());
-                List<telveDor.viewCookStyle> list = o.Query(new Guid(menuId), "", "", "orderno,cookstyleid", "asc", 1000, 1, out recordCount);
+                List<telveDor.viewCookStyle> list = o.Query(new Guid(menuId), "", "", "orderno,cookstyleid", "asc", 1000, 1, ref recordCount);
                 if (list != null)
                 {
                     List<CookStyle> result = new List<CookStyle>();
@@ -351,7 +351,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.CookStyle o = new telveDor.CookStyle(Helper.Common.DbConnectString.ToString());
-                List<telveDor.viewCookStyle> list = o.Query(new Guid(menuId), language, "", "orderno,cookstyleid", "asc", 1000, 1, out recordCount);
+                List<telveDor.viewCookStyle> list = o.Query(new Guid(menuId), language, "", "orderno,cookstyleid", "asc", 1000, 1, ref recordCount);
                 if (list != null)
                 {
                     List<CookStyle> result = new List<CookStyle>();
@@ -417,7 +417,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.Cuisines o = new telveDor.Cuisines(Helper.Common.DbConnectString.ToString());
-                List<telveDor.viewCuisines> list = o.Query(new Guid(cookStyleId), null, "", "", "orderno,cuisinesid", "asc", 1000, 1, out recordCount);
+                List<telveDor.viewCuisines> list = o.Query(new Guid(cookStyleId), null, "", "", "orderno,cuisinesid", "asc", 1000, 1, ref recordCount);
                 if (list != null)
                 {
                     List<Cuisines> result = new List<Cuisines>();
@@ -484,7 +484,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.Cuisines o = new telveDor.Cuisines(Helper.Common.DbConnectString.ToString());
-                List<telveDor.viewCuisines> list = o.Query(new Guid(cookStyleId), null, language, "", "orderno,cuisinesid", "asc", 1000, 1, out recordCount);
+                List<telveDor.viewCuisines> list = o.Query(new Guid(cookStyleId), null, language, "", "orderno,cuisinesid", "asc", 1000, 1, ref recordCount);
                 if (list != null)
                 {
                     List<Cuisines> result = new List<Cuisines>();
@@ -552,7 +552,7 @@ namespace iMenuWcfService
                 telveDor.Dish o = new telveDor.Dish(Helper.Common.DbConnectString.ToString());
 
                 telveDor.ProductPrice getPriceObj = new telveDor.ProductPrice() { ConnectString = Helper.Common.DbConnectString };
-                List<telveDor.ViewDepartmentDish> list = o.QueryByDepartment(language, "", "orderno,dishid", "asc", 1000, 1, out recordCount, GetDepartmentId(udid), telveDor.DishStatus.RELEASE);
+                List<telveDor.ViewDepartmentDish> list = o.QueryByDepartment(language, "", "orderno,dishid", "asc", 1000, 1, ref recordCount, GetDepartmentId(udid), telveDor.DishStatus.RELEASE);
                 if (list != null)
                 {
                     List<Dish> result = new List<Dish>();
@@ -627,7 +627,7 @@ namespace iMenuWcfService
                 int? recordCount = 0;
                 telveDor.Dish o = new telveDor.Dish(Helper.Common.DbConnectString.ToString());
                 telveDor.ProductPrice getPriceObj = new telveDor.ProductPrice() { ConnectString = Helper.Common.DbConnectString };
-                List<telveDor.viewCuisinesProduct> list = o.QueryByCuisines(language, "", "orderno,dishid", "asc", 1000, 1, out recordCount, new Guid(cuisinesId), GetDepartmentId(udid));
+                List<telveDor.viewCuisinesProduct> list = o.QueryByCuisines(language, "", "orderno,dishid", "asc", 1000, 1, ref recordCount, new Guid(cuisinesId), GetDepartmentId(udid));
                 if (list != null)
                 {
                     List<Dish> result = new List<Dish>();
@@ -701,7 +701,7 @@ namespace iMenuWcfService
             {
                 int? recordCount = 0;
                 telveDor.Dish o = new telveDor.Dish(Helper.Common.DbConnectString.ToString());
-                List<telveDor.viewCuisinesProduct> list = o.QueryByCuisines("", "", "orderno,dishid", "asc", 1000, 1, out recordCount, new Guid(cuisinesId), GetDepartmentId(udid));
+                List<telveDor.viewCuisinesProduct> list = o.QueryByCuisines("", "", "orderno,dishid", "asc", 1000, 1, ref recordCount, new Guid(cuisinesId), GetDepartmentId(udid));
                 if (list != null)
                 {
                     List<Dish> result = new List<Dish>();

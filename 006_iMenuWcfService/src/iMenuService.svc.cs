@@ -192,7 +192,7 @@ namespace iMenuWcfService
             try
             {
                 int? totalRecords = 0;
-                Cuisines entity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines entity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 // Rows come back one per category per language. The grouping loop below relies on
                 // this sort keeping all rows of one CuisinesId next to each other. If the same id
                 // appears in two separate runs, it yields two Catalog entries.
@@ -283,7 +283,7 @@ namespace iMenuWcfService
             try
             {
                 int? totalRecords = 0;
-                Cuisines entity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines entity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 // An empty language string is passed to get rows in every language; the grouping
                 // below depends on them arriving adjacent per CuisinesId.
                 var entityList = entity.QueryByParent(new Guid(cuisinesId), "", "", "orderno,cuisinesid", "asc", 1000, 1, ref totalRecords);
@@ -381,7 +381,7 @@ namespace iMenuWcfService
             logger.AddLine(string.Format("udid   = {0}", udid));
             try
             {
-                Cuisines cuisinesEntity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines cuisinesEntity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 Drink drinkEntity = new Drink(Common.DbConnectString.ToString());
                 // Both the drink list and the seasonal-dish list are queried before the category
                 // type is known, so every call runs both queries even though only one is used.
@@ -626,7 +626,7 @@ namespace iMenuWcfService
             logger.AddLine(string.Format("udid   = {0}", udid));
             try
             {
-                Cuisines cuisinesEntity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines cuisinesEntity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 Drink drinkEntity = new Drink(Common.DbConnectString.ToString());
                 // An empty language string asks for rows in all languages, grouped below into one
                 // Dish per ProductId.
