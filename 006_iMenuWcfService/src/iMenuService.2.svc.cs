@@ -302,14 +302,15 @@ namespace iMenuWcfService
                                 }
                                 #endregion
 
-                                log.AddLine(string.Format("送单成功！订单编号:{0}菜肴数量:{1}", orderId, listDish.Count()));
-
-                                // This overwrites the result from the switch above. It reports
-                                // success with the order id even after reply "0" or "1" deleted
-                                // the order, so the failure set earlier is lost.
-                                rs.Code = 0;
-                                rs.Result = true;
-                                rs.Message = order.OrderId;
+                                // Replies "0" and "1" refused the order and deleted it: their
+                                // failure stands.
+                                if (returnOpenCode != "0" && returnOpenCode != "1")
+                                {
+                                    log.AddLine(string.Format("送单成功！订单编号:{0}菜肴数量:{1}", orderId, listDish.Count()));
+                                    rs.Code = 0;
+                                    rs.Result = true;
+                                    rs.Message = order.OrderId;
+                                }
                             }
                             else
                             {

@@ -38,8 +38,8 @@ namespace iMenuWcfService
                 // "Oem". Both names must resolve in the configuration.
                 using (iMenuOemLib.dbDataContext db = new iMenuOemLib.dbDataContext(ConfigurationManager.ConnectionStrings["OEM"].ToString()))
                 {
-                    // The procedure is always queried for the current time. specDate is not used.
-                    var queryResult = db.p_yl_ipad_query(DateTime.Now).ToList();
+                    // The procedure is queried for the requested date.
+                    var queryResult = db.p_yl_ipad_query(DateTime.Parse(specDate)).ToList();
 
                     // No rows still counts as success, with Dishes set to null rather than an
                     // empty list.

@@ -527,7 +527,7 @@ namespace iMenuWcfService
         /// that content comes before reply in the call, while the method signature lists them the
         /// other way round.
         /// </summary>
-        Interface.InvokeResult IiMenuService.PodTaskSetStatus(string taskId, string status, string message, string reply, string content)
+        Interface.InvokeResult IiMenuService.PodTaskSetStatus(string taskId, string status, string message, string content, string reply)
         {
             var logger = new Logger(Common.WxLogFileName);
 

@@ -127,10 +127,7 @@ namespace iMenuWcfService {
                             }
                             logger.AddLine("OrderId=" + orderId);
 
-                            telveDor.OrderOperation operation1 = new telveDor.OrderOperation(Common.DbConnectString);
-                            if (operation1.PodTaskAdd(new Guid(taskId), method, task.Content, result.Code == 0 ? (Byte)2 : (Byte)4))
                             {
-                                logger.AddLine("存储到数据库成功！");
                                 telveDor.Order order = new telveDor.Order(Common.DbConnectString);
                                    
                                 if (order.Create(ref orderId, new Guid(openTableEmployeeId), new Guid(tableId), (Int16)guestNum, openTabelDeviceId,"zh-cn", new Guid(menubookOrderMenuBookId)))
@@ -163,6 +160,11 @@ namespace iMenuWcfService {
                                     result.Code = 113;
                                     result.Result = false;
                                 }
+                            }
+                            telveDor.OrderOperation operation1 = new telveDor.OrderOperation(Common.DbConnectString);
+                            if (operation1.PodTaskAdd(new Guid(taskId), method, task.Content, result.Code == 0 ? (Byte)2 : (Byte)4))
+                            {
+                                logger.AddLine("存储到数据库成功！");
                             }
                             else
                             {
@@ -257,10 +259,7 @@ namespace iMenuWcfService {
                             List<OrderDishStatus> orderDishStatuses = new List<OrderDishStatus>();
 
                             telveDor.OrderOperation operation2 = new telveDor.OrderOperation(Common.DbConnectString);
-
-                            if (operation2.PodTaskAdd(new Guid(taskId), method, task.Content, result.Code == 0 ? (Byte)2 : (Byte)4))
                             {
-                                logger.AddLine("存储到数据库成功！");
                               
                                 {
                                     if (order8FromDb.Create(ref orderDataId, new Guid(order8.EmployeeId), new Guid(order8.TableId), (Int16)order8.GuestNum, order8.iPadId, "zh-cn", new Guid(order8.MenuBookId)))
@@ -296,10 +295,14 @@ namespace iMenuWcfService {
                                         result.Code = 114;
                                         result.Result = false;
                                         result.Message = order8FromDb.ErrorMessage;
-                                        return result;
                 
                                     };
                                 }
+                            }
+
+                            if (operation2.PodTaskAdd(new Guid(taskId), method, task.Content, result.Code == 0 ? (Byte)2 : (Byte)4))
+                            {
+                                logger.AddLine("存储到数据库成功！");
                             }
                             else
                             {

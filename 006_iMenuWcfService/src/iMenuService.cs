@@ -767,6 +767,7 @@ namespace iMenuWcfService
                                               defaultRecipes, list[i].PriceDisplayPosition, list[i].PriceDisplayColor, (byte)(list[i].IsByWeight ? 1 : 2),
                                               lstExName,list[i].RecommandOrderNo,pp, list[i].Type == 0 ? "1" : "0");
                             result.Add(d);
+                            defaultName = defaultUnit = defaultBrief = defaultComment = defaultMaterial = defaultRecipes = "";
                         }
 
                         lastCuisinesId = list[i].ProductId;

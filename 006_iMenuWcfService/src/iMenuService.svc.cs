@@ -296,9 +296,8 @@ namespace iMenuWcfService
                     string catalogName = "";
                     for (int i = 0; i < entityList.Count; i++)
                     {
-                        // catalogName is only overwritten by a default-language row. It is never
-                        // reset between groups, so a category without a default-language row gets
-                        // the name left over from an earlier category, or "" if none came before.
+                        // catalogName is only set by a default-language row and is reset after
+                        // each category, so a category without such a row gets "".
                         // The DefaultLanguageId setting is read on every row; if it is missing,
                         // ToString throws and the call returns null.
                         if (entityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
@@ -339,6 +338,7 @@ namespace iMenuWcfService
                                 catalogExList
                                 );
                             objList.Add(obj);
+                            catalogName = "";
                         }
                         CatalogId = entityList[i].CuisinesId;
                     }
@@ -404,10 +404,8 @@ namespace iMenuWcfService
                                 string unit = "";
                                 for (int i = 0; i < seasonDishEntityList.Count; i++)
                                 {
-                                    // name and unit keep the last default-language values seen and
-                                    // are not reset per product. A product with no
-                                    // default-language row reuses the previous product's name and
-                                    // unit.
+                                    // name and unit come from the default-language row and are
+                                    // reset after each product.
                                     if (seasonDishEntityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
                                     {
                                         name = seasonDishEntityList[i].Name;
@@ -480,6 +478,7 @@ namespace iMenuWcfService
                                                     "0"
                                                 );
                                         objList.Add(obj);
+                                        name = unit = "";
                                     }
                                     outerProductId = seasonDishEntityList[i].ProductId;
                                 }
@@ -650,7 +649,7 @@ namespace iMenuWcfService
                                 for (int i = 0; i < seasonDishEntityList.Count; i++)
                                 {
                                     // name, unit and cookingWay come from the default-language row
-                                    // and carry over to later products that lack such a row.
+                                    // and are reset after each product.
                                     if (seasonDishEntityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
                                     {
                                         name = seasonDishEntityList[i].Name;
@@ -725,6 +724,7 @@ namespace iMenuWcfService
                                                     "0"
                                                 );
                                         objList.Add(obj);
+                                        name = unit = cookingWay = "";
                                     }
                                     outerProductId = seasonDishEntityList[i].ProductId;
                                 }
