@@ -642,7 +642,7 @@ namespace VELTELIX
         /// not report status to the service, so the caller must do that. sPdaNo must have at least
         /// three characters.
         /// </summary>
-        private bool PdaTemporaryDish(IiMenuServiceClient xService, List<OrderDish> orderDishes, string sPdaNo,string sTableNo)
+        private bool PdaTemporaryDish(IiMenuServiceClient xService, List<Business.OrderDish> orderDishes, string sPdaNo,string sTableNo)
         {
             StringBuilder realSb = new StringBuilder();
             try
