@@ -206,16 +206,15 @@ namespace VELTELIX
                 {
                     realSb.AppendLine("    账单查询失败！");
                     // Replace removes every occurrence of the first-line text, not just the
-                    // leading one, and it leaves that line's line break in place. If the reply is
-                    // empty, ReadLine returns null and Replace throws ArgumentNullException, which
-                    // goes to the catch block.
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "账单查询失败", _autoPdaProcessReply.Replace(FirstLine, ""));
+                    // leading one, and it leaves that line's line break in place. An empty reply or
+                    // first line is passed on unchanged.
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "账单查询失败", (string.IsNullOrEmpty(FirstLine) ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(FirstLine, "")));
                 }
                 else
                 {
                     _autoProcessSuccessOperationNum++;
 
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "账单查询成功", _autoPdaProcessReply.Replace(FirstLine, ""));
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "账单查询成功", (string.IsNullOrEmpty(FirstLine) ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(FirstLine, "")));
                 }
             }
             catch (Exception ex)
@@ -388,14 +387,14 @@ namespace VELTELIX
                 {
                     realSb.AppendLine("    空闲餐台查询失败！");
                     // The same first-line stripping as in PdaQueryBill applies here, including the
-                    // null case when the reply is empty.
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "空闲餐台查询失败", _autoPdaProcessReply.Replace(FirstLine,""));
+                    // empty case.
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "空闲餐台查询失败", (string.IsNullOrEmpty(FirstLine) ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(FirstLine, "")));
                 }
                 else
                 {
                     _autoProcessSuccessOperationNum++;
 
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "空闲餐台查询成功", _autoPdaProcessReply.Replace(FirstLine, ""));
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "空闲餐台查询成功", (string.IsNullOrEmpty(FirstLine) ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(FirstLine, "")));
                 }
             }
             catch (Exception ex)
@@ -734,10 +733,19 @@ namespace VELTELIX
 
             // zh-CN's LCID is passed to StrConv. The conversion to simplified characters with
             // VbStrConv.SimplifiedChinese depends on that locale being available on the machine.
+            // Where the platform has no such conversion (Mono throws PlatformNotSupportedException),
+            // the text passes unchanged.
             CultureInfo Tw = new CultureInfo("zh-CN", false);
-            string strRsult = Microsoft.VisualBasic.Strings.StrConv(sOrigin, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, Tw.LCID);
+            try
+            {
+                string strRsult = Microsoft.VisualBasic.Strings.StrConv(sOrigin, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, Tw.LCID);
 
-            return strRsult;
+                return strRsult;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                return sOrigin;
+            }
         }
     }
 }

@@ -668,21 +668,21 @@ namespace VELTELIX
                 MemoryStream ms = new MemoryStream(Encoding.Default.GetBytes(_autoPdaProcessReply));
                 StreamReader sr = new StreamReader(ms);
                 string xTemp = sr.ReadLine();
-                // An empty reply gives an empty first line, which is normalised here.
+                // An empty reply gives an empty first line, and the reply then passes unchanged.
                 if (string.IsNullOrEmpty(xTemp)) xTemp = "";
 
                 if (_autoPdaProcessFlag == EnumRunStatus.Failure)
                 {
                     Log.AppendLine("    桌子状态查询失败！");
 
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "桌子状态查询失败", _autoPdaProcessReply.Replace(xTemp, ""));
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "3", "桌子状态查询失败", (xTemp == "" ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(xTemp, "")));
                 }
                 else
                 {
 
                     Log.AppendLine("    桌子状态查询成功！");
                     _autoProcessSuccessOperationNum++;
-                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "桌子状态查询成功", _autoPdaProcessReply.Replace(xTemp, ""));
+                    xService.PdaTaskSetStatus(xOperation.OperationId.ToString(), "2", "桌子状态查询成功", (xTemp == "" ? _autoPdaProcessReply : _autoPdaProcessReply.Replace(xTemp, "")));
                 }
 
 
@@ -789,14 +789,13 @@ namespace VELTELIX
         }
 
         /// <summary>
-        /// The selected folder is saved even when the dialog is cancelled, in which case
-        /// SelectedPath may be empty.
+        /// The selected folder is saved; cancelling the dialog keeps the folder as it was.
         /// </summary>
         private void ChoosePath()
         {
             using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
-                dialog.ShowDialog();
+                if (dialog.ShowDialog() != DialogResult.OK) return;
                 txtPath.Text = dialog.SelectedPath;
                 _xReg.Write("ExchangeFolder", txtPath.Text);
             }
@@ -814,9 +813,13 @@ namespace VELTELIX
         private static string fixString(string s, int length)
         {
             int bytelen = System.Text.Encoding.Default.GetByteCount(s);
-            // The byte length is measured once, before any truncation, and the padding below still
-            // uses that figure.
-            if (bytelen > length) s = s.Substring(0, length);
+            // Text wider than length bytes is cut to length bytes, and the padding below uses the
+            // width after the cut.
+            if (bytelen > length)
+            {
+                s = StringExt.bSubstring(s, length);
+                bytelen = System.Text.Encoding.Default.GetByteCount(s);
+            }
             if (bytelen != s.Length)
             {
                 return s.PadRight(length - (bytelen - s.Length));

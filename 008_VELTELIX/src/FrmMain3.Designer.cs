@@ -85,8 +85,8 @@ namespace VELTELIX
             this.txtReturn = new TextBox();
             this.tabPageLog = new TabPage();
             this.txtHistory = new TextBox();
-            this.lblSupport = NewLabel("", 12, 604);
-            this.lblVersion = NewLabel("", 520, 604);
+            this.lblSupport = NewLabel("", 12, 618);
+            this.lblVersion = NewLabel("", 520, 618);
             this.imageList1 = new ImageList(this.components);
             this.imageList2 = new ImageList(this.components);
             this.timerLoop = new Timer(this.components);
@@ -131,26 +131,26 @@ namespace VELTELIX
             this.xTrackBar.Location = new Point(70, 78);
             this.xTrackBar.Size = new Size(130, 45);
             this.rbSimpleOrder.Text = "简单模式";
-            this.rbSimpleOrder.Location = new Point(210, 80);
-            this.rbSimpleOrder.AutoSize = true;
+            this.rbSimpleOrder.Location = new Point(220, 80);
+            this.rbSimpleOrder.Size = new Size(90, 24);
             this.rbComplexOrder.Text = "复杂模式";
-            this.rbComplexOrder.Location = new Point(300, 80);
-            this.rbComplexOrder.AutoSize = true;
+            this.rbComplexOrder.Location = new Point(320, 80);
+            this.rbComplexOrder.Size = new Size(90, 24);
             this.cbAutoStart.Text = "自动启动";
-            this.cbAutoStart.Location = new Point(10, 115);
-            this.cbAutoStart.AutoSize = true;
+            this.cbAutoStart.Location = new Point(10, 125);
+            this.cbAutoStart.Size = new Size(100, 24);
             this.cbAutoStart.CheckedChanged += new EventHandler(this.cbAutoStart_CheckedChanged);
             this.cbNeedTableOpenFirst.Text = "先开台";
-            this.cbNeedTableOpenFirst.Location = new Point(120, 115);
-            this.cbNeedTableOpenFirst.AutoSize = true;
+            this.cbNeedTableOpenFirst.Location = new Point(120, 125);
+            this.cbNeedTableOpenFirst.Size = new Size(100, 24);
             this.cbNeedTableOpenFirst.CheckedChanged += new EventHandler(this.cbNeedTableOpenFirst_CheckedChanged);
             this.cbSkipKaiTai.Text = "跳过开台错误";
-            this.cbSkipKaiTai.Location = new Point(230, 115);
-            this.cbSkipKaiTai.AutoSize = true;
+            this.cbSkipKaiTai.Location = new Point(230, 125);
+            this.cbSkipKaiTai.Size = new Size(130, 24);
             this.cbSkipKaiTai.CheckedChanged += new EventHandler(this.cbSkipKaiTai_CheckedChanged);
             this.groupBox1.Text = "设置";
             this.groupBox1.Location = new Point(12, 42);
-            this.groupBox1.Size = new Size(608, 142);
+            this.groupBox1.Size = new Size(608, 156);
             this.groupBox1.Controls.AddRange(new Control[] {
                 this.label3, this.cbBaseStation, this.label4, this.cbOEM, this.label6, this.txtMachineDeviceNo,
                 this.label7, this.txtMachineNo, this.label17, this.txtUdid, this.label16, this.xTrackBar,
@@ -179,7 +179,7 @@ namespace VELTELIX
             this.btnOrder.Size = new Size(55, 25);
             this.btnOrder.Click += new EventHandler(this.btnOrder_Click);
             this.gbSimulator.Text = "模拟器";
-            this.gbSimulator.Location = new Point(12, 190);
+            this.gbSimulator.Location = new Point(12, 204);
             this.gbSimulator.Size = new Size(608, 52);
             this.gbSimulator.Controls.AddRange(new Control[] {
                 this.label8, this.txtUserNo, this.label9, this.txtPassword, this.label14, this.txtTableNo,
@@ -202,7 +202,7 @@ namespace VELTELIX
             this.btnExit.Size = new Size(90, 30);
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
             this.groupBox3.Text = "运行";
-            this.groupBox3.Location = new Point(12, 248);
+            this.groupBox3.Location = new Point(12, 262);
             this.groupBox3.Size = new Size(608, 56);
             this.groupBox3.Controls.AddRange(new Control[] {
                 this.btnAutoSend, this.pbFlag, this.pbLock, this.label10, this.lblTotalNum, this.label11,
@@ -223,7 +223,7 @@ namespace VELTELIX
             this.txtHistory.Dock = DockStyle.Fill;
             this.tabPageLog.Text = "日志";
             this.tabPageLog.Controls.Add(this.txtHistory);
-            this.tabInfos.Location = new Point(12, 310);
+            this.tabInfos.Location = new Point(12, 324);
             this.tabInfos.Size = new Size(608, 290);
             this.tabInfos.TabPages.AddRange(new TabPage[] { this.tabTRPage, this.tabPageLog });
 
@@ -234,7 +234,7 @@ namespace VELTELIX
             this.xNotifyIcon.DoubleClick += new EventHandler(this.xNotifyIcon_DoubleClick);
 
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(632, 626);
+            this.ClientSize = new Size(632, 640);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -211,9 +211,9 @@ namespace VELTELIX
                 {
                     WriteLog(s);
 
-                    // Checks args[0], not the loop variable, so when it matches, the same warning
-                    // is shown once per argument.
-                    if (args[0].IndexOf("vshost", StringComparison.Ordinal) >= 0)
+                    // Each argument is checked, and the warning is shown for one that names the
+                    // vshost debugging host.
+                    if (s.IndexOf("vshost", StringComparison.Ordinal) >= 0)
                     {
                         MessageBox.Show("本程序不能自己运行，需要接口程序调用！");
                     }
