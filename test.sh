@@ -8,6 +8,14 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results=tests/bin/results.xml
 status=0
+# WinForms parts (008) need an X display in their tests: start a virtual one where there is none.
+if [ -z "${DISPLAY:-}" ] && command -v Xvfb >/dev/null; then
+  Xvfb :87 -screen 0 1024x768x24 >/dev/null 2>&1 &
+  xvfb_pid=$!
+  trap 'kill $xvfb_pid' EXIT
+  export DISPLAY=:87
+  sleep 1
+fi
 mono "$runner" tests/bin/Release/net48/BackEnd.Tests.dll -noshadow -xml "$results" "$@" || status=$?
 if [ -f "$results" ]; then
   python3 - "$results" <<'PY'
