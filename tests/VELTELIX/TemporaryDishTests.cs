@@ -68,9 +68,10 @@ namespace BackEnd.Tests.VELTELIX
             var method = typeof(FrmMain3).GetMethod("PdaTemporaryDish", Private);
             var job = Task.Run(() => (bool)method.Invoke(_form, new object[] { (IiMenuServiceClient)null, dishes, "001", "A01" }));
 
-            var sent = Path.Combine(_folder, "T1.TXT");
-            for (var i = 0; i < 100 && !File.Exists(sent); i++) Thread.Sleep(100);
-            command = File.ReadAllLines(sent, Encoding.Default);
+            // The form shows the command in txtSend once the file is written and closed.
+            var shown = Control<TextBox>("txtSend");
+            for (var i = 0; i < 100 && shown.Text == ""; i++) Thread.Sleep(100);
+            command = File.ReadAllLines(Path.Combine(_folder, "T1.TXT"), Encoding.Default);
 
             File.WriteAllText(Path.Combine(_folder, "R1.TXT"), reply, Encoding.Default);
             _form.Deliver(1);
