@@ -6,10 +6,6 @@ using System.Threading;
 using log4net;
 using Migrant.BitsConverter.Converters;
 using Migrant.Blocks;
-using Migrant.Properties.Attributes;
-using Migrant.TextParser;
-using Migrant.Download;
-using Migrant.Exceptions;
 
 namespace Migrant
 {

@@ -1,5 +1,4 @@
 using System.IO;
-using Migrant.Blocks._0_0;
 
 namespace Migrant
 {

@@ -109,7 +109,7 @@ namespace Migrant
 
                 for (int i = 8, j = 0; i < endIndex; i++)
                 {
-                    builder.AppendFormat("{0:2X} ", request[i]);
+                    builder.AppendFormat("{0:X2} ", request[i]);
                     j++;
                     if (j % 32 == 0)
                         builder.AppendLine();

@@ -1,5 +1,4 @@
 using System;
-using Migrant.Log;
 namespace Migrant
 {
     /// <summary>

@@ -13,12 +13,11 @@ namespace Migrant
         }
 
         /// <summary>
-        /// Writes decimal digits right-aligned to the field width, so output and input use
-        /// different bases.
+        /// Writes hexadecimal digits right-aligned to the field width, the base InnerFrom reads.
         /// </summary>
         protected override string InnerTo(long value, int length)
         {
-            return (value.ToString()).PadLeft(length);
+            return (value.ToString("X")).PadLeft(length);
         }
     }
 }

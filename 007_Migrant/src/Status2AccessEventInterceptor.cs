@@ -84,7 +84,7 @@ namespace Migrant
 
         private void on(string commandName, ReturnInfomation result)
         {
-            var isOk = result.HasError ? String.Empty : "HasError";
+            var isOk = result.HasError ? "HasError" : String.Empty;
             var address = result.Address == null ? "<Null>" : result.Address.ToString();
             var message = String.Format("{0}/{1} - <{2}> {3} Address:{4} Hint:{5}", _com, _portName, commandName, isOk, address, result.Message);
             _actionShowStatus(message);
@@ -94,7 +94,7 @@ namespace Migrant
 
         private void OnExcuted(CommandResult information, TimeSpan time)
         {
-            var hasError = information.HasError ? string.Empty : "HasError";
+            var hasError = information.HasError ? "HasError" : string.Empty;
             var message = String.Format("{0}/{1} - <Excute> {2} Address:{3} Code:{4} Parameters:{5} Reault:{6}", _com, _portName, hasError, information.Address, information.Code, Convert(information.Parameters), information.Result ?? "<Null>");
             _actionShowStatus(message);
         }

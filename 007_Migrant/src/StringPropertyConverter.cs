@@ -1,5 +1,4 @@
 using System;
-using Migrant.Attributes;
 
 
 namespace Migrant

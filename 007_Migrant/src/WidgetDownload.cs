@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Migrant.Blocks._11_8;
-using Migrant.Blocks._5_0;
-using Migrant.Blocks._7_1_0;
 
 namespace Migrant
 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Migrant.BitsConverter.Converters;
 
 namespace Migrant.Blocks.Base
 {

@@ -1,4 +1,3 @@
-using Migrant.Const;
 
 namespace Migrant.Blocks.Base
 {

@@ -1,5 +1,4 @@
 using Migrant.Blocks.Base;
-using Migrant.Blocks.Base.Interface;
 using Migrant.Blocks._3_0;
 
 

@@ -1,4 +1,3 @@
-using Migrant.Blocks._0_0;
 using Migrant.Blocks.Base;
 using System;
 

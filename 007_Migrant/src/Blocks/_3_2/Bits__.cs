@@ -14,8 +14,8 @@ namespace Migrant.Blocks._3_2
         /// <summary>
         /// 忽略
         /// </summary>
-        [Ignore(4)]
-        public object 保留 { get; set; }
+        [BCDCode(4)]
+        public Code 流水号 { get; set; }
         /// <summary>
         /// 退菜操作人编号
         /// </summary>

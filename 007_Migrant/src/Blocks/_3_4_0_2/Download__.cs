@@ -1,4 +1,3 @@
-using Migrant.Const;
 
 using Migrant.Blocks._3_0;
 

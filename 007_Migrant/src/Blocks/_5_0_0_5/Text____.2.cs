@@ -1,3 +1,5 @@
+using Migrant.Blocks.Base;
+
 namespace Migrant.Blocks._5_0_0_5
 {
     /// <summary>

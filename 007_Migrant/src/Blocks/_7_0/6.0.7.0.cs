@@ -1,6 +1,5 @@
 using System;
 
-using Migrant.Blocks._0_0;
 using Migrant.Blocks.Base;
 
 namespace Migrant.Blocks._7_0

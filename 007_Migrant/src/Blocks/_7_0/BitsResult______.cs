@@ -1,4 +1,3 @@
-using Migrant.AttributeExtensions;
 using Migrant.Blocks.Base;
 using Migrant.Blocks._3_0;
 using Migrant.Blocks._7_0;

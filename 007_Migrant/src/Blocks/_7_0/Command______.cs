@@ -1,6 +1,4 @@
-using Migrant.AttributeExtensions;
 using Migrant.Blocks.Base;
-using Migrant.Blocks.Base.Interface;
 using Migrant.Blocks._7_0;
 
 

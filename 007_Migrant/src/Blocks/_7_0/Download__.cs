@@ -1,7 +1,5 @@
-using Migrant.AttributeExtensions;
 using Migrant.Blocks.Base;
 using Migrant.Blocks;
-using Migrant.Blocks._2_0.SearchHandlers;
 using Migrant.Blocks._7_0;
 
 

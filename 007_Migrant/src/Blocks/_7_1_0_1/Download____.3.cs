@@ -1,6 +1,4 @@
-using Migrant.AttributeExtensions;
 using Migrant.Blocks.Base;
-using Migrant.Blocks._2_0.SearchHandlers;
 using Migrant.Blocks._7_0;
 
 

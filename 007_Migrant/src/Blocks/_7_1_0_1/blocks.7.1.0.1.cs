@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Migrant.Blocks._7_1_0;
 using Migrant.Blocks.Base;
 
 namespace Migrant.Blocks._7_1_0_1
