@@ -1,3 +1,5 @@
+using Bits退菜明细 = Migrant.Blocks._3_1.Bits退菜明细;
+
 namespace Migrant.Blocks._3_2
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using Migrant.Blocks.Base;
+using Bits退菜明细 = Migrant.Blocks._3_1.Bits退菜明细;
 
 namespace Migrant.Blocks._7_0
 {

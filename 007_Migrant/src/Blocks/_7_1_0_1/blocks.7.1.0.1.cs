@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Migrant.Blocks.Base;
+using Bits登录 = Migrant.Blocks._5_0_0_5.Bits登录;
+using Text登录 = Migrant.Blocks._3_0.Text登录;
 
 namespace Migrant.Blocks._7_1_0_1
 {
