@@ -3,8 +3,8 @@ using Bits退菜明细 = Migrant.Blocks._3_1.Bits退菜明细;
 namespace Migrant.Blocks._3_2
 {
     /// <summary>
-    /// Binary layout is taken in declared property order, with Ignore(4) keeping 4 reserved bytes
-    /// between the table number and the staff number.
+    /// Binary layout is taken in declared property order; the 4 bytes between the table number
+    /// and the staff number hold the serial number, as in the 7.0 layout.
     /// </summary>
     public class Bits退菜
     {
@@ -14,7 +14,7 @@ namespace Migrant.Blocks._3_2
         [BCDCode(4)]
         public Code 台号 { get; set; }
         /// <summary>
-        /// 忽略
+        /// 流水号
         /// </summary>
         [BCDCode(4)]
         public Code 流水号 { get; set; }
