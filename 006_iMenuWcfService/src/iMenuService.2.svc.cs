@@ -4,21 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using iMenuWcfService.SandoService;
 using iMenuWcfService.TMallService;
 using Newtonsoft.Json.Linq;
 using iMenuWcfService.Helper;
 using Newtonsoft.Json;
 using telveDor;
 using iMenuWcfService.Business.OEM;
-using iMenuOem.JzMallLib;
-using BrilaRix.PmsKxLib;
 using iMenuOemLib;
 using iMenuWcfService.Interface;
-using E0571.Framework.Configuration;
 using System.IO.Compression;
 using iMenuWcfService.Interface.Sando;
-using E0571.Messaging;
 
 namespace iMenuWcfService
 {
@@ -105,7 +100,7 @@ namespace iMenuWcfService
 
                 #region 取得订单Table IpadNo EmployeeNo 等数据
 
-                dbDataContext orderDb = new dbDataContext(Common.ConnectString());
+                telveDor.dbDataContext orderDb = new telveDor.dbDataContext(Common.ConnectString());
                 // Looks up table, device, employee, confirm code and department for the order.
                 // SingleOrDefault throws if the view holds more than one row for the id. If no row
                 // is found the codes stay empty strings and the till calls below go ahead with
@@ -307,14 +302,15 @@ namespace iMenuWcfService
                                 }
                                 #endregion
 
-                                log.AddLine(string.Format("送单成功！订单编号:{0}菜肴数量:{1}", orderId, listDish.Count()));
-
-                                // This overwrites the result from the switch above. It reports
-                                // success with the order id even after reply "0" or "1" deleted
-                                // the order, so the failure set earlier is lost.
-                                rs.Code = 0;
-                                rs.Result = true;
-                                rs.Message = order.OrderId;
+                                // Replies "0" and "1" refused the order and deleted it: their
+                                // failure stands.
+                                if (returnOpenCode != "0" && returnOpenCode != "1")
+                                {
+                                    log.AddLine(string.Format("送单成功！订单编号:{0}菜肴数量:{1}", orderId, listDish.Count()));
+                                    rs.Code = 0;
+                                    rs.Result = true;
+                                    rs.Message = order.OrderId;
+                                }
                             }
                             else
                             {
@@ -391,7 +387,7 @@ namespace iMenuWcfService
                                 sandoOrderInfo.uid = workNumber;
                                 sandoOrderInfo.psw = password;
                                 sandoOrderInfo.tid = tableCode;
-                                sandoOrderInfo.items = new List<OrderItem>();
+                                sandoOrderInfo.items = new List<Interface.Sando.OrderItem>();
 
                                 foreach (var item in listDish)
                                 {

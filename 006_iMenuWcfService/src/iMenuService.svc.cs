@@ -192,7 +192,7 @@ namespace iMenuWcfService
             try
             {
                 int? totalRecords = 0;
-                Cuisines entity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines entity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 // Rows come back one per category per language. The grouping loop below relies on
                 // this sort keeping all rows of one CuisinesId next to each other. If the same id
                 // appears in two separate runs, it yields two Catalog entries.
@@ -283,7 +283,7 @@ namespace iMenuWcfService
             try
             {
                 int? totalRecords = 0;
-                Cuisines entity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines entity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 // An empty language string is passed to get rows in every language; the grouping
                 // below depends on them arriving adjacent per CuisinesId.
                 var entityList = entity.QueryByParent(new Guid(cuisinesId), "", "", "orderno,cuisinesid", "asc", 1000, 1, ref totalRecords);
@@ -296,9 +296,8 @@ namespace iMenuWcfService
                     string catalogName = "";
                     for (int i = 0; i < entityList.Count; i++)
                     {
-                        // catalogName is only overwritten by a default-language row. It is never
-                        // reset between groups, so a category without a default-language row gets
-                        // the name left over from an earlier category, or "" if none came before.
+                        // catalogName is only set by a default-language row and is reset after
+                        // each category, so a category without such a row gets "".
                         // The DefaultLanguageId setting is read on every row; if it is missing,
                         // ToString throws and the call returns null.
                         if (entityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
@@ -339,6 +338,7 @@ namespace iMenuWcfService
                                 catalogExList
                                 );
                             objList.Add(obj);
+                            catalogName = "";
                         }
                         CatalogId = entityList[i].CuisinesId;
                     }
@@ -381,7 +381,7 @@ namespace iMenuWcfService
             logger.AddLine(string.Format("udid   = {0}", udid));
             try
             {
-                Cuisines cuisinesEntity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines cuisinesEntity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 Drink drinkEntity = new Drink(Common.DbConnectString.ToString());
                 // Both the drink list and the seasonal-dish list are queried before the category
                 // type is known, so every call runs both queries even though only one is used.
@@ -404,10 +404,8 @@ namespace iMenuWcfService
                                 string unit = "";
                                 for (int i = 0; i < seasonDishEntityList.Count; i++)
                                 {
-                                    // name and unit keep the last default-language values seen and
-                                    // are not reset per product. A product with no
-                                    // default-language row reuses the previous product's name and
-                                    // unit.
+                                    // name and unit come from the default-language row and are
+                                    // reset after each product.
                                     if (seasonDishEntityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
                                     {
                                         name = seasonDishEntityList[i].Name;
@@ -480,6 +478,7 @@ namespace iMenuWcfService
                                                     "0"
                                                 );
                                         objList.Add(obj);
+                                        name = unit = "";
                                     }
                                     outerProductId = seasonDishEntityList[i].ProductId;
                                 }
@@ -626,7 +625,7 @@ namespace iMenuWcfService
             logger.AddLine(string.Format("udid   = {0}", udid));
             try
             {
-                Cuisines cuisinesEntity = new Cuisines(Common.DbConnectString.ToString());
+                telveDor.Cuisines cuisinesEntity = new telveDor.Cuisines(Common.DbConnectString.ToString());
                 Drink drinkEntity = new Drink(Common.DbConnectString.ToString());
                 // An empty language string asks for rows in all languages, grouped below into one
                 // Dish per ProductId.
@@ -650,7 +649,7 @@ namespace iMenuWcfService
                                 for (int i = 0; i < seasonDishEntityList.Count; i++)
                                 {
                                     // name, unit and cookingWay come from the default-language row
-                                    // and carry over to later products that lack such a row.
+                                    // and are reset after each product.
                                     if (seasonDishEntityList[i].LanguageId == ConfigurationManager.AppSettings["DefaultLanguageId"].ToString())
                                     {
                                         name = seasonDishEntityList[i].Name;
@@ -725,6 +724,7 @@ namespace iMenuWcfService
                                                     "0"
                                                 );
                                         objList.Add(obj);
+                                        name = unit = cookingWay = "";
                                     }
                                     outerProductId = seasonDishEntityList[i].ProductId;
                                 }

@@ -1,8 +1,10 @@
+using Bits退菜明细 = Migrant.Blocks._3_1.Bits退菜明细;
+
 namespace Migrant.Blocks._3_2
 {
     /// <summary>
-    /// Binary layout is taken in declared property order, with Ignore(4) keeping 4 reserved bytes
-    /// between the table number and the staff number.
+    /// Binary layout is taken in declared property order; the 4 bytes between the table number
+    /// and the staff number hold the serial number, as in the 7.0 layout.
     /// </summary>
     public class Bits退菜
     {
@@ -12,10 +14,10 @@ namespace Migrant.Blocks._3_2
         [BCDCode(4)]
         public Code 台号 { get; set; }
         /// <summary>
-        /// 忽略
+        /// 流水号
         /// </summary>
-        [Ignore(4)]
-        public object 保留 { get; set; }
+        [BCDCode(4)]
+        public Code 流水号 { get; set; }
         /// <summary>
         /// 退菜操作人编号
         /// </summary>
