@@ -1,7 +1,7 @@
 // Stand-in for the permission framework CmsManageFramework (outside library, not served by any
 // registry): the classes and members that 005_melvaTorManagementWeb calls, written from its callers,
 // reading and writing the CMS tables of the site database through LINQ to SQL:
-//   Module(ModuleID, Name, Comment, IsVisible, OrderFlag, ImageUrl, PageUrl)
+//   Module(ModuleID, Name, Comment, IsShow, OrderFlag, ImageUrl, PageUrl)
 //   ModuleItem(ModuleItemID, ModuleID, Name, PageUrl, ImageUrl, OrderFlag)
 //   Privilege(PrivilegeID, Name, Code)            Code bits: 2 delete, 4 add, 8 edit
 //   ModuleItemPrivilege(ModuleItemID, PrivilegeID) privileges a page offers
@@ -54,7 +54,7 @@ namespace CmsManageFramework
         [Column(IsPrimaryKey = true)] public Guid ModuleID { get; set; }
         [Column] public string Name { get; set; }
         [Column] public string Comment { get; set; }
-        [Column] public bool IsVisible { get; set; }
+        [Column] public bool IsShow { get; set; }
         [Column] public int OrderFlag { get; set; }
         [Column] public string ImageUrl { get; set; }
         [Column] public string PageUrl { get; set; }
@@ -81,25 +81,25 @@ namespace CmsManageFramework
                 return db.GetTable<Module>().FirstOrDefault(m => m.ModuleID == moduleId);
         }
 
-        public bool Add(string name, string comment, bool isVisible, int orderFlag, string imageUrl, string pageUrl)
+        public bool Add(string name, string comment, bool isShow, int orderFlag, string imageUrl, string pageUrl)
         {
             using (var db = Db())
             {
                 db.GetTable<Module>().InsertOnSubmit(new Module { ModuleID = Guid.NewGuid(), Name = name, Comment = comment,
-                    IsVisible = isVisible, OrderFlag = orderFlag, ImageUrl = imageUrl, PageUrl = pageUrl });
+                    IsShow = isShow, OrderFlag = orderFlag, ImageUrl = imageUrl, PageUrl = pageUrl });
                 db.SubmitChanges();
                 return true;
             }
         }
 
-        public bool Update(Guid moduleId, string name, string comment, bool isVisible, int orderFlag, string imageUrl, string pageUrl)
+        public bool Update(Guid moduleId, string name, string comment, bool isShow, int orderFlag, string imageUrl, string pageUrl)
         {
             using (var db = Db())
             {
                 Module m = db.GetTable<Module>().FirstOrDefault(x => x.ModuleID == moduleId);
                 if (m == null)
                     return false;
-                m.Name = name; m.Comment = comment; m.IsVisible = isVisible; m.OrderFlag = orderFlag; m.ImageUrl = imageUrl; m.PageUrl = pageUrl;
+                m.Name = name; m.Comment = comment; m.IsShow = isShow; m.OrderFlag = orderFlag; m.ImageUrl = imageUrl; m.PageUrl = pageUrl;
                 db.SubmitChanges();
                 return true;
             }
