@@ -24,12 +24,12 @@ namespace melvaTorManagementWeb
         /// </summary>
         public enum PicMode
         {
+            小图片 = 0,
             菜图片 = 1,
             D_菜详细图片 = 2,
             N_菜说明图片 = 3,
-            小图片 = 4,
-            D_酒水香烟大图片 = 5,
-            D_时价菜大图片 = 6
+            D_时价菜大图片 = 4,
+            D_酒水香烟大图片 = 5
         }
 
         /// <summary>产品种类 (Product.Type, as the cuisine types number them)</summary>
