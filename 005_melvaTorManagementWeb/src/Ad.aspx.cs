@@ -348,7 +348,10 @@ namespace melvaTorManagementWeb
                 }
             }
 
-            if (ad.Add(AdID, imgUrl, int.Parse(rblOrderNo.SelectedValue), txtName.Text, Languageflag, UserState.DepartmentID))
+            // An advert that is already stored (edit) is updated, a new one added.
+            if (ad.Load(AdID)
+                ? ad.Update(AdID, imgUrl, int.Parse(rblOrderNo.SelectedValue), txtName.Text, Languageflag, UserState.DepartmentID)
+                : ad.Add(AdID, imgUrl, int.Parse(rblOrderNo.SelectedValue), txtName.Text, Languageflag, UserState.DepartmentID))
             {
                 ControlUI(EnumPageMode.List);
             }

@@ -448,7 +448,7 @@ namespace melvaTorManagementWeb
                 else
                 {
                     //如果还没有添加区域,那么提示先去添加区域
-                    this.Response.Write("<script>alert('请先添加区域');location.href('Area.aspx')</script>");
+                    this.Response.Write("<script>alert('请先添加区域');location.href='Area.aspx'</script>");
                 }
 
             }

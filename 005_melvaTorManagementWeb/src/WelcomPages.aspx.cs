@@ -262,7 +262,7 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    Response.Write("<script>alert('请先添加欢迎页图片');location.href('WelcomePhoto.aspx')</script>");
+                    Response.Write("<script>alert('请先添加欢迎页图片');location.href='WelcomePhoto.aspx'</script>");
                 } 
             }          
             catch (Exception ex)

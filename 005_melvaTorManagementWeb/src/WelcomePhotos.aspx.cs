@@ -114,6 +114,7 @@ namespace melvaTorManagementWeb
             KeyID = 0;
             WelcomePhotoID = Guid.NewGuid();
             ViewState["PictureUrl"] = "";
+            FileSize = 0;
             lblPictureUrl.Text = "";
         }
 
@@ -225,6 +226,7 @@ namespace melvaTorManagementWeb
                 if (entity.Load(WelcomePhotoID))
                 {
                     ViewState["PictureUrl"] = entity.ImgUrl.Replace("\\", "/");
+                    FileSize = entity.FileSize ?? 0;
                     string url = DishUploadFilePath + entity.ImgUrl;
                     if (!string.IsNullOrEmpty(ViewState["PictureUrl"].ToString()))
                     {

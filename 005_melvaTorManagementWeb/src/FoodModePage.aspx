@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FoodModePage.aspx.cs" Inherits="melvaTorManagementWeb.FoodModePage" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>改码</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <div id="SearchBarStatus" runat="server">
+        关键字 <asp:TextBox ID="txtKeywords" runat="server" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="查询" OnClick="ibtnSearch_Click" />
+        每页 <asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
+            <asp:ListItem>15</asp:ListItem><asp:ListItem>30</asp:ListItem><asp:ListItem>50</asp:ListItem>
+        </asp:DropDownList>
+    </div>
+    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
+    <asp:ImageButton ID="ibtnDelete" runat="server" AlternateText="删除选中" Enabled="false" OnClick="ibtnDelete_Click" OnClientClick="return confirm('确定删除选中的改码吗？');" />
+    <div id="ListPanel" runat="server">
+        <asp:GridView ID="gvList" runat="server" AutoGenerateColumns="false" DataKeyNames="GuestRequestId" AllowSorting="true"
+            OnRowCommand="gvList_RowCommand" OnRowCreated="gvList_RowCreated" OnSorting="gvList_Sorting">
+            <Columns>
+                <asp:TemplateField><ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /></ItemTemplate></asp:TemplateField>
+                <asp:BoundField DataField="Code" HeaderText="编码" SortExpression="Code" />
+                <asp:BoundField DataField="Name" HeaderText="名称" SortExpression="Name" />
+                <asp:BoundField DataField="Type" HeaderText="类型" SortExpression="Type" />
+                <asp:BoundField DataField="Comment" HeaderText="备注" />
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate>
+                        <asp:Button ID="btnEdit" runat="server" Text="编辑" CommandName="edi" CommandArgument='<%# Eval("GuestRequestId") %>' Visible='<%# IsCanEdit %>' />
+                        <asp:Button ID="btnDelete" runat="server" Text="删除" CommandName="del" CommandArgument='<%# Eval("GuestRequestId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除吗？');" />
+                    </ItemTemplate>
+                </asp:TemplateField>
+            </Columns>
+        </asp:GridView>
+        <webdiyer:AspNetPager ID="xPager" runat="server" PageSize="15" OnPageChanging="xPager_PageChanging" />
+    </div>
+    <div id="EditPanel" runat="server">
+        <asp:Label ID="lblOperateMode" runat="server" />
+        <p>编码 <asp:TextBox ID="txtModeValue" runat="server" /></p>
+        <p>类型 <asp:RadioButtonList ID="rblType" runat="server" RepeatDirection="Horizontal">
+            <asp:ListItem Value="1" Selected="True">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem>
+        </asp:RadioButtonList></p>
+        <p>改码类型 <asp:DropDownList ID="ddlCatalog" runat="server" /></p>
+        <p>名称 <asp:TextBox ID="txtDescription1" runat="server" /></p>
+        <p>备注 <asp:TextBox ID="txtDescription2" runat="server" TextMode="MultiLine" /></p>
+        <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
+        <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />
+    </div>
+    </form>
+</body>
+</html>

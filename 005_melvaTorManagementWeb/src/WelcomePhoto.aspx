@@ -1,0 +1,51 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WelcomePhotos.aspx.cs" Inherits="melvaTorManagementWeb.WelcomePhotos" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>欢迎页图片</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <div id="SearchBarStatus" runat="server">
+        关键字 <asp:TextBox ID="txtKeywords" runat="server" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="查询" OnClick="ibtnSearch_Click" />
+        每页 <asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
+            <asp:ListItem>15</asp:ListItem><asp:ListItem>30</asp:ListItem><asp:ListItem>50</asp:ListItem>
+        </asp:DropDownList>
+    </div>
+    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
+    <div id="ListPanel" runat="server">
+        <asp:GridView ID="gvList" runat="server" AutoGenerateColumns="false" DataKeyNames="WelcomePhotoId" AllowSorting="true"
+            OnRowCommand="gvList_RowCommand" OnRowCreated="gvList_RowCreated" OnSorting="gvList_Sorting">
+            <Columns>
+                <asp:TemplateField><ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /></ItemTemplate></asp:TemplateField>
+                <asp:BoundField DataField="FirstName" HeaderText="名称" SortExpression="FirstName" />
+                <asp:TemplateField HeaderText="图片">
+                    <ItemTemplate><a href='<%# GetImagePath(Eval("ImgUrl").ToString()) %>' target="_blank"><%# Eval("ImgUrl") %></a></ItemTemplate>
+                </asp:TemplateField>
+                <asp:BoundField DataField="Width" HeaderText="宽" SortExpression="Width" />
+                <asp:BoundField DataField="Height" HeaderText="高" SortExpression="Height" />
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate>
+                        <asp:Button ID="btnEdit" runat="server" Text="编辑" CommandName="edi" CommandArgument='<%# Eval("WelcomePhotoId") %>' Visible='<%# IsCanEdit %>' />
+                        <asp:Button ID="btnDelete" runat="server" Text="删除" CommandName="del" CommandArgument='<%# Eval("WelcomePhotoId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除吗？');" />
+                    </ItemTemplate>
+                </asp:TemplateField>
+            </Columns>
+        </asp:GridView>
+        <webdiyer:AspNetPager ID="xPager" runat="server" PageSize="15" OnPageChanging="xPager_PageChanging" />
+    </div>
+    <div id="EditPanel" runat="server">
+        <asp:Label ID="lblOperateMode" runat="server" />
+        <p>名称 <asp:TextBox ID="tbPicName" runat="server" /></p>
+        <p>图片(png) <CuteWebUI:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
+            <span id="PictureUrlPreview" runat="server"><asp:Label ID="lblPictureUrl" runat="server" /></span></p>
+        <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
+        <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />
+    </div>
+    </form>
+</body>
+</html>
