@@ -40,6 +40,7 @@ namespace SqlServerStandIn
                 if (catalog.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) throw new TSqlError(4060, "Cannot open database \"" + catalog + "\".");
                 db = new SqliteDb(Path.Combine(dir, catalog + ".db"));
                 db.Execute("CREATE TABLE IF NOT EXISTS __procedures (name TEXT PRIMARY KEY COLLATE NOCASE, source TEXT)");
+                db.Execute("CREATE TABLE IF NOT EXISTS __viewtypes (view TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, type TEXT, PRIMARY KEY (view, col))");
                 dbs[catalog] = db;
             }
             return db;
@@ -550,33 +551,124 @@ namespace SqlServerStandIn
             return name + "(" + Emit(t, a, close) + ")";
         }
 
-        /// <summary>The declared types of a SELECT's items where the text shows them (CONVERT, CAST,
-        /// variables, COUNT, literals); null entries are read from SQLite or from the values.</summary>
-        public static List<SqlType> SelectHints(List<Tok> t, Scope sc)
+        public class Item { public SqlType Type; public string Name; public bool Unnamed; }
+
+        /// <summary>The items of the SELECT at t[start] (up to stop): their names and, where the
+        /// text shows it (CONVERT, CAST, variables, COUNT, literals, aggregates, derived tables),
+        /// their declared types; null types are read from SQLite or from the values. Null when
+        /// the list has a *.</summary>
+        public static List<Item> SelectItems(List<Tok> t, int start, int stop, Scope sc)
         {
-            int i = 0;
-            if (i >= t.Count || t[i].U != "SELECT") return null;
+            int i = start;
+            if (i >= stop || t[i].U != "SELECT") return null;
             i++;
-            if (i < t.Count && (t[i].U == "DISTINCT" || t[i].U == "ALL")) i++;
-            if (i < t.Count && t[i].U == "TOP") i = t[i + 1].Is("(") ? Match(t, i + 1) + 1 : i + 2;
+            if (i < stop && (t[i].U == "DISTINCT" || t[i].U == "ALL")) i++;
+            if (i < stop && t[i].U == "TOP") i = t[i + 1].Is("(") ? Match(t, i + 1) + 1 : i + 2;
             int end = i, d = 0;
-            for (; end < t.Count; end++)
+            for (; end < stop; end++)
             {
                 if (t[end].Is("(")) d++; else if (t[end].Is(")")) d--;
                 else if (d == 0 && t[end].Kind == K.Word && (t[end].U == "FROM" || t[end].U == "INTO" || t[end].U == "WHERE" || t[end].U == "UNION" || t[end].U == "ORDER" || t[end].U == "GROUP")) break;
             }
-            var hints = new List<SqlType>();
+            var items = new List<Item>();
             foreach (var it in Split(t, i, end))
             {
-                int s = it[0], e = it[1];
-                if (e - s >= 2 && t[e - 2].U == "AS") e -= 2;
-                else if (e - s >= 2 && t[e - 1].IsName && !t[e - 2].Is(".") && t[e - 2].Kind != K.Op && t[e - 2].U != "CASE") e -= 1;
-                else if (e - s >= 2 && t[e - 1].Kind == K.Str && t[e - 2].U == "AS") e -= 2;
-                if (e - s >= 3 && t[s].IsName && t[s + 1].Is("=")) s += 2;
-                hints.Add(Hint(t, s, e, sc));
+                int s = it[0], e = it[1], e0 = e, s0 = s;
+                string alias = null;
+                if (e - s >= 2 && t[e - 2].U == "AS") { alias = t[e - 1].Text; e -= 2; }
+                else if (e - s >= 2 && t[e - 1].IsName && t[e - 1].U != "END" && !t[e - 2].Is(".") && (t[e - 2].Kind != K.Op || t[e - 2].Is(")"))) { alias = t[e - 1].Text; e -= 1; }
+                if (e - s >= 3 && t[s].IsName && t[s + 1].Is("=")) { alias = t[s].Text; s += 2; }
                 if (t[e - 1].Is("*")) return null;
+                bool plainName = true;
+                for (int j = s; j < e; j++) if (!(((j - s) % 2 == 0) ? t[j].IsName : t[j].Is("."))) plainName = false;
+                var item = new Item { Name = alias ?? (plainName ? t[e - 1].Text : ""), Unnamed = alias == null && !plainName };
+                item.Type = Hint(t, s, e, sc) ?? (plainName ? Derived(t, start, stop, s, e, sc) : Inner(t, s, e, end, stop, sc));
+                items.Add(item);
             }
-            return hints;
+            return items;
+        }
+
+        /// <summary>The type of alias.column where alias names a derived table (SELECT ...) AS alias.</summary>
+        static SqlType Derived(List<Tok> t, int start, int stop, int s, int e, Scope sc)
+        {
+            string alias = e - s == 3 ? t[s].Text : null, col = t[e - 1].Text;
+            for (int j = start; j < stop - 1; j++)
+            {
+                if (!t[j].Is("(") || t[j + 1].U != "SELECT") continue;
+                int c = Match(t, j), n = c + 1;
+                if (n < stop && t[n].U == "AS") n++;
+                if (n >= stop || !t[n].IsName || (alias != null && !string.Equals(t[n].Text, alias, StringComparison.OrdinalIgnoreCase))) continue;
+                var inner = SelectItems(t, j + 1, c, sc);
+                var hit = inner == null ? null : inner.FirstOrDefault(x => string.Equals(x.Name, col, StringComparison.OrdinalIgnoreCase));
+                if (hit != null) return hit.Type;
+            }
+            return null;
+        }
+
+        static readonly HashSet<string> Peel = new HashSet<string> { "SUM", "MIN", "MAX", "AVG", "ISNULL", "COALESCE", "ABS", "ROUND", "NULLIF" };
+
+        /// <summary>The type of an aggregate, ISNULL or CASE item: that of the expression inside,
+        /// read as SQLite's declared type of a query with the same FROM.</summary>
+        static SqlType Inner(List<Tok> t, int s, int e, int from, int stop, Scope sc)
+        {
+            string agg = null; bool changed = false;
+            while (true)
+            {
+                while (e - s >= 2 && t[s].Is("(") && Match(t, s) == e - 1) { s++; e--; }
+                if (e - s >= 3 && t[s].Kind == K.Word && t[s + 1].Is("(") && Match(t, s + 1) == e - 1 && Peel.Contains(t[s].U))
+                {
+                    if (agg == null && (t[s].U == "SUM" || t[s].U == "AVG")) agg = t[s].U;
+                    var args = Split(t, s + 2, e - 1);
+                    s = args[0][0]; e = args[0][1];
+                    if (t[s].U == "DISTINCT") s++;
+                    changed = true; continue;
+                }
+                if (t[s].U == "CASE" && MatchCase(t, s, e) == e - 1)
+                {
+                    int d = 0, th = -1, thenEnd = e - 1;
+                    for (int j = s + 1; j < e - 1; j++)
+                    {
+                        if (t[j].Is("(")) { j = Match(t, j); continue; }
+                        if (t[j].U == "CASE") d++;
+                        else if (t[j].U == "END") d--;
+                        else if (d == 0 && t[j].U == "THEN" && th < 0) th = j;
+                        else if (d == 0 && th >= 0 && (t[j].U == "WHEN" || t[j].U == "ELSE")) { thenEnd = j; break; }
+                    }
+                    if (th < 0) return null;
+                    s = th + 1; e = thenEnd; changed = true; continue;
+                }
+                break;
+            }
+            if (!changed || e <= s) return null;
+            var h = Hint(t, s, e, sc);
+            if (h == null)
+            {
+                try
+                {
+                    using (var st = sc.Db.Prepare("SELECT " + Emit(t, s, e) + " " + Emit(t, from, stop)))
+                        h = SqlType.Parse(st.DeclType(0)) ?? ViewType(sc, t, st.ColumnName(0));
+                }
+                catch (SqliteException) { return null; }
+            }
+            if (h == null) return null;
+            if (agg != null && h.IsDecimal) h = SqlType.Of(h.Name + "(38," + h.Scale + ")");
+            if (agg != null && (h.Name == "tinyint" || h.Name == "smallint" || h.Name == "bit")) h = SqlType.Of("int");
+            return h;
+        }
+
+        /// <summary>The type recorded at CREATE VIEW for a computed column of a view named in t.</summary>
+        public static SqlType ViewType(Scope sc, List<Tok> t, string column)
+        {
+            foreach (var k in t)
+            {
+                if (!k.IsName) continue;
+                using (var st = sc.Db.Prepare("SELECT type FROM __viewtypes WHERE view = @v AND col = @c"))
+                {
+                    st.Bind(1, k.Text); st.Bind(2, column);
+                    if (st.Step()) return SqlType.Parse((string)st.Column(0));
+                }
+            }
+            return null;
         }
 
         static SqlType Hint(List<Tok> t, int s, int e, Scope sc)
@@ -840,12 +932,14 @@ namespace SqlServerStandIn
             }
             List<string> names, decl;
             var rows = Query(sc, TSql.Translate(t), out names, out decl);
-            var hints = TSql.SelectHints(t, sc);
+            var items = TSql.SelectItems(t, 0, t.Count, sc);
+            var hints = items == null ? null : items.Select(x => x.Type).ToList();
+            if (items != null) for (int c = 0; c < names.Count && c < items.Count; c++) if (items[c].Unnamed) names[c] = "";
             var types = new List<SqlType>();
             for (int c = 0; c < names.Count; c++)
             {
                 var ty = hints != null && c < hints.Count ? hints[c] : null;
-                ty = ty ?? SqlType.Parse(decl[c]);
+                ty = ty ?? SqlType.Parse(decl[c]) ?? TSql.ViewType(sc, t, names[c]);
                 if (ty == null)
                 {
                     foreach (var r in rows)
@@ -1055,6 +1149,20 @@ namespace SqlServerStandIn
             var cols = t[3].Is("(") ? "(" + string.Join(", ", TSql.Split(t, 4, TSql.Match(t, 3)).Select(c => TSql.Quote(t[c[0]].Text))) + ")" : "";
             if (t[0].U == "ALTER") sc.Db.Execute("DROP VIEW IF EXISTS " + TSql.Quote(name));
             sc.Db.Execute("CREATE VIEW " + TSql.Quote(name) + cols + " AS " + TSql.Emit(t, asAt + 1, t.Count));
+            using (var del = sc.Db.Prepare("DELETE FROM __viewtypes WHERE view = @v")) { del.Bind(1, name); del.Run(); }
+            var select = t.GetRange(asAt + 1, t.Count - asAt - 1);
+            var items = TSql.SelectItems(select, 0, select.Count, sc);
+            var hints = items == null ? null : items.Select(x => x.Type).ToList();
+            using (var q = sc.Db.Prepare("SELECT * FROM " + TSql.Quote(name)))
+                for (int c = 0; c < q.ColumnCount; c++)
+                {
+                    var ty = q.DeclType(c) == null && hints != null && c < hints.Count ? hints[c] : null;
+                    if (ty == null) continue;
+                    using (var ins = sc.Db.Prepare("INSERT OR REPLACE INTO __viewtypes (view, col, type) VALUES (@v, @c, @t)"))
+                    {
+                        ins.Bind(1, name); ins.Bind(2, q.ColumnName(c)); ins.Bind(3, ty.ToString()); ins.Run();
+                    }
+                }
         }
 
         static void Drop(Scope sc, List<Tok> t)
