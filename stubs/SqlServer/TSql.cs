@@ -551,7 +551,7 @@ namespace SqlServerStandIn
             return name + "(" + Emit(t, a, close) + ")";
         }
 
-        public class Item { public SqlType Type; public string Name; public bool Unnamed; }
+        public class Item { public SqlType Type; public string Name; public bool Unnamed, Star; }
 
         /// <summary>The items of the SELECT at t[start] (up to stop): their names and, where the
         /// text shows it (CONVERT, CAST, variables, COUNT, literals, aggregates, derived tables),
@@ -578,7 +578,13 @@ namespace SqlServerStandIn
                 if (e - s >= 2 && t[e - 2].U == "AS") { alias = t[e - 1].Text; e -= 2; }
                 else if (e - s >= 2 && t[e - 1].IsName && t[e - 1].U != "END" && !t[e - 2].Is(".") && (t[e - 2].Kind != K.Op || t[e - 2].Is(")"))) { alias = t[e - 1].Text; e -= 1; }
                 if (e - s >= 3 && t[s].IsName && t[s + 1].Is("=")) { alias = t[s].Text; s += 2; }
-                if (t[e - 1].Is("*")) return null;
+                if (t[e - 1].Is("*"))
+                {
+                    // * over a derived table: its items; over tables: SQLite's declared types.
+                    var inner = DerivedItems(t, start, stop, e - s == 3 ? t[s].Text : null, sc);
+                    if (inner != null) items.AddRange(inner); else items.Add(new Item { Star = true });
+                    continue;
+                }
                 bool plainName = true;
                 for (int j = s; j < e; j++) if (!(((j - s) % 2 == 0) ? t[j].IsName : t[j].Is("."))) plainName = false;
                 var item = new Item { Name = alias ?? (plainName ? t[e - 1].Text : ""), Unnamed = alias == null && !plainName };
@@ -591,18 +597,42 @@ namespace SqlServerStandIn
         /// <summary>The type of alias.column where alias names a derived table (SELECT ...) AS alias.</summary>
         static SqlType Derived(List<Tok> t, int start, int stop, int s, int e, Scope sc)
         {
-            string alias = e - s == 3 ? t[s].Text : null, col = t[e - 1].Text;
-            for (int j = start; j < stop - 1; j++)
+            var inner = DerivedItems(t, start, stop, e - s == 3 ? t[s].Text : null, sc);
+            var col = t[e - 1].Text;
+            var hit = inner == null ? null : inner.FirstOrDefault(x => string.Equals(x.Name, col, StringComparison.OrdinalIgnoreCase));
+            return hit == null ? null : hit.Type;
+        }
+
+        /// <summary>The items of the derived table (SELECT ...) [AS] alias directly inside t[start, stop).</summary>
+        static List<Item> DerivedItems(List<Tok> t, int start, int stop, string alias, Scope sc)
+        {
+            for (int j = start + 1; j < stop - 1; j++)
             {
-                if (!t[j].Is("(") || t[j + 1].U != "SELECT") continue;
+                if (!t[j].Is("(")) continue;
                 int c = Match(t, j), n = c + 1;
+                if (t[j + 1].U != "SELECT") { j = c; continue; }
                 if (n < stop && t[n].U == "AS") n++;
-                if (n >= stop || !t[n].IsName || (alias != null && !string.Equals(t[n].Text, alias, StringComparison.OrdinalIgnoreCase))) continue;
-                var inner = SelectItems(t, j + 1, c, sc);
-                var hit = inner == null ? null : inner.FirstOrDefault(x => string.Equals(x.Name, col, StringComparison.OrdinalIgnoreCase));
-                if (hit != null) return hit.Type;
+                if (n < stop && t[n].IsName && (alias == null || string.Equals(t[n].Text, alias, StringComparison.OrdinalIgnoreCase)))
+                    return SelectItems(t, j + 1, c, sc);
+                j = c;
             }
             return null;
+        }
+
+        /// <summary>The item types for the result columns: by position, or by name where a * stands
+        /// for columns of tables. Unnamed expression columns get the empty name, as in SQL Server.</summary>
+        public static List<SqlType> Align(List<Item> items, List<string> names)
+        {
+            if (items == null) return null;
+            var r = new List<SqlType>();
+            bool star = items.Any(x => x.Star);
+            for (int c = 0; c < names.Count; c++)
+            {
+                if (!star) { if (c < items.Count) { r.Add(items[c].Type); if (items[c].Unnamed) names[c] = ""; } continue; }
+                var hit = items.FirstOrDefault(x => !x.Star && string.Equals(x.Name, names[c], StringComparison.OrdinalIgnoreCase));
+                r.Add(hit == null ? null : hit.Type);
+            }
+            return r;
         }
 
         static readonly HashSet<string> Peel = new HashSet<string> { "SUM", "MIN", "MAX", "AVG", "ISNULL", "COALESCE", "ABS", "ROUND", "NULLIF" };
@@ -933,8 +963,7 @@ namespace SqlServerStandIn
             List<string> names, decl;
             var rows = Query(sc, TSql.Translate(t), out names, out decl);
             var items = TSql.SelectItems(t, 0, t.Count, sc);
-            var hints = items == null ? null : items.Select(x => x.Type).ToList();
-            if (items != null) for (int c = 0; c < names.Count && c < items.Count; c++) if (items[c].Unnamed) names[c] = "";
+            var hints = TSql.Align(items, names);
             var types = new List<SqlType>();
             for (int c = 0; c < names.Count; c++)
             {
@@ -1151,8 +1180,9 @@ namespace SqlServerStandIn
             sc.Db.Execute("CREATE VIEW " + TSql.Quote(name) + cols + " AS " + TSql.Emit(t, asAt + 1, t.Count));
             using (var del = sc.Db.Prepare("DELETE FROM __viewtypes WHERE view = @v")) { del.Bind(1, name); del.Run(); }
             var select = t.GetRange(asAt + 1, t.Count - asAt - 1);
-            var items = TSql.SelectItems(select, 0, select.Count, sc);
-            var hints = items == null ? null : items.Select(x => x.Type).ToList();
+            List<SqlType> hints;
+            using (var q = sc.Db.Prepare("SELECT * FROM " + TSql.Quote(name)))
+                hints = TSql.Align(TSql.SelectItems(select, 0, select.Count, sc), Enumerable.Range(0, q.ColumnCount).Select(q.ColumnName).ToList());
             using (var q = sc.Db.Prepare("SELECT * FROM " + TSql.Quote(name)))
                 for (int c = 0; c < q.ColumnCount; c++)
                 {
