@@ -68,7 +68,13 @@ namespace SqlServerStandIn
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
 
-        public static string Date(DateTime d) { return d.ToString(DateFormat, Inv); }
+        /// <summary>Stored form of a datetime, rounded to SQL Server's 1/300 second so that a value
+        /// read by a client and sent back compares equal.</summary>
+        public static string Date(DateTime d)
+        {
+            var ticks300 = Math.Round(d.TimeOfDay.TotalMilliseconds * 0.3);
+            return d.Date.AddMilliseconds(Math.Round(ticks300 / 0.3)).ToString(DateFormat, Inv);
+        }
 
         public static DateTime ToDate(object o)
         {
