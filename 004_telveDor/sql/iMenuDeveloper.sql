@@ -935,12 +935,13 @@ FROM dbo.MenuBook m INNER JOIN dbo.MenuBookEx e ON e.MenuBookId = m.MenuBookId
 GO
 
 CREATE VIEW [dbo].[ViewDepartmentMenuBook] AS
-SELECT dm.DepartmentID, d.Code AS DepartmentCode, d.LanguageId AS DepartmentLanguage, d.Name AS DepartmentName, dm.MenuBookId,
+SELECT dm.DepartmentID, d.Code AS DepartmentCode, ISNULL(de.LanguageId, '') AS DepartmentLanguage, de.Name AS DepartmentName, dm.MenuBookId,
        dm.RelationshipType, m.ID, m.Name, m.CoverPage, m.Thumbnail, m.CommandPageUrl, m.FirstPageUrl, m.LastPageUrl,
        m.LanguageId, m.OrderNo, m.Status, m.CheckInTime
 FROM dbo.DepartmentMenuBook dm
 INNER JOIN dbo.ViewMenuBook m ON m.MenuBookId = dm.MenuBookId
-INNER JOIN dbo.viewDepartment d ON d.DepartmentID = dm.DepartmentID
+INNER JOIN dbo.Department d ON d.DepartmentID = dm.DepartmentID
+LEFT JOIN dbo.DepartmentEx de ON de.DepartmentID = dm.DepartmentID AND de.LanguageId = m.LanguageId
 GO
 
 -- Name of a product in each language, whatever its kind (dish, drink, cigarette, seasonal dish, set meal).
