@@ -212,7 +212,7 @@ namespace SqlServerStandIn
                 if (cases > 0 || i == start || !Starters.Contains(u)) continue;
                 var prev = t[i - 1].U;
                 if (u == "SELECT" && (prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT")) continue;
-                if (u == "SELECT" && kind == "INSERT" && !seenSelect && !seenValues) { seenSelect = true; continue; }
+                if (u == "SELECT" && (kind == "INSERT" || kind == "WITH") && !seenSelect && !seenValues) { seenSelect = true; continue; }
                 if (u == "SET" && kind == "UPDATE" && !seenSet) { seenSet = true; continue; }
                 return i;
             }
@@ -426,7 +426,7 @@ namespace SqlServerStandIn
         public static string Translate(List<Tok> t) { return Emit(t, 0, t.Count); }
 
         /// <summary>Translates [s,e); "+" between operands becomes tsql_add (strings concatenate).</summary>
-        public static string Emit(List<Tok> t, int s, int e)
+        public static string Emit(List<Tok> t, int s, int e, bool noCollate = false)
         {
             var parts = new List<string>(); var kinds = new List<char>();
             string limit = null;
@@ -461,7 +461,8 @@ namespace SqlServerStandIn
                     i++; continue;
                 }
                 if (k.Kind == K.Word && Keywords.Contains(u)) { parts.Add(k.Text); kinds.Add('b'); i++; continue; }
-                parts.Add(Token(k)); kinds.Add('o'); i++;
+                // Literals and variables compare as SQL Server's default collation does.
+                parts.Add(Token(k) + ((k.Kind == K.Str || (k.Kind == K.Var && !k.Text.StartsWith("@@"))) && !noCollate ? " COLLATE TSQL" : "")); kinds.Add('o'); i++;
             }
             var sb = new StringBuilder();
             int r = 0;
@@ -1262,7 +1263,7 @@ namespace SqlServerStandIn
                         int ds = ++i;
                         if (t[i].Is("(")) i = TSql.Match(t, i) + 1;
                         else { if (t[i].Is("-")) i++; i++; if (i < e && t[i].Is("(")) i = TSql.Match(t, i) + 1; }
-                        def = "(" + TSql.Emit(t, ds, i) + ")";
+                        def = "(" + TSql.Emit(t, ds, i, true) + ")";
                     }
                     else if (w == "REFERENCES") { i += 2; if (i < e && t[i].Is("(")) i = TSql.Match(t, i) + 1; while (i < e && t[i].U == "ON") i += 3; }
                     else if (w == "CHECK") i = TSql.Match(t, i + 1) + 1;
