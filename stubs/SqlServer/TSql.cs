@@ -315,7 +315,7 @@ namespace SqlServerStandIn
             { "ISNULL", "ifnull" }, { "LEN", "tsql_len" }, { "CHARINDEX", "tsql_charindex" }, { "SUBSTRING", "substr" },
             { "LEFT", "tsql_left" }, { "RIGHT", "tsql_right" }, { "GETDATE", "tsql_getdate" }, { "SYSDATETIME", "tsql_getdate" },
             { "GETUTCDATE", "tsql_getutcdate" }, { "NEWID", "tsql_newid" }, { "SCOPE_IDENTITY", "last_insert_rowid" },
-            { "DATALENGTH", "length" }, { "ISNUMERIC", "tsql_isnumeric" }, { "REPLICATE", "tsql_replicate" }, { "FLOOR", "tsql_floor" },
+            { "DATALENGTH", "tsql_datalength" }, { "ISNUMERIC", "tsql_isnumeric" }, { "REPLICATE", "tsql_replicate" }, { "FLOOR", "tsql_floor" },
             { "CEILING", "tsql_ceiling" }, { "OBJECT_ID", "tsql_object_id" }, { "COUNT_BIG", "count" }, { "RAND", "random" },
         };
         static readonly HashSet<string> Hints = new HashSet<string> { "NOLOCK", "ROWLOCK", "UPDLOCK", "READPAST", "HOLDLOCK", "TABLOCK", "TABLOCKX", "READUNCOMMITTED", "PAGLOCK", "XLOCK", "INDEX" };
@@ -411,6 +411,7 @@ namespace SqlServerStandIn
                         case "@@ERROR": return "0";
                         case "@@TRANCOUNT": return "@__trancount";
                         case "@@SPID": return "51";
+                        case "@@DATEFIRST": return "7";
                         case "@@FETCH_STATUS": return "-1";
                         case "@@VERSION": return "'Microsoft SQL Server stand-in'";
                     }

@@ -228,6 +228,8 @@ namespace SqlServerStandIn
             db.Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : Values.Date(DateAdd((string)a[0], Values.ToDouble(a[1]), Values.ToDate(a[2]))));
             db.Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff((string)a[0], Values.ToDate(a[1]), Values.ToDate(a[2])));
             db.Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart((string)a[0], Values.ToDate(a[1])));
+            // Bytes of a value: strings count as nvarchar, as LINQ to SQL's DATALENGTH(@p) / 2 expects.
+            db.Function("tsql_datalength", 1, a => a[0] == null ? null : (object)(a[0] is byte[] ? (long)((byte[])a[0]).Length : a[0] is string ? 2L * ((string)a[0]).Length : 8L));
             db.Function("tsql_isnumeric", 1, a => { double d; return a[0] != null && double.TryParse(Values.ToText(a[0]), NumberStyles.Float, Inv, out d) ? 1L : 0L; });
             db.Function("tsql_replicate", 2, a => a[0] == null ? null : new StringBuilder().Insert(0, Values.ToText(a[0]), (int)Math.Max(0, Values.ToLong(a[1]))).ToString());
             db.Function("tsql_floor", 1, a => a[0] == null ? null : (object)Math.Floor(Values.ToDouble(a[0])));
