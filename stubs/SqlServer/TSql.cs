@@ -719,9 +719,9 @@ namespace SqlServerStandIn
             {
                 switch (t[s].U)
                 {
-                    case "CONVERT": return SqlType.Parse(Raw(t, s + 2, Split(t, s + 2, e - 1)[0][1]));
+                    case "CONVERT": return Functions.CastType(Raw(t, s + 2, Split(t, s + 2, e - 1)[0][1]));
                     case "CAST":
-                        for (int j = e - 2; j > s; j--) if (t[j].U == "AS") return SqlType.Parse(Raw(t, j + 1, e - 1));
+                        for (int j = e - 2; j > s; j--) if (t[j].U == "AS") return Functions.CastType(Raw(t, j + 1, e - 1));
                         return null;
                     case "COUNT": return SqlType.Of("int");
                     case "COUNT_BIG": case "ROW_NUMBER": return SqlType.Of("bigint");
@@ -937,9 +937,11 @@ namespace SqlServerStandIn
             if (t.Count > 1 && t[1].Kind == K.Var)
             {
                 var v = Lookup(sc, t[1].Text);
-                var val = Eval(sc, t, 3, t.Count);
-                if (t[2].Text == "+=") val = Eval(sc, new List<Tok> { new Tok { Kind = K.Var, Text = t[1].Text }, new Tok { Kind = K.Op, Text = "+" }, new Tok { Kind = K.Op, Text = "(" } }.Concat(t.Skip(3)).Concat(new[] { new Tok { Kind = K.Op, Text = ")" } }).ToList(), 0, t.Count);
-                v.Value = Values.Convert(val, v.Type);
+                var expr = t;
+                if (t[2].Text == "+=" || t[2].Text == "-=")
+                    expr = new List<Tok> { t[0], t[1], t[2], t[1], new Tok { Kind = K.Op, Text = t[2].Text.Substring(0, 1) }, new Tok { Kind = K.Op, Text = "(" } }
+                        .Concat(t.Skip(3)).Concat(new[] { new Tok { Kind = K.Op, Text = ")" } }).ToList();
+                v.Value = Values.Convert(Eval(sc, expr, 3, expr.Count), v.Type);
                 return;
             }
             if (t.Count > 2 && t[1].U == "NOCOUNT") sc.NoCount = t[2].U == "ON";
@@ -1059,7 +1061,7 @@ namespace SqlServerStandIn
                 {
                     a.Target = Lookup(sc, t[s].Text); a.Value = a.Target.Value;
                 }
-                else if (e - s == 1 && t[s].Kind == K.Word) a.Value = t[s].Text;
+                else if (e - s == 1 && t[s].Kind == K.Word) a.Value = t[s].U == "NULL" ? null : t[s].Text;
                 else a.Value = Eval(sc, t, s, e);
                 args.Add(a);
             }

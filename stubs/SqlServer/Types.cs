@@ -223,8 +223,8 @@ namespace SqlServerStandIn
                 return s.Substring(s.Length - n);
             });
             db.Function("tsql_add", 2, a => Add(a[0], a[1]));
-            db.Function("tsql_convert", 2, a => Values.Convert(a[1], SqlType.Parse((string)a[0])));
-            db.Function("tsql_convert", 3, a => Values.Convert(a[1], SqlType.Parse((string)a[0]), a[2] == null ? 0 : (int)Values.ToLong(a[2])));
+            db.Function("tsql_convert", 2, a => Values.Convert(a[1], CastType((string)a[0])));
+            db.Function("tsql_convert", 3, a => Values.Convert(a[1], CastType((string)a[0]), a[2] == null ? 0 : (int)Values.ToLong(a[2])));
             db.Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : Values.Date(DateAdd((string)a[0], Values.ToDouble(a[1]), Values.ToDate(a[2]))));
             db.Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff((string)a[0], Values.ToDate(a[1]), Values.ToDate(a[2])));
             db.Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart((string)a[0], Values.ToDate(a[1])));
@@ -237,6 +237,14 @@ namespace SqlServerStandIn
             db.Function("like", 2, a => Like(a[1], a[0], null));
             db.Function("like", 3, a => Like(a[1], a[0], a[2] as string));
             db.Function("tsql_object_id", 1, a => ObjectId(db, a[0] as string));
+        }
+
+        /// <summary>CAST and CONVERT to a character type without a length mean 30 characters.</summary>
+        public static SqlType CastType(string text)
+        {
+            var t = SqlType.Parse(text);
+            if (t != null && (t.IsString || t.IsBinary) && !text.Contains("(")) t.Length = 30;
+            return t;
         }
 
         static object ObjectId(SqliteDb db, string name)
