@@ -8,7 +8,8 @@
 --
 -- Conventions: ID is an identity column; Status 0 marks a deleted row and
 -- the code reads only rows with Status > 0; every procedure returns 0 on
--- success; *DeleteBatch procedures take comma-separated id lists.
+-- success (GuestRequestCatalogAssignAdd, whose caller wants more than 0,
+-- returns 1); *DeleteBatch procedures take comma-separated id lists.
 -- ===========================================================================
 
 
@@ -2533,9 +2534,11 @@ CREATE PROCEDURE [dbo].[GuestRequestCatalogAssignAdd]
     @GuestRequestId uniqueidentifier
 AS
 BEGIN
+    -- Unlike the others, this one answers the number of links the request has in the catalogue (1), because its
+    -- caller (GuestRequest.Add) counts a result above 0 as success.
     IF NOT EXISTS (SELECT 1 FROM dbo.GuestRequestCatalogAssign WHERE GuestRequestCatalogId = @GuestRequestCatalogId AND GuestRequestId = @GuestRequestId)
         INSERT INTO dbo.GuestRequestCatalogAssign (GuestRequestCatalogId, GuestRequestId) VALUES (@GuestRequestCatalogId, @GuestRequestId)
-    RETURN 0
+    RETURN 1
 END
 GO
 
@@ -3133,7 +3136,7 @@ BEGIN
     SELECT @Unit = Unit FROM dbo.Product WHERE ProductId = @ProductID
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (ISNULL(@OrderDishId, NEWID()), ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @priceCode, @dishName, @failureMessage)
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 1, @priceCode, @dishName, @failureMessage)
     IF ISNULL(@Status, 1) IN (1, 7)
         UPDATE dbo.[Order] SET SendStatus = 1 WHERE OrderId = @OrderId
     RETURN 0
@@ -3163,7 +3166,7 @@ BEGIN
     SELECT @BatchNo = MAX(BatchNo) FROM dbo.OrderDish WHERE OrderId = @OrderId
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (NEWID(), ISNULL(@num, 0), GETDATE(), @Price, 0, ISNULL(@Price * @num, 0), 2, ISNULL(@BatchNo, 0) + 1, 0, @OrderId, ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductId,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 1, @priceCode, @dishName, @failureMessage)
     RETURN 0
 END
 GO
@@ -3194,7 +3197,7 @@ BEGIN
     SET @OrderDishId = NEWID()
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (@OrderDishId, ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 2), ISNULL(@BatchNo, 0), 0, @OrderId,
-            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
+            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 1, @priceCode, @dishName, @failureMessage)
     RETURN 0
 END
 GO
@@ -3294,8 +3297,8 @@ CREATE PROCEDURE [dbo].[OrderDishUpdateDoPrint]
     @OrderId uniqueidentifier
 AS
 BEGIN
-    -- The order's dishes that were never printed are queued for printing.
-    UPDATE dbo.OrderDish SET PrintStatus = 1 WHERE OrderId = @OrderId AND Status > 0 AND PrintTime IS NULL
+    -- The order's dishes that were never printed are queued for the printer (PrintStatus 0).
+    UPDATE dbo.OrderDish SET PrintStatus = 0 WHERE OrderId = @OrderId AND Status > 0 AND PrintTime IS NULL
     RETURN 0
 END
 GO
@@ -3325,7 +3328,9 @@ CREATE PROCEDURE [dbo].[OrderListByTable]
     @TableBoxId uniqueidentifier
 AS
 BEGIN
-    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status > 0 ORDER BY CheckInTime DESC
+    -- The table's orders, the open one (status 1) first, then the latest.
+    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status > 0
+    ORDER BY CASE WHEN Status = 1 THEN 0 ELSE 1 END, CheckInTime DESC, ID DESC
     RETURN 0
 END
 GO
@@ -3352,9 +3357,9 @@ GO
 CREATE PROCEDURE [dbo].[OrderNotPrintList]
 AS
 BEGIN
-    -- Orders with dishes waiting for the kitchen printer (see OrderDishUpdateDoPrint and OrderPrint).
+    -- Orders with dishes waiting for the kitchen printer (PrintStatus 0, see OrderDishUpdateDoPrint and OrderPrint).
     SELECT v.* FROM dbo.viewOrder v
-    WHERE v.Status > 0 AND EXISTS (SELECT 1 FROM dbo.OrderDish d WHERE d.OrderId = v.OrderId AND d.Status > 0 AND d.PrintStatus = 1)
+    WHERE v.Status > 0 AND EXISTS (SELECT 1 FROM dbo.OrderDish d WHERE d.OrderId = v.OrderId AND d.Status > 0 AND d.PrintStatus = 0)
     ORDER BY v.CheckInTime
     RETURN 0
 END
@@ -3390,7 +3395,7 @@ CREATE PROCEDURE [dbo].[OrderPrint]
 AS
 BEGIN
     -- The printer has printed the queued dishes of the order.
-    UPDATE dbo.OrderDish SET PrintStatus = 0, PrintTime = GETDATE() WHERE OrderId = @OrderId AND PrintStatus = 1
+    UPDATE dbo.OrderDish SET PrintStatus = 1, PrintTime = GETDATE() WHERE OrderId = @OrderId AND PrintStatus = 0
     RETURN 0
 END
 GO
@@ -3521,7 +3526,7 @@ AS
 BEGIN
     -- The order's dishes waiting for the POS; returned dishes (status 7) count negative.
     SELECT p.ProductNo AS CsNo, ISNULL(od.Unit, p.Unit) AS UnitName, od.UnitPrice AS Price,
-           CASE WHEN od.Status = 7 THEN 0 - od.Num ELSE od.Num END AS Counts, od.PriceCode AS priceCode, od.Spec AS Exception
+           CONVERT(decimal(18,1), CASE WHEN od.Status = 7 THEN 0 - od.Num ELSE od.Num END) AS Counts, od.PriceCode AS priceCode, od.Spec AS Exception
     FROM dbo.OrderDish od
     INNER JOIN dbo.[Order] o ON o.OrderId = od.OrderId
     INNER JOIN dbo.Product p ON p.ProductId = od.ProductId
@@ -3534,7 +3539,7 @@ GO
 CREATE PROCEDURE [dbo].[p_interface_ListUnprocessOperations]
 AS
 BEGIN
-    SELECT OperationId, OperationMode, Content, Status, ErrorMessage, Checkintime, ISNULL(ProcessTime, Checkintime) AS ProcessTime
+    SELECT OperationId, OperationMode, Content, Status, ErrorMessage, Checkintime, CONVERT(datetime, ISNULL(ProcessTime, Checkintime)) AS ProcessTime
     FROM dbo.OrderOperation WHERE Status = 1 ORDER BY Checkintime
     RETURN 0
 END
