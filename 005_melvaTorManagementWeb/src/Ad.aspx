@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Ad.aspx.cs" Inherits="melvaTorManagementWeb.AdPage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -42,7 +40,7 @@
         <asp:Label ID="lblOperateMode" runat="server" />
         <p>名称 <asp:TextBox ID="txtName" runat="server" /></p>
         <p>语言 <asp:CheckBoxList ID="cblLanguage" runat="server" RepeatDirection="Horizontal" /></p>
-        <p>图片(png) <CuteWebUI:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
+        <p>图片(png) <cc1:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
             <span id="PictureUrlPreview" runat="server"><asp:Label ID="lblPictureUrl" runat="server" /></span></p>
         <p>顺序 <asp:RadioButtonList ID="rblOrderNo" runat="server" RepeatDirection="Horizontal" /></p>
         <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewSetUp.aspx.cs" Inherits="melvaTorManagementWeb.ViewSetUp" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -38,14 +37,14 @@
         <asp:Label ID="lblOperateMode" runat="server" />
         <p>名称 <asp:TextBox ID="txtname" runat="server" /></p>
         <p>模板图片名 <asp:TextBox ID="txtprepicture" runat="server" />
-            <CuteWebUI:UploadPersistedFile ID="xPrepictureUpload" runat="server" OnUploadCompleted="xPrepictureUpload_UploadCompleted" />
+            <cc1:UploadPersistedFile ID="xPrepictureUpload" runat="server" OnUploadCompleted="xPrepictureUpload_UploadCompleted" />
             <asp:Label ID="lblPrepicture" runat="server" /></p>
         <p>说明 <asp:TextBox ID="txtdescription" runat="server" TextMode="MultiLine" /></p>
         <p>PSD文件名 <asp:TextBox ID="txtpsdPictrue" runat="server" />
-            <CuteWebUI:UploadPersistedFile ID="xPsdPictureUpload" runat="server" OnUploadCompleted="xPsdPictureUpload_UploadCompleted" />
+            <cc1:UploadPersistedFile ID="xPsdPictureUpload" runat="server" OnUploadCompleted="xPsdPictureUpload_UploadCompleted" />
             <asp:Label ID="lblPsdPicture" runat="server" /></p>
         <p>按钮图片名 <asp:TextBox ID="txtselfPicture" runat="server" />
-            <CuteWebUI:UploadPersistedFile ID="xselfPictureUpload" runat="server" OnUploadCompleted="xselfPictureUpload_UploadCompleted" />
+            <cc1:UploadPersistedFile ID="xselfPictureUpload" runat="server" OnUploadCompleted="xselfPictureUpload_UploadCompleted" />
             <asp:Label ID="lblselfPicture" runat="server" /></p>
         <asp:Button ID="lbtnSave" runat="server" Text="保存" OnClick="lbtnSave_Click" />
         <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />

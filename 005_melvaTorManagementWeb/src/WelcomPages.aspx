@@ -1,7 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WelcomPages.aspx.cs" Inherits="melvaTorManagementWeb.WelcomePages" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="Karpach.WebControls" Namespace="Karpach.WebControls" TagPrefix="karpach" %>
-<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -47,10 +44,10 @@
         <asp:Label ID="lblOperateMode" runat="server" />
         <p>标题 <asp:TextBox ID="txtTitle" runat="server" />
             坐标 <asp:TextBox ID="txtNameX" runat="server" Columns="4" /> * <asp:TextBox ID="txtNameY" runat="server" Columns="4" />
-            颜色 <karpach:ColorPicker ID="cpWelWordsColor" runat="server" /></p>
+            颜色 <cp:ColorPicker ID="cpWelWordsColor" runat="server" /></p>
         <p>内容 <asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" />
             坐标 <asp:TextBox ID="txtContentX" runat="server" Columns="4" /> * <asp:TextBox ID="txtContentY" runat="server" Columns="4" />
-            颜色 <karpach:ColorPicker ID="cpWelContentColor" runat="server" /></p>
+            颜色 <cp:ColorPicker ID="cpWelContentColor" runat="server" /></p>
         <p>开始时间 <telerik:RadDatePicker ID="StartTime" runat="server" />
             结束时间 <telerik:RadDatePicker ID="EndTime" runat="server" /></p>
         <p>图片 <asp:RadioButtonList ID="rbtWelComePhoto" runat="server" RepeatDirection="Horizontal" /></p>

@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WelcomePhotos.aspx.cs" Inherits="melvaTorManagementWeb.WelcomePhotos" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -41,7 +39,7 @@
     <div id="EditPanel" runat="server">
         <asp:Label ID="lblOperateMode" runat="server" />
         <p>名称 <asp:TextBox ID="tbPicName" runat="server" /></p>
-        <p>图片(png) <CuteWebUI:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
+        <p>图片(png) <cc1:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
             <span id="PictureUrlPreview" runat="server"><asp:Label ID="lblPictureUrl" runat="server" /></span></p>
         <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
         <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />

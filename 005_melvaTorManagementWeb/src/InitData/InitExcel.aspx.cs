@@ -143,6 +143,24 @@ namespace melvaTorManagementWeb.InitData
 
         #endregion
 
+        #region Jet
+
+        /// <summary>
+        /// The OleDb connection to the uploaded workbook. The Jet provider exists only on Windows;
+        /// elsewhere (Mono has no OleDb, and an OleDbConnection it fails to make throws again when
+        /// finalized, which stops the whole site) the import stops here and says so.
+        /// </summary>
+        private static OleDbConnection JetConnection(string connectionString)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                throw new PlatformNotSupportedException("Excel导入经OleDb/Jet读取工作表，需要Windows服务器！");
+            }
+            return new OleDbConnection(connectionString);
+        }
+
+        #endregion
+
         #region DishInitData
 
         public void DishInitData()
@@ -155,10 +173,11 @@ namespace melvaTorManagementWeb.InitData
 
                 string fileName = Server.MapPath(PromotionUploadFilePath + fileId);
 
+                E0571.Framework.IO.Directory.CreateDirectory(Server.MapPath(PromotionUploadFilePath), false);
                 FileUploadExcelDish.SaveAs(fileName);
 
                 string connectionString = @"Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + fileName + ";Extended Properties=Excel 8.0";
-                OleDbConnection myConnection = new OleDbConnection(connectionString);
+                OleDbConnection myConnection = JetConnection(connectionString);
 
                 OleDbDataAdapter my = new OleDbDataAdapter("Select * from [菜$]", myConnection);
 
@@ -274,10 +293,11 @@ namespace melvaTorManagementWeb.InitData
                 string fileName = Server.MapPath(PromotionUploadFilePath + fileId);
 
 
+                E0571.Framework.IO.Directory.CreateDirectory(Server.MapPath(PromotionUploadFilePath), false);
                 FileUploadExcelDrink.SaveAs(fileName);
 
                 string connectionString = @"Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + fileName + ";Extended Properties=Excel 8.0";
-                OleDbConnection myConnection = new OleDbConnection(connectionString);
+                OleDbConnection myConnection = JetConnection(connectionString);
 
                 OleDbDataAdapter my = new OleDbDataAdapter("Select * from [Sheet1$]", myConnection);
 
@@ -365,10 +385,11 @@ namespace melvaTorManagementWeb.InitData
                 string fileName = Server.MapPath(PromotionUploadFilePath + fileId);
 
 
+                E0571.Framework.IO.Directory.CreateDirectory(Server.MapPath(PromotionUploadFilePath), false);
                 FileUploadExcelSeason.SaveAs(fileName);
 
                 string connectionString = @"Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + fileName + ";Extended Properties=Excel 8.0";
-                OleDbConnection myConnection = new OleDbConnection(connectionString);
+                OleDbConnection myConnection = JetConnection(connectionString);
 
                 OleDbDataAdapter my = new OleDbDataAdapter("Select * from [Sheet1$]", myConnection);
 

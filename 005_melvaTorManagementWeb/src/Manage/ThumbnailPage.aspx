@@ -10,6 +10,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" EnablePartialRendering="false" />
     <div id="imageCrop"><img id="imgCropSource" alt="" style="width:600px" /></div>
     <asp:HiddenField ID="X" runat="server" />
     <asp:HiddenField ID="Y" runat="server" />
