@@ -22,7 +22,7 @@ public class Logout : System.Web.UI.Page
             // goes to Login.aspx.
             if (SiteConfig.AppSetting("iisSkimType") == "Cloud")
             {               
-                Page.Response.Redirect("Cloud.aspx");
+                Page.Response.Redirect("Cloud.aspx", false);
             }
             else
             {

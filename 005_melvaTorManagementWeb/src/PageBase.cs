@@ -55,10 +55,10 @@ namespace melvaTorManagementWeb
             set { ViewState["KeyID"] = value; }
         }
 
-        /// <summary>当前语言 (zh-cn, en-us), the session value of UserState.LanguageID</summary>
+        /// <summary>当前语言 (zh-cn, en-us), the session value of UserState.LanguageID; the default language before one is chosen</summary>
         public string LanguageID
         {
-            get { return UserState.LanguageID; }
+            get { return string.IsNullOrEmpty(UserState.LanguageID) ? SiteConfig.DefaultLanguageID : UserState.LanguageID; }
             set { UserState.LanguageID = value; }
         }
 
