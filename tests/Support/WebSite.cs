@@ -191,9 +191,18 @@ namespace BackEnd.Tests
                 if (e.Response == null) throw;
                 response = (HttpWebResponse)e.Response;
             }
+            string html, uri = response.ResponseUri.ToString();
+            int status = (int)response.StatusCode;
             using (response)
             using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                return new WebPage(this, response.ResponseUri.ToString(), (int)response.StatusCode, reader.ReadToEnd());
+                html = reader.ReadToEnd();
+            var page = new WebPage(this, uri, status, html);
+            if (page.Status >= 500)
+                File.WriteAllText(Path.Combine(Path.GetTempPath(), "website-last-error.html"), html);
+            if (page.Status >= 500)
+                throw new InvalidOperationException("HTTP " + page.Status + " from " + page.Url + ": "
+                    + string.Join("\n", page.Text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).SkipWhile(l => !l.StartsWith("Error")).Take(24)));
+            return page;
         }
     }
 
