@@ -1,0 +1,60 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BackEnd.Tests.Web
+{
+    /// <summary>
+    /// InitData/InitData.aspx (the menu of InitData/InitCloudData.xml seeded on opening), InitData/InitExcel.aspx
+    /// (Excel import through OleDb/Jet), InitData/UpdateXML.aspx and UpdateViewSetUp.aspx over HTTP.
+    /// </summary>
+    [Collection("WebSite")]
+    public class InitDataTests
+    {
+        readonly WebSite site;
+        public InitDataTests(WebSite site) { this.site = site; }
+
+        int Count(string sql)
+        {
+            using (var c = new System.Data.SqlClient.SqlConnection(site.Sql.ConnectionString("iMenuDeveloper")))
+            {
+                c.Open();
+                var cmd = c.CreateCommand();
+                cmd.CommandText = sql;
+                return (int)cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void OpeningInitDataSeedsTheMenuOfTheXmlFileOnlyWhenSignedIn()
+        {
+            const string dishes = "SELECT COUNT(*) FROM viewProduct WHERE Name IN (N'宫保鸡丁', N'麻婆豆腐', N'青岛啤酒', N'燕京啤酒', N'Kung Pao Chicken', N'Tsingtao Beer')";
+            Assert.EndsWith("/Cloud.aspx", site.NewBrowser().Get("InitData/InitData.aspx").Url);
+            Assert.Equal(0, Count(dishes));
+
+            var page = site.SignIn().Get("InitData/InitData.aspx");
+            Assert.Equal(200, page.Status);
+            Assert.Contains("数据初始化成功！", page.Alerts);
+            Assert.Equal(6, Count(dishes));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM viewCookStyle WHERE Name = N'中餐'"));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM viewCuisines WHERE Name IN (N'热菜', N'啤酒') AND LanguageId = 'zh-cn'"));
+            string userFiles = Path.Combine(site.SiteFolder, "UserFiles");
+            Assert.Equal(4, Directory.GetDirectories(userFiles).SelectMany(d => Directory.GetFiles(Path.Combine(d, "Dish"), "D*.png")).Count());
+        }
+
+        [Fact]
+        public void ExcelImportSaysTheJetReadNeedsWindowsAndTheSiteGoesOn()
+        {
+            var browser = site.SignIn();
+            var page = browser.Get("InitData/InitExcel.aspx");
+            foreach (var pair in new[] { new[] { "FileUploadExcelDish", "UploadExcelDishBtn" }, new[] { "FileUploadExcelDrink", "UploadExcelDrinkBtn" }, new[] { "FileUploadExcelSeason", "UploadExcelSeasonBtn" } })
+            {
+                var result = browser.Get("InitData/InitExcel.aspx").Attach(pair[0], "menu.xls", new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }).Click(pair[1]);
+                Assert.Equal(200, result.Status);
+                Assert.Contains("Excel导入经OleDb/Jet读取工作表，需要Windows服务器！", result.Alerts);
+            }
+            Assert.Equal(200, browser.Get("InitData/UpdateXML.aspx").Status);
+            Assert.Equal(200, site.NewBrowser().Get("UpdateViewSetUp.aspx").Status);
+        }
+    }
+}
