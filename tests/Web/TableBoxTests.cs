@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using Xunit;
 
 namespace BackEnd.Tests.Web
@@ -39,6 +43,20 @@ namespace BackEnd.Tests.Web
             Assert.DoesNotContain("一号桌", page.Text);
             page = page.Check(page.InRow("二号包厢", "chkSelect")).Click("ibtnDelete");
             Assert.DoesNotContain("二号包厢", browser.Get("TableBox.aspx").Text);
+        }
+
+        [Fact]
+        public void ARestaurantWithoutAreasIsSentToTheAreaPage()
+        {
+            string conn = site.Sql.ConnectionString("iMenuDeveloper");
+            Guid? store = Guid.Empty, manager = Guid.Empty;
+            Assert.True(new telveDor.Department { ConnectString = conn }.Add(ref store, Guid.Empty, "无区域餐厅", 1, 9, "", "", "", "zh-cn", "NA"));
+            string hash = string.Concat(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("na")).Select(b => b.ToString("x2")));
+            Assert.True(new telveDor.Employee { ConnectString = conn }.Add(ref manager, "na", "男", "店长", hash, "无区域店长", "", store.Value));
+
+            var page = site.SignIn("na", "na").Get("TableBox.aspx");
+            Assert.Contains("请先添加区域", page.Alerts);
+            Assert.Contains("location.href='Area.aspx'", page.Html);
         }
     }
 }

@@ -28,7 +28,8 @@ namespace BackEnd.Tests.Web
             photos = photos.Click("ibtnAdd").Set("tbPicName", "中秋").Attach("xPictureUrlUpload", "autumn.png", Png).Click("lbtnSave");
             Assert.Contains("春节", photos.Text);
             Assert.Contains("中秋", photos.Text);
-            // Saved again without a new upload: the stored picture and its size stay.
+            // Opened anew and saved without a new upload: the stored picture and its size stay.
+            photos = browser.Get("WelcomePhoto.aspx");
             photos = photos.Click(photos.InRow("中秋", "btnEdit"));
             photos = photos.Set("tbPicName", "中秋节").Click("lbtnSave");
             Assert.Equal(200, photos.Status);
