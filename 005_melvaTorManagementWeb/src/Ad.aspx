@@ -47,5 +47,10 @@
         <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />
     </div>
     </form>
+    <script type="text/javascript">
+        // The uploaded picture in place of the preview placeholder that the page writes.
+        var previews = document.querySelectorAll('img.imgPreview');
+        for (var i = 0; i < previews.length; i++) { previews[i].src = previews[i].getAttribute('imageurl'); previews[i].style.maxWidth = '200px'; }
+    </script>
 </body>
 </html>
