@@ -1902,8 +1902,14 @@ CREATE PROCEDURE [dbo].[DeviceAdd]
     @departmentCode nvarchar(100)
 AS
 BEGIN
-    IF EXISTS (SELECT 1 FROM dbo.Device WHERE UUID = @uUID AND Status > 0)
-        RETURN 1
+    -- A device registers itself by its udid; registering again updates its row.
+    SET @DeviceID = NULL
+    SELECT @DeviceID = DeviceId FROM dbo.Device WHERE UUID = @uUID AND Status > 0
+    IF @DeviceID IS NOT NULL
+    BEGIN
+        EXEC dbo.DeviceUpdate @DeviceID, @model, @code, @sN, @version, @uUID, @Type, @name, @mac, @ipAddress, @DepartmentID, @deviceNo, @departmentCode
+        RETURN 0
+    END
     SET @DeviceID = NEWID()
     INSERT INTO dbo.Device (DeviceId, Model, Code, SN, Version, UUID, Type, Name, Mac, IpAddress, DepartmentID, DeviceNo, DepartmentCode, Status, CheckInTime)
     VALUES (@DeviceID, @model, @code, @sN, @version, @uUID, @Type, @name, @mac, @ipAddress, @DepartmentID, @deviceNo, @departmentCode, 1, GETDATE())
@@ -4343,8 +4349,9 @@ CREATE PROCEDURE [dbo].[TableBoxListStatus]
     @AreaId uniqueidentifier
 AS
 BEGIN
+    -- The tables of a store and area with their status; an empty id stands for every store or area.
     SELECT TableBoxId AS tableBoxId, Code, Name AS name, Status FROM dbo.TableBox
-    WHERE Status > 0 AND (DepartmentID = @DepartmentId OR @DepartmentId IS NULL)
+    WHERE Status > 0 AND (DepartmentID = @DepartmentId OR @DepartmentId IS NULL OR @DepartmentId = '00000000-0000-0000-0000-000000000000')
         AND (AreaId = @AreaId OR @AreaId IS NULL OR @AreaId = '00000000-0000-0000-0000-000000000000')
     ORDER BY Code
     RETURN 0
