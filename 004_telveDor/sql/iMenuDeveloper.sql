@@ -534,10 +534,10 @@ CREATE TABLE [dbo].[ModuleItem] (
 GO
 
 CREATE TABLE [dbo].[ModuleItemPrivilege] (
+    [ID] int IDENTITY(1,1) NOT NULL,
     [ModuleItemID] uniqueidentifier NOT NULL,
     [PrivilegeID] uniqueidentifier NOT NULL,
-    [ID] int IDENTITY(1,1) NOT NULL,
-    PRIMARY KEY ([ModuleItemID], [PrivilegeID])
+    PRIMARY KEY ([ID])
 )
 GO
 
@@ -3030,9 +3030,11 @@ CREATE PROCEDURE [dbo].[OrderAdd]
     @MenuBookId uniqueidentifier
 AS
 BEGIN
+    DECLARE @Empty uniqueidentifier
+    SET @Empty = '00000000-0000-0000-0000-000000000000'
     SET @OrderId = NEWID()
     INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, SpecNo, TableBoxId, Comment, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
-    VALUES (@OrderId, ISNULL(@GuestNum, 0), @Children, @specNo, @TableBoxId, @comment, @TimeType, 0, 0, 0, @languageId, @EmployeeId, @DeviceId, @MenuBookId, 1, GETDATE())
+    VALUES (@OrderId, ISNULL(@GuestNum, 0), @Children, @specNo, @TableBoxId, @comment, @TimeType, 0, 0, 0, @languageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
     UPDATE dbo.TableBox SET Status = 3 WHERE TableBoxId = @TableBoxId
     RETURN 0
 END
@@ -3090,10 +3092,11 @@ CREATE PROCEDURE [dbo].[OrderCreateByIOS]
 AS
 BEGIN
     -- Opens table @TableBoxId with a new order whose id the caller chose; the device is found by its udid.
-    DECLARE @DeviceId uniqueidentifier, @ID int
+    DECLARE @DeviceId uniqueidentifier, @ID int, @Empty uniqueidentifier
+    SET @Empty = '00000000-0000-0000-0000-000000000000'
     SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @deviceUdid AND Status > 0
     INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, TableBoxId, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
-    VALUES (@OrderId, ISNULL(@GuestNum, 0), @ChildrenNum, @TableBoxId, 0, 0, 0, 0, @languageId, @EmployeeId, @DeviceId, @MenuBookId, 1, GETDATE())
+    VALUES (@OrderId, ISNULL(@GuestNum, 0), @ChildrenNum, @TableBoxId, 0, 0, 0, 0, @languageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
     SELECT @ID = ID FROM dbo.[Order] WHERE OrderId = @OrderId
     UPDATE dbo.[Order] SET SpecNo = CONVERT(varchar(12), @ID) WHERE OrderId = @OrderId
     INSERT INTO dbo.TableBoxUseHistory (TableBoxId, OrderId, GuestNum, EmployeeId, Status, CheckInTime) VALUES (@TableBoxId, @OrderId, @GuestNum, @EmployeeId, 1, GETDATE())
@@ -3467,7 +3470,9 @@ CREATE PROCEDURE [dbo].[OrderSocketCreate]
 AS
 BEGIN
     SET @OrderId = NEWID()
-    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @languageId, @EmployeeId, @deviceUdid, NULL
+    DECLARE @NoMenuBook uniqueidentifier
+    SET @NoMenuBook = '00000000-0000-0000-0000-000000000000'
+    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @languageId, @EmployeeId, @deviceUdid, @NoMenuBook
     RETURN 0
 END
 GO
@@ -3512,15 +3517,16 @@ CREATE PROCEDURE [dbo].[p_interface_kemai_OrderUpdate]
 AS
 BEGIN
     -- The open order of the table, or a new one for the menu book and the device with number @deviceNo.
-    DECLARE @DeviceId uniqueidentifier
+    DECLARE @DeviceId uniqueidentifier, @Empty uniqueidentifier
+    SET @Empty = '00000000-0000-0000-0000-000000000000'
     SET @OrderId = NULL
     SELECT TOP 1 @OrderId = OrderId FROM dbo.[Order] WHERE TableBoxId = @TableId AND Status = 1 ORDER BY CheckInTime DESC
     IF @OrderId IS NOT NULL
         RETURN 0
     SELECT @DeviceId = DeviceId FROM dbo.Device WHERE (Code = @deviceNo OR DeviceNo = @deviceNo) AND Status > 0
     SET @OrderId = NEWID()
-    INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, TableBoxId, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, DeviceId, MenuBookId, Status, CheckInTime)
-    VALUES (@OrderId, 0, 0, @TableId, 0, 0, 0, 0, 'zh-cn', @DeviceId, @MenubookId, 1, GETDATE())
+    INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, TableBoxId, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
+    VALUES (@OrderId, 0, 0, @TableId, 0, 0, 0, 0, 'zh-cn', @Empty, ISNULL(@DeviceId, @Empty), ISNULL(@MenubookId, @Empty), 1, GETDATE())
     UPDATE dbo.TableBox SET Status = 3 WHERE TableBoxId = @TableId
     RETURN 0
 END

@@ -118,5 +118,26 @@ namespace BackEnd.Tests.DataLayer
             Assert.False(links.CheckIfExist(cat, root, noodles[0].ProductId));
             Assert.Single(links.List(root, book, "zh-cn"));
         }
+
+        [Fact]
+        public void DishesImportedFromThePosLandInTheirCategoryForTheMenuBooksStores()
+        {
+            Guid book = NewBook("导入菜谱");
+            Guid style = Guid.NewGuid();
+            Assert.True(new CookStyle(conn).Add(style, "", 1, "炒菜", "", "", book, "zh-cn", "IS"));
+            var cats = new Cuisines(conn);
+            Assert.True(cats.Add(book, "IS", "小炒", "IC", 1), Why.Error(cats));
+            var product = new Product(conn);
+            Assert.True(product.Add(book, "IS", "IC", "I001", "回锅肉", 32m, "份", false, "", 1), Why.Error(product));
+            Assert.True(product.Add(book, "IS", "IC", "I002", "鱼香肉丝", 28m, "份", false, "", 2), Why.Error(product));
+            Assert.True(product.Add(book, "IS", "IC", "I002", "鱼香肉丝", 30m, "份", false, "", 2), Why.Error(product));
+            Assert.False(product.Add(book, "IS", "NONE", "I003", "无类别", 1m, "份", false, "", 3));
+
+            Assert.True(product.Load("I002"));
+            Assert.Equal(30m, product.SalePrice);
+            var placed = new CuisinesProduct(conn).List(root, book, "zh-cn");
+            Assert.Equal(2, placed.Count);
+            Assert.All(placed, x => Assert.Equal("小炒", x.Name));
+        }
     }
 }
