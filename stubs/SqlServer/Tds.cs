@@ -471,6 +471,8 @@ namespace SqlServerStandIn
             {
                 if (msg.Contains("UNIQUE constraint failed")) { number = 2627; msg = "Violation of PRIMARY KEY or UNIQUE constraint. " + msg; }
                 else if (msg.Contains("NOT NULL constraint failed")) { number = 515; msg = "Cannot insert the value NULL into a column. " + msg; }
+                else if (msg.Contains("no such column")) { number = 207; msg = "Invalid column name: " + msg; }
+                else if (msg.Contains("no such table")) { number = 208; msg = "Invalid object name: " + msg; }
                 else number = 102;
             }
             else if (te == null) msg = e.GetType().Name + ": " + e.Message;
