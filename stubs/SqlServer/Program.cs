@@ -30,7 +30,8 @@ namespace SqlServerStandIn
                 try { server.Engine.LoadScript(l.Substring(0, eq), l.Substring(eq + 1)); }
                 catch (Exception e) { Console.Error.WriteLine("loading " + l + ": " + e.Message); return 1; }
             }
-            server.Start();
+            try { server.Start(); }
+            catch (System.Net.Sockets.SocketException e) { Console.Error.WriteLine("cannot listen on 127.0.0.1:" + port + ": " + e.Message); return 1; }
             Console.WriteLine("listening 127.0.0.1:" + server.Port);
             Console.Out.Flush();
             new ManualResetEvent(false).WaitOne();
