@@ -3145,7 +3145,7 @@ BEGIN
     SELECT @Unit = Unit FROM dbo.Product WHERE ProductId = @ProductID
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (ISNULL(@OrderDishId, NEWID()), ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 1, @priceCode, @dishName, @failureMessage)
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @priceCode, @dishName, @failureMessage)
     IF ISNULL(@Status, 1) IN (1, 7)
         UPDATE dbo.[Order] SET SendStatus = 1 WHERE OrderId = @OrderId
     RETURN 0
@@ -3175,7 +3175,7 @@ BEGIN
     SELECT @BatchNo = MAX(BatchNo) FROM dbo.OrderDish WHERE OrderId = @OrderId
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (NEWID(), ISNULL(@num, 0), GETDATE(), @Price, 0, ISNULL(@Price * @num, 0), 2, ISNULL(@BatchNo, 0) + 1, 0, @OrderId, ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductId,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 1, @priceCode, @dishName, @failureMessage)
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
     RETURN 0
 END
 GO
@@ -3206,7 +3206,7 @@ BEGIN
     SET @OrderDishId = NEWID()
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
     VALUES (@OrderDishId, ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 2), ISNULL(@BatchNo, 0), 0, @OrderId,
-            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 1, @priceCode, @dishName, @failureMessage)
+            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
     RETURN 0
 END
 GO
@@ -3306,8 +3306,8 @@ CREATE PROCEDURE [dbo].[OrderDishUpdateDoPrint]
     @OrderId uniqueidentifier
 AS
 BEGIN
-    -- The order's dishes that were never printed are queued for the printer (PrintStatus 0).
-    UPDATE dbo.OrderDish SET PrintStatus = 0 WHERE OrderId = @OrderId AND Status > 0 AND PrintTime IS NULL
+    -- The order's dishes that were never printed are queued for the printer (PrintStatus 1).
+    UPDATE dbo.OrderDish SET PrintStatus = 1 WHERE OrderId = @OrderId AND Status > 0 AND PrintTime IS NULL
     RETURN 0
 END
 GO
@@ -3366,9 +3366,9 @@ GO
 CREATE PROCEDURE [dbo].[OrderNotPrintList]
 AS
 BEGIN
-    -- Orders with dishes waiting for the kitchen printer (PrintStatus 0, see OrderDishUpdateDoPrint and OrderPrint).
+    -- Orders with dishes queued for the kitchen printer (PrintStatus 1, see OrderDishUpdateDoPrint and OrderPrint).
     SELECT v.* FROM dbo.viewOrder v
-    WHERE v.Status > 0 AND EXISTS (SELECT 1 FROM dbo.OrderDish d WHERE d.OrderId = v.OrderId AND d.Status > 0 AND d.PrintStatus = 0)
+    WHERE v.Status > 0 AND EXISTS (SELECT 1 FROM dbo.OrderDish d WHERE d.OrderId = v.OrderId AND d.Status > 0 AND d.PrintStatus = 1)
     ORDER BY v.CheckInTime
     RETURN 0
 END
@@ -3404,7 +3404,7 @@ CREATE PROCEDURE [dbo].[OrderPrint]
 AS
 BEGIN
     -- The printer has printed the queued dishes of the order.
-    UPDATE dbo.OrderDish SET PrintStatus = 1, PrintTime = GETDATE() WHERE OrderId = @OrderId AND PrintStatus = 0
+    UPDATE dbo.OrderDish SET PrintStatus = 0, PrintTime = GETDATE() WHERE OrderId = @OrderId AND PrintStatus = 1
     RETURN 0
 END
 GO
