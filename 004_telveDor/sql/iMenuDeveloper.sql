@@ -1180,48 +1180,48 @@ GO
 
 
 CREATE PROCEDURE [dbo].[AirhelpAdd]
-    @udid nvarchar(100),
+    @Udid varchar(40),
     @AirHelpId uniqueidentifier OUTPUT,
     @TableBoxId uniqueidentifier,
     @Type tinyint,
-    @comment nvarchar(100)
+    @Comment nvarchar(1000)
 AS
 BEGIN
     DECLARE @DeviceId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @udid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @Udid AND Status > 0
     SET @AirHelpId = NEWID()
     INSERT INTO dbo.Airhelp (Udid, CheckInTime, Status, AirHelpId, TableBoxId, Type, Comment, DeviceId)
-    VALUES (ISNULL(@udid, ''), GETDATE(), 1, @AirHelpId, @TableBoxId, ISNULL(@Type, 0), @comment, @DeviceId)
+    VALUES (ISNULL(@Udid, ''), GETDATE(), 1, @AirHelpId, @TableBoxId, ISNULL(@Type, 0), @Comment, @DeviceId)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[AirhelpUpdateByID]
     @Id int,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @DeviceId uniqueidentifier
 AS
 BEGIN
     -- A waiter's device has answered the call.
-    UPDATE dbo.Airhelp SET Comment = ISNULL(@comment, Comment), DeviceId = @DeviceId, ProcessTime = GETDATE(), Status = 2 WHERE Id = @Id
+    UPDATE dbo.Airhelp SET Comment = ISNULL(@Comment, Comment), DeviceId = @DeviceId, ProcessTime = GETDATE(), Status = 2 WHERE Id = @Id
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[AirOrderAdd]
     @AirOrderId uniqueidentifier,
-    @specNo nvarchar(100),
-    @comment nvarchar(100),
-    @languageId nvarchar(100),
-    @udid nvarchar(100)
+    @SpecNo varchar(12),
+    @Comment nvarchar(1000),
+    @LanguageId varchar(10),
+    @Udid varchar(40)
 AS
 BEGIN
-    -- A self-service order from the guest tablet @udid, on the table the tablet is placed at.
+    -- A self-service order from the guest tablet @Udid, on the table the tablet is placed at.
     DECLARE @DeviceId uniqueidentifier, @TableBoxId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @udid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @Udid AND Status > 0
     SELECT @TableBoxId = TableId FROM dbo.DeviceOnline WHERE DeviceId = @DeviceId
     INSERT INTO dbo.AirOrder (AirOrderId, GuestNum, SpecNo, TableBoxId, Comment, ServiceCharge, DishPrice, TotalPrice, CheckInTime, Status, LanguageId, Udid, DeviceId)
-    VALUES (@AirOrderId, 0, @specNo, ISNULL(@TableBoxId, '00000000-0000-0000-0000-000000000000'), @comment, 0, 0, 0, GETDATE(), 1, ISNULL(@languageId, ''), ISNULL(@udid, ''), @DeviceId)
+    VALUES (@AirOrderId, 0, @SpecNo, ISNULL(@TableBoxId, '00000000-0000-0000-0000-000000000000'), @Comment, 0, 0, 0, GETDATE(), 1, ISNULL(@LanguageId, ''), ISNULL(@Udid, ''), @DeviceId)
     RETURN 0
 END
 GO
@@ -1245,18 +1245,18 @@ GO
 
 CREATE PROCEDURE [dbo].[AirOrderProductAdd]
     @OrderProductId uniqueidentifier,
-    @num decimal(10,2),
-    @spec nvarchar(100),
-    @unit nvarchar(100),
-    @unitPrice decimal(10,2),
+    @Num decimal(18,1),
+    @Spec nvarchar(500),
+    @Unit nvarchar(10),
+    @UnitPrice decimal(10,2),
     @BatchNo tinyint,
     @ProductId uniqueidentifier,
     @AirOrderId uniqueidentifier
 AS
 BEGIN
     INSERT INTO dbo.AirOrderProduct (OrderProductId, Num, CheckInTime, Spec, Unit, UnitPrice, Status, BatchNo, ProductId, AirOrderId)
-    VALUES (@OrderProductId, ISNULL(@num, 0), GETDATE(), @spec, ISNULL(@unit, ''), @unitPrice, 1, ISNULL(@BatchNo, 0), @ProductId, @AirOrderId)
-    UPDATE dbo.AirOrder SET DishPrice = DishPrice + ISNULL(@num * @unitPrice, 0), TotalPrice = TotalPrice + ISNULL(@num * @unitPrice, 0) WHERE AirOrderId = @AirOrderId
+    VALUES (@OrderProductId, ISNULL(@Num, 0), GETDATE(), @Spec, ISNULL(@Unit, ''), @UnitPrice, 1, ISNULL(@BatchNo, 0), @ProductId, @AirOrderId)
+    UPDATE dbo.AirOrder SET DishPrice = DishPrice + ISNULL(@Num * @UnitPrice, 0), TotalPrice = TotalPrice + ISNULL(@Num * @UnitPrice, 0) WHERE AirOrderId = @AirOrderId
     RETURN 0
 END
 GO
@@ -1291,12 +1291,12 @@ CREATE PROCEDURE [dbo].[AirOrderUpdate]
     @GuestNum int,
     @TableBoxId uniqueidentifier,
     @EmployeeId uniqueidentifier,
-    @deviceUdid nvarchar(100)
+    @DeviceUdid varchar(40)
 AS
 BEGIN
     -- A waiter pairs the self-service order: guests, table, and the waiter with his device.
     DECLARE @DeviceId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @deviceUdid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @DeviceUdid AND Status > 0
     UPDATE dbo.AirOrder SET GuestNum = ISNULL(@GuestNum, GuestNum), TableBoxId = ISNULL(@TableBoxId, TableBoxId), EmployeeId = @EmployeeId,
         DeviceId = ISNULL(@DeviceId, DeviceId), Status = 2
     WHERE AirOrderId = @AirOrderId
@@ -1307,13 +1307,13 @@ GO
 
 CREATE PROCEDURE [dbo].[AreaAdd]
     @AreaId uniqueidentifier OUTPUT,
-    @areaName nvarchar(100),
-    @areaCode nvarchar(100),
+    @AreaName varchar(100),
+    @AreaCode varchar(10),
     @DepartmentId uniqueidentifier
 AS
 BEGIN
     SET @AreaId = NEWID()
-    INSERT INTO dbo.Area (AreaId, Status, CheckInTime, AreaName, AreaCode, DepartmentID) VALUES (@AreaId, 1, GETDATE(), ISNULL(@areaName, ''), ISNULL(@areaCode, ''), @DepartmentId)
+    INSERT INTO dbo.Area (AreaId, Status, CheckInTime, AreaName, AreaCode, DepartmentID) VALUES (@AreaId, 1, GETDATE(), ISNULL(@AreaName, ''), ISNULL(@AreaCode, ''), @DepartmentId)
     RETURN 0
 END
 GO
@@ -1328,11 +1328,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[AreaDeleteBatch]
-    @areaIds nvarchar(100)
+    @AreaIds varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@areaIds, '') + ','
+    SET @List = ISNULL(@AreaIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -1347,98 +1347,98 @@ GO
 
 CREATE PROCEDURE [dbo].[AreaUpdate]
     @AreaId uniqueidentifier,
-    @areaName nvarchar(100),
-    @areaCode nvarchar(100)
+    @AreaName varchar(100),
+    @AreaCode varchar(10)
 AS
 BEGIN
-    UPDATE dbo.Area SET AreaName = ISNULL(@areaName, ''), AreaCode = ISNULL(@areaCode, '') WHERE AreaId = @AreaId
+    UPDATE dbo.Area SET AreaName = ISNULL(@AreaName, ''), AreaCode = ISNULL(@AreaCode, '') WHERE AreaId = @AreaId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[CancelReasonAdd]
-    @code nvarchar(100),
-    @title nvarchar(100)
+    @Code varchar(10),
+    @Title nvarchar(100)
 AS
 BEGIN
-    IF EXISTS (SELECT 1 FROM dbo.CancelReason WHERE Code = @code AND Status > 0)
-        UPDATE dbo.CancelReason SET Title = @title WHERE Code = @code AND Status > 0
+    IF EXISTS (SELECT 1 FROM dbo.CancelReason WHERE Code = @Code AND Status > 0)
+        UPDATE dbo.CancelReason SET Title = @Title WHERE Code = @Code AND Status > 0
     ELSE
-        INSERT INTO dbo.CancelReason (Status, CheckInTime, CancelReasonId, Code, Title) VALUES (1, GETDATE(), NEWID(), @code, @title)
+        INSERT INTO dbo.CancelReason (Status, CheckInTime, CancelReasonId, Code, Title) VALUES (1, GETDATE(), NEWID(), @Code, @Title)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[CigaretteAdd]
     @ProductID uniqueidentifier OUTPUT,
-    @name nvarchar(100),
-    @specification nvarchar(100),
-    @package nvarchar(100),
-    @tar nvarchar(100),
-    @nicotine nvarchar(100),
-    @cO nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @Specification nvarchar(100),
+    @Package nvarchar(100),
+    @Tar nvarchar(100),
+    @Nicotine nvarchar(100),
+    @CO nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @OrderNo int
 AS
 BEGIN
     SET @ProductID = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, IsByWeight, Unit)
-    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), 0, '')
+    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), 0, '')
     INSERT INTO dbo.Cigarette (LanguageId, ProductId, Name, Specification, Package, Tar, Nicotine, CO)
-    VALUES (@languageID, @ProductID, @name, @specification, @package, @tar, @nicotine, @cO)
-    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+    VALUES (@LanguageID, @ProductID, @Name, @Specification, @Package, @Tar, @Nicotine, @CO)
+    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[CigaretteUpdate]
     @ProductID uniqueidentifier,
-    @name nvarchar(100),
-    @specification nvarchar(100),
-    @package nvarchar(100),
-    @tar nvarchar(100),
-    @nicotine nvarchar(100),
-    @cO nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @Specification nvarchar(100),
+    @Package nvarchar(100),
+    @Tar nvarchar(100),
+    @Nicotine nvarchar(100),
+    @CO nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @OrderNo int
 AS
 BEGIN
-    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@salePrice, SalePrice),
-        ProductNo = ISNULL(@productNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
-        PriceDisplayColor = ISNULL(@priceDisplayColor, PriceDisplayColor)
+    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@SalePrice, SalePrice),
+        ProductNo = ISNULL(@ProductNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
+        PriceDisplayColor = ISNULL(@PriceDisplayColor, PriceDisplayColor)
     WHERE ProductId = @ProductID
-    IF EXISTS (SELECT 1 FROM dbo.Cigarette WHERE ProductId = @ProductID AND LanguageId = @languageID)
-        UPDATE dbo.Cigarette SET Name = @name, Specification = @specification, Package = @package, Tar = @tar, Nicotine = @nicotine, CO = @cO
-        WHERE ProductId = @ProductID AND LanguageId = @languageID
+    IF EXISTS (SELECT 1 FROM dbo.Cigarette WHERE ProductId = @ProductID AND LanguageId = @LanguageID)
+        UPDATE dbo.Cigarette SET Name = @Name, Specification = @Specification, Package = @Package, Tar = @Tar, Nicotine = @Nicotine, CO = @CO
+        WHERE ProductId = @ProductID AND LanguageId = @LanguageID
     ELSE
         INSERT INTO dbo.Cigarette (LanguageId, ProductId, Name, Specification, Package, Tar, Nicotine, CO)
-        VALUES (@languageID, @ProductID, @name, @specification, @package, @tar, @nicotine, @cO)
+        VALUES (@LanguageID, @ProductID, @Name, @Specification, @Package, @Tar, @Nicotine, @CO)
     IF @DepartmentID IS NOT NULL
-        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
@@ -1469,24 +1469,24 @@ GO
 
 CREATE PROCEDURE [dbo].[CookStyleAdd]
     @CookStyleID uniqueidentifier,
-    @comment nvarchar(100),
+    @Comment nvarchar(100),
     @OrderNo int,
-    @name nvarchar(100),
-    @titleImage nvarchar(100),
-    @menuImage nvarchar(100),
+    @Name nchar(50),
+    @TitleImage varchar(100),
+    @MenuImage varchar(100),
     @MenuBookID uniqueidentifier,
-    @languageID nvarchar(100),
-    @code nvarchar(100)
+    @LanguageID varchar(10),
+    @Code varchar(10)
 AS
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM dbo.CookStyle WHERE CookStyleId = @CookStyleID)
         INSERT INTO dbo.CookStyle (CookStyleId, CheckInTime, Status, Comment, OrderNo, Code, DishNum, MenuBookId, IsVirtual)
-        VALUES (@CookStyleID, GETDATE(), 1, @comment, ISNULL(@OrderNo, 0), ISNULL(@code, ''), 0, @MenuBookID, 0)
-    IF EXISTS (SELECT 1 FROM dbo.CookStyleEx WHERE CookStyleId = @CookStyleID AND LanguageId = @languageID)
-        UPDATE dbo.CookStyleEx SET Name = @name, TitleImage = @titleImage, MenuImage = @menuImage
-        WHERE CookStyleId = @CookStyleID AND LanguageId = @languageID
+        VALUES (@CookStyleID, GETDATE(), 1, @Comment, ISNULL(@OrderNo, 0), ISNULL(@Code, ''), 0, @MenuBookID, 0)
+    IF EXISTS (SELECT 1 FROM dbo.CookStyleEx WHERE CookStyleId = @CookStyleID AND LanguageId = @LanguageID)
+        UPDATE dbo.CookStyleEx SET Name = @Name, TitleImage = @TitleImage, MenuImage = @MenuImage
+        WHERE CookStyleId = @CookStyleID AND LanguageId = @LanguageID
     ELSE
-        INSERT INTO dbo.CookStyleEx (CookStyleId, LanguageId, Name, TitleImage, MenuImage) VALUES (@CookStyleID, @languageID, @name, @titleImage, @menuImage)
+        INSERT INTO dbo.CookStyleEx (CookStyleId, LanguageId, Name, TitleImage, MenuImage) VALUES (@CookStyleID, @LanguageID, @Name, @TitleImage, @MenuImage)
     RETURN 0
 END
 GO
@@ -1502,11 +1502,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[CookStyleDeleteBatch]
-    @cookStyleIDs nvarchar(100)
+    @CookStyleIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@cookStyleIDs, '') + ','
+    SET @List = ISNULL(@CookStyleIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -1521,23 +1521,23 @@ GO
 
 CREATE PROCEDURE [dbo].[CookStyleUpdate]
     @CookStyleID uniqueidentifier,
-    @comment nvarchar(100),
+    @Comment nvarchar(100),
     @OrderNo int,
-    @name nvarchar(100),
-    @titleImage nvarchar(100),
-    @menuImage nvarchar(100),
+    @Name nchar(50),
+    @TitleImage varchar(100),
+    @MenuImage varchar(100),
     @MenuBookID uniqueidentifier,
-    @languageID nvarchar(100),
-    @code nvarchar(100)
+    @LanguageID varchar(10),
+    @Code varchar(10)
 AS
 BEGIN
-    UPDATE dbo.CookStyle SET Comment = @comment, OrderNo = ISNULL(@OrderNo, OrderNo), Code = ISNULL(@code, Code), MenuBookId = ISNULL(@MenuBookID, MenuBookId)
+    UPDATE dbo.CookStyle SET Comment = @Comment, OrderNo = ISNULL(@OrderNo, OrderNo), Code = ISNULL(@Code, Code), MenuBookId = ISNULL(@MenuBookID, MenuBookId)
     WHERE CookStyleId = @CookStyleID
-    IF EXISTS (SELECT 1 FROM dbo.CookStyleEx WHERE CookStyleId = @CookStyleID AND LanguageId = @languageID)
-        UPDATE dbo.CookStyleEx SET Name = @name, TitleImage = @titleImage, MenuImage = @menuImage
-        WHERE CookStyleId = @CookStyleID AND LanguageId = @languageID
+    IF EXISTS (SELECT 1 FROM dbo.CookStyleEx WHERE CookStyleId = @CookStyleID AND LanguageId = @LanguageID)
+        UPDATE dbo.CookStyleEx SET Name = @Name, TitleImage = @TitleImage, MenuImage = @MenuImage
+        WHERE CookStyleId = @CookStyleID AND LanguageId = @LanguageID
     ELSE
-        INSERT INTO dbo.CookStyleEx (CookStyleId, LanguageId, Name, TitleImage, MenuImage) VALUES (@CookStyleID, @languageID, @name, @titleImage, @menuImage)
+        INSERT INTO dbo.CookStyleEx (CookStyleId, LanguageId, Name, TitleImage, MenuImage) VALUES (@CookStyleID, @LanguageID, @Name, @TitleImage, @MenuImage)
     RETURN 0
 END
 GO
@@ -1548,29 +1548,29 @@ CREATE PROCEDURE [dbo].[CuisinesAdd]
     @CookStyleId uniqueidentifier,
     @ParentId uniqueidentifier,
     @Depth int,
-    @globalPath nvarchar(100),
+    @GlobalPath varchar(1000),
     @MenuBookId uniqueidentifier,
-    @name nvarchar(100),
-    @menuImage nvarchar(100),
-    @menuSelectedImage nvarchar(100),
-    @languageId nvarchar(100),
+    @Name nvarchar(50),
+    @MenuImage varchar(100),
+    @MenuSelectedImage varchar(100),
+    @LanguageId varchar(10),
     @OrderNo int,
-    @code nvarchar(100),
+    @Code varchar(10),
     @DisplayMode tinyint
 AS
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM dbo.Cuisines WHERE CuisinesId = @CuisinesId)
     BEGIN
         INSERT INTO dbo.Cuisines (CuisinesId, Code, CheckInTime, Type, DishNum, Status, CookStyleId, ParentId, Depth, GlobalPath, ChildrenNum, MenuBookId, OrderNo, DisplayMode)
-        VALUES (@CuisinesId, ISNULL(@code, ''), GETDATE(), @Type, 0, 1, @CookStyleId, @ParentId, ISNULL(@Depth, 1), ISNULL(@globalPath, ''), 0, @MenuBookId, ISNULL(@OrderNo, 0), ISNULL(@DisplayMode, 0))
+        VALUES (@CuisinesId, ISNULL(@Code, ''), GETDATE(), @Type, 0, 1, @CookStyleId, @ParentId, ISNULL(@Depth, 1), ISNULL(@GlobalPath, ''), 0, @MenuBookId, ISNULL(@OrderNo, 0), ISNULL(@DisplayMode, 0))
         IF @ParentId IS NOT NULL
             UPDATE dbo.Cuisines SET ChildrenNum = ChildrenNum + 1 WHERE CuisinesId = @ParentId
     END
-    IF EXISTS (SELECT 1 FROM dbo.CuisinesEx WHERE CuisinesId = @CuisinesId AND LanguageId = @languageId)
-        UPDATE dbo.CuisinesEx SET Name = @name, MenuImage = @menuImage, MenuSelectedImage = @menuSelectedImage
-        WHERE CuisinesId = @CuisinesId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.CuisinesEx WHERE CuisinesId = @CuisinesId AND LanguageId = @LanguageId)
+        UPDATE dbo.CuisinesEx SET Name = @Name, MenuImage = @MenuImage, MenuSelectedImage = @MenuSelectedImage
+        WHERE CuisinesId = @CuisinesId AND LanguageId = @LanguageId
     ELSE
-        INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name, MenuImage, MenuSelectedImage) VALUES (@CuisinesId, @languageId, @name, @menuImage, @menuSelectedImage)
+        INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name, MenuImage, MenuSelectedImage) VALUES (@CuisinesId, @LanguageId, @Name, @MenuImage, @MenuSelectedImage)
     RETURN 0
 END
 GO
@@ -1590,11 +1590,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[CuisinesDeleteBatch]
-    @cuisinesIDs nvarchar(100)
+    @CuisinesIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@cuisinesIDs, '') + ','
+    SET @List = ISNULL(@CuisinesIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -1609,30 +1609,30 @@ GO
 
 CREATE PROCEDURE [dbo].[CuisinesImport]
     @MenuBookId uniqueidentifier,
-    @cookstyleCode nvarchar(100),
-    @name nvarchar(100),
-    @code nvarchar(100),
+    @CookstyleCode varchar(10),
+    @Name nvarchar(50),
+    @Code varchar(10),
     @OrderNo int
 AS
 BEGIN
-    -- A top-level category of the cook style with code @cookstyleCode in the menu book, named alike in every language.
+    -- A top-level category of the cook style with code @CookstyleCode in the menu book, named alike in every language.
     DECLARE @CookStyleId uniqueidentifier, @CuisinesId uniqueidentifier, @ID int
-    SELECT @CookStyleId = CookStyleId FROM dbo.CookStyle WHERE MenuBookId = @MenuBookId AND Code = @cookstyleCode AND Status > 0
+    SELECT @CookStyleId = CookStyleId FROM dbo.CookStyle WHERE MenuBookId = @MenuBookId AND Code = @CookstyleCode AND Status > 0
     IF @CookStyleId IS NULL
         RETURN 1
-    SELECT @CuisinesId = CuisinesId FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @code AND Status > 0
+    SELECT @CuisinesId = CuisinesId FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @Code AND Status > 0
     IF @CuisinesId IS NULL
     BEGIN
         SET @CuisinesId = NEWID()
         INSERT INTO dbo.Cuisines (CuisinesId, Code, CheckInTime, Type, DishNum, Status, CookStyleId, ParentId, Depth, GlobalPath, ChildrenNum, MenuBookId, OrderNo, DisplayMode)
-        VALUES (@CuisinesId, @code, GETDATE(), 1, 0, 1, @CookStyleId, NULL, 1, '', 0, @MenuBookId, ISNULL(@OrderNo, 0), 0)
+        VALUES (@CuisinesId, @Code, GETDATE(), 1, 0, 1, @CookStyleId, NULL, 1, '', 0, @MenuBookId, ISNULL(@OrderNo, 0), 0)
         SELECT @ID = ID FROM dbo.Cuisines WHERE CuisinesId = @CuisinesId
         UPDATE dbo.Cuisines SET GlobalPath = CONVERT(varchar(20), @ID) WHERE CuisinesId = @CuisinesId
     END
     ELSE
         UPDATE dbo.Cuisines SET CookStyleId = @CookStyleId, OrderNo = ISNULL(@OrderNo, OrderNo) WHERE CuisinesId = @CuisinesId
     DELETE FROM dbo.CuisinesEx WHERE CuisinesId = @CuisinesId
-    INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name) SELECT @CuisinesId, LanguageId, @name FROM dbo.Language
+    INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name) SELECT @CuisinesId, LanguageId, @Name FROM dbo.Language
     RETURN 0
 END
 GO
@@ -1676,26 +1676,26 @@ CREATE PROCEDURE [dbo].[CuisinesUpdate]
     @CookStyleId uniqueidentifier,
     @ParentId uniqueidentifier,
     @Depth int,
-    @globalPath nvarchar(100),
+    @GlobalPath varchar(1000),
     @MenuBookId uniqueidentifier,
-    @name nvarchar(100),
-    @menuImage nvarchar(100),
-    @menuSelectedImage nvarchar(100),
-    @languageId nvarchar(100),
+    @Name nvarchar(50),
+    @MenuImage varchar(100),
+    @MenuSelectedImage varchar(100),
+    @LanguageId varchar(10),
     @OrderNo int,
-    @code nvarchar(100),
+    @Code varchar(10),
     @DisplayMode tinyint
 AS
 BEGIN
     UPDATE dbo.Cuisines SET Type = @Type, CookStyleId = ISNULL(@CookStyleId, CookStyleId), ParentId = @ParentId, Depth = ISNULL(@Depth, Depth),
-        GlobalPath = ISNULL(@globalPath, GlobalPath), MenuBookId = ISNULL(@MenuBookId, MenuBookId), OrderNo = ISNULL(@OrderNo, OrderNo),
-        Code = ISNULL(@code, Code), DisplayMode = ISNULL(@DisplayMode, DisplayMode)
+        GlobalPath = ISNULL(@GlobalPath, GlobalPath), MenuBookId = ISNULL(@MenuBookId, MenuBookId), OrderNo = ISNULL(@OrderNo, OrderNo),
+        Code = ISNULL(@Code, Code), DisplayMode = ISNULL(@DisplayMode, DisplayMode)
     WHERE CuisinesId = @CuisinesId
-    IF EXISTS (SELECT 1 FROM dbo.CuisinesEx WHERE CuisinesId = @CuisinesId AND LanguageId = @languageId)
-        UPDATE dbo.CuisinesEx SET Name = @name, MenuImage = @menuImage, MenuSelectedImage = @menuSelectedImage
-        WHERE CuisinesId = @CuisinesId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.CuisinesEx WHERE CuisinesId = @CuisinesId AND LanguageId = @LanguageId)
+        UPDATE dbo.CuisinesEx SET Name = @Name, MenuImage = @MenuImage, MenuSelectedImage = @MenuSelectedImage
+        WHERE CuisinesId = @CuisinesId AND LanguageId = @LanguageId
     ELSE
-        INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name, MenuImage, MenuSelectedImage) VALUES (@CuisinesId, @languageId, @name, @menuImage, @menuSelectedImage)
+        INSERT INTO dbo.CuisinesEx (CuisinesId, LanguageId, Name, MenuImage, MenuSelectedImage) VALUES (@CuisinesId, @LanguageId, @Name, @MenuImage, @MenuSelectedImage)
     RETURN 0
 END
 GO
@@ -1703,21 +1703,21 @@ GO
 CREATE PROCEDURE [dbo].[DepartmentAdd]
     @DepartmentID uniqueidentifier OUTPUT,
     @ParentID uniqueidentifier,
-    @name nvarchar(100),
+    @Name nvarchar(50),
     @Depth int,
     @OrderFlag int,
-    @globalPath nvarchar(100),
-    @tel nvarchar(100),
-    @introduction nvarchar(100),
-    @languageId nvarchar(100),
-    @code nvarchar(100)
+    @GlobalPath varchar(1000),
+    @Tel varchar(50),
+    @Introduction nvarchar(500),
+    @LanguageId varchar(10),
+    @Code nvarchar(20)
 AS
 BEGIN
     SET @DepartmentID = NEWID()
     INSERT INTO dbo.Department (DepartmentID, ParentID, EmployeeNum, iPadNum, Depth, OrderFlag, GlobalPath, CheckInTime, Status, Tel, Code)
-    VALUES (@DepartmentID, @ParentID, 0, 0, ISNULL(@Depth, 0), ISNULL(@OrderFlag, 0), ISNULL(@globalPath, ''), GETDATE(), 1, ISNULL(@tel, ''), ISNULL(@code, ''))
+    VALUES (@DepartmentID, @ParentID, 0, 0, ISNULL(@Depth, 0), ISNULL(@OrderFlag, 0), ISNULL(@GlobalPath, ''), GETDATE(), 1, ISNULL(@Tel, ''), ISNULL(@Code, ''))
     INSERT INTO dbo.DepartmentEx (DepartmentID, LanguageId, Name, Introduction)
-    VALUES (@DepartmentID, @languageId, ISNULL(@name, ''), ISNULL(@introduction, ''))
+    VALUES (@DepartmentID, @LanguageId, ISNULL(@Name, ''), ISNULL(@Introduction, ''))
     RETURN 0
 END
 GO
@@ -1759,7 +1759,7 @@ CREATE PROCEDURE [dbo].[DepartmentProductAdd]
     @ProductId uniqueidentifier,
     @DepartmentID uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @OrderNo int
@@ -1768,7 +1768,7 @@ BEGIN
     IF EXISTS (SELECT 1 FROM dbo.DepartmentProduct WHERE DepartmentID = @DepartmentID AND ProductId = @ProductId)
         RETURN 1
     INSERT INTO dbo.DepartmentProduct (DepartmentID, ProductId, SaleStatus, DepartmentPrice, DepartmentRecommend, RelationshipType, OrderNo, RecommandOrderNo)
-    VALUES (@DepartmentID, @ProductId, ISNULL(@SaleStatus, 1), ISNULL(@departmentPrice, 0), ISNULL(@DepartmentRecommend, 0), ISNULL(@RelationshipType, 1), ISNULL(@OrderNo, 0), 0)
+    VALUES (@DepartmentID, @ProductId, ISNULL(@SaleStatus, 1), ISNULL(@DepartmentPrice, 0), ISNULL(@DepartmentRecommend, 0), ISNULL(@RelationshipType, 1), ISNULL(@OrderNo, 0), 0)
     RETURN 0
 END
 GO
@@ -1799,7 +1799,7 @@ CREATE PROCEDURE [dbo].[DepartmentProductUpdate]
     @ProductId uniqueidentifier,
     @DepartmentID uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @OrderNo int
@@ -1807,9 +1807,9 @@ AS
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM dbo.DepartmentProduct WHERE DepartmentID = @DepartmentID AND ProductId = @ProductId)
         INSERT INTO dbo.DepartmentProduct (DepartmentID, ProductId, SaleStatus, DepartmentPrice, DepartmentRecommend, RelationshipType, OrderNo, RecommandOrderNo)
-        VALUES (@DepartmentID, @ProductId, ISNULL(@SaleStatus, 1), ISNULL(@departmentPrice, 0), ISNULL(@DepartmentRecommend, 0), ISNULL(@RelationshipType, 1), ISNULL(@OrderNo, 0), 0)
+        VALUES (@DepartmentID, @ProductId, ISNULL(@SaleStatus, 1), ISNULL(@DepartmentPrice, 0), ISNULL(@DepartmentRecommend, 0), ISNULL(@RelationshipType, 1), ISNULL(@OrderNo, 0), 0)
     ELSE
-        UPDATE dbo.DepartmentProduct SET SaleStatus = ISNULL(@SaleStatus, SaleStatus), DepartmentPrice = ISNULL(@departmentPrice, DepartmentPrice),
+        UPDATE dbo.DepartmentProduct SET SaleStatus = ISNULL(@SaleStatus, SaleStatus), DepartmentPrice = ISNULL(@DepartmentPrice, DepartmentPrice),
             DepartmentRecommend = ISNULL(@DepartmentRecommend, DepartmentRecommend), RelationshipType = ISNULL(@RelationshipType, RelationshipType),
             OrderNo = ISNULL(@OrderNo, OrderNo)
         WHERE DepartmentID = @DepartmentID AND ProductId = @ProductId
@@ -1834,15 +1834,15 @@ GO
 
 CREATE PROCEDURE [dbo].[DepartmentRegister]
     @DepartmentID uniqueidentifier,
-    @name nvarchar(100),
-    @userAccount nvarchar(100),
-    @pwdHash nvarchar(100),
+    @Name nvarchar(50),
+    @UserAccount nvarchar(50),
+    @PwdHash nvarchar(50),
     @RoleID uniqueidentifier
 AS
 BEGIN
     -- A new store under the root department with its first administrator account.
     DECLARE @ParentID uniqueidentifier, @ParentPath varchar(1000), @ID int, @EmployeeId uniqueidentifier
-    IF EXISTS (SELECT 1 FROM dbo.Employee WHERE WorkNo = @userAccount AND Status > 0)
+    IF EXISTS (SELECT 1 FROM dbo.Employee WHERE WorkNo = @UserAccount AND Status > 0)
         RETURN 1
     IF @DepartmentID IS NULL
         SET @DepartmentID = NEWID()
@@ -1854,10 +1854,10 @@ BEGIN
         GlobalPath = ISNULL(@ParentPath + '.', '') + SUBSTRING(CONVERT(varchar(20), 100000 + @ID), 2, 5)
     WHERE DepartmentID = @DepartmentID
     INSERT INTO dbo.DepartmentEx (DepartmentID, LanguageId, Name, Introduction)
-    SELECT @DepartmentID, LanguageId, ISNULL(@name, ''), '' FROM dbo.Language
+    SELECT @DepartmentID, LanguageId, ISNULL(@Name, ''), '' FROM dbo.Language
     SET @EmployeeId = NEWID()
     INSERT INTO dbo.Employee (EmployeeId, WorkNo, Name, Gender, Title, PassHash, ConfirmCode, DepartmentID, Status, CheckInTime)
-    VALUES (@EmployeeId, @userAccount, @userAccount, '', '', @pwdHash, '', @DepartmentID, 1, GETDATE())
+    VALUES (@EmployeeId, @UserAccount, @UserAccount, '', '', @PwdHash, '', @DepartmentID, 1, GETDATE())
     INSERT INTO dbo.UserRole (UserId, RoleID) VALUES (@EmployeeId, @RoleID)
     RETURN 0
 END
@@ -1865,54 +1865,54 @@ GO
 
 CREATE PROCEDURE [dbo].[DepartmentUpdate]
     @DepartmentID uniqueidentifier,
-    @name nvarchar(100),
+    @Name nvarchar(50),
     @OrderFlag int,
-    @globalPath nvarchar(100),
-    @tel nvarchar(100),
-    @introduction nvarchar(100),
-    @languageId nvarchar(100),
-    @code nvarchar(100)
+    @GlobalPath varchar(1000),
+    @Tel varchar(50),
+    @Introduction nvarchar(500),
+    @LanguageId varchar(10),
+    @Code nvarchar(20)
 AS
 BEGIN
-    UPDATE dbo.Department SET OrderFlag = @OrderFlag, GlobalPath = ISNULL(@globalPath, GlobalPath), Tel = ISNULL(@tel, ''), Code = ISNULL(@code, '')
+    UPDATE dbo.Department SET OrderFlag = @OrderFlag, GlobalPath = ISNULL(@GlobalPath, GlobalPath), Tel = ISNULL(@Tel, ''), Code = ISNULL(@Code, '')
     WHERE DepartmentID = @DepartmentID
-    IF EXISTS (SELECT 1 FROM dbo.DepartmentEx WHERE DepartmentID = @DepartmentID AND LanguageId = @languageId)
-        UPDATE dbo.DepartmentEx SET Name = ISNULL(@name, ''), Introduction = ISNULL(@introduction, '')
-        WHERE DepartmentID = @DepartmentID AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.DepartmentEx WHERE DepartmentID = @DepartmentID AND LanguageId = @LanguageId)
+        UPDATE dbo.DepartmentEx SET Name = ISNULL(@Name, ''), Introduction = ISNULL(@Introduction, '')
+        WHERE DepartmentID = @DepartmentID AND LanguageId = @LanguageId
     ELSE
         INSERT INTO dbo.DepartmentEx (DepartmentID, LanguageId, Name, Introduction)
-        VALUES (@DepartmentID, @languageId, ISNULL(@name, ''), ISNULL(@introduction, ''))
+        VALUES (@DepartmentID, @LanguageId, ISNULL(@Name, ''), ISNULL(@Introduction, ''))
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceAdd]
     @DeviceID uniqueidentifier OUTPUT,
-    @model nvarchar(100),
-    @code nvarchar(100),
-    @sN nvarchar(100),
-    @version nvarchar(100),
-    @uUID nvarchar(100),
+    @Model varchar(20),
+    @Code varchar(10),
+    @SN varchar(50),
+    @Version varchar(20),
+    @UUID varchar(50),
     @Type tinyint,
-    @name nvarchar(100),
-    @mac nvarchar(100),
-    @ipAddress nvarchar(100),
+    @Name nvarchar(100),
+    @Mac varchar(17),
+    @IpAddress varchar(15),
     @DepartmentID uniqueidentifier,
-    @deviceNo nvarchar(100),
-    @departmentCode nvarchar(100)
+    @DeviceNo varchar(10),
+    @DepartmentCode varchar(10)
 AS
 BEGIN
     -- A device registers itself by its udid; registering again updates its row.
     SET @DeviceID = NULL
-    SELECT @DeviceID = DeviceId FROM dbo.Device WHERE UUID = @uUID AND Status > 0
+    SELECT @DeviceID = DeviceId FROM dbo.Device WHERE UUID = @UUID AND Status > 0
     IF @DeviceID IS NOT NULL
     BEGIN
-        EXEC dbo.DeviceUpdate @DeviceID, @model, @code, @sN, @version, @uUID, @Type, @name, @mac, @ipAddress, @DepartmentID, @deviceNo, @departmentCode
+        EXEC dbo.DeviceUpdate @DeviceID, @Model, @Code, @SN, @Version, @UUID, @Type, @Name, @Mac, @IpAddress, @DepartmentID, @DeviceNo, @DepartmentCode
         RETURN 0
     END
     SET @DeviceID = NEWID()
     INSERT INTO dbo.Device (DeviceId, Model, Code, SN, Version, UUID, Type, Name, Mac, IpAddress, DepartmentID, DeviceNo, DepartmentCode, Status, CheckInTime)
-    VALUES (@DeviceID, @model, @code, @sN, @version, @uUID, @Type, @name, @mac, @ipAddress, @DepartmentID, @deviceNo, @departmentCode, 1, GETDATE())
+    VALUES (@DeviceID, @Model, @Code, @SN, @Version, @UUID, @Type, @Name, @Mac, @IpAddress, @DepartmentID, @DeviceNo, @DepartmentCode, 1, GETDATE())
     UPDATE dbo.Department SET iPadNum = iPadNum + 1 WHERE DepartmentID = @DepartmentID
     RETURN 0
 END
@@ -1928,11 +1928,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceDeleteBatch]
-    @deviceIDs nvarchar(100)
+    @DeviceIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@deviceIDs, '') + ','
+    SET @List = ISNULL(@DeviceIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -1946,11 +1946,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceDeleteBatchByID]
-    @iDs nvarchar(100)
+    @IDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@iDs, '') + ','
+    SET @List = ISNULL(@IDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -1974,83 +1974,83 @@ GO
 
 CREATE PROCEDURE [dbo].[DeviceOnlineRefresh]
     @EmployeeId uniqueidentifier OUTPUT,
-    @udid nvarchar(100),
-    @ip nvarchar(100),
-    @userId nvarchar(100),
-    @password nvarchar(100)
+    @Udid varchar(40),
+    @Ip varchar(15),
+    @UserId varchar(20),
+    @Password varchar(40)
 AS
 BEGIN
     -- A device signs in with a work number and password hash: the employee's id comes back.
     DECLARE @DeviceId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @udid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @Udid AND Status > 0
     SET @EmployeeId = NULL
-    SELECT @EmployeeId = EmployeeId FROM dbo.Employee WHERE WorkNo = @userId AND PassHash = @password AND Status > 0
+    SELECT @EmployeeId = EmployeeId FROM dbo.Employee WHERE WorkNo = @UserId AND PassHash = @Password AND Status > 0
     IF @DeviceId IS NULL OR @EmployeeId IS NULL
         RETURN 1
     IF EXISTS (SELECT 1 FROM dbo.DeviceOnline WHERE DeviceId = @DeviceId)
-        UPDATE dbo.DeviceOnline SET LastActiveTime = GETDATE(), Ip = @ip, EmployeeId = @EmployeeId, Status = 1 WHERE DeviceId = @DeviceId
+        UPDATE dbo.DeviceOnline SET LastActiveTime = GETDATE(), Ip = @Ip, EmployeeId = @EmployeeId, Status = 1 WHERE DeviceId = @DeviceId
     ELSE
         INSERT INTO dbo.DeviceOnline (CheckInTime, Status, DeviceId, LastActiveTime, Ip, EmployeeId)
-        VALUES (GETDATE(), 1, @DeviceId, GETDATE(), @ip, @EmployeeId)
+        VALUES (GETDATE(), 1, @DeviceId, GETDATE(), @Ip, @EmployeeId)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceOnlineRefreshEx]
     @EmployeeId uniqueidentifier OUTPUT,
-    @udid nvarchar(100),
-    @ip nvarchar(100),
-    @userId nvarchar(100),
-    @password nvarchar(100),
-    @tableNo nvarchar(100) OUTPUT
+    @Udid varchar(40),
+    @Ip varchar(21),
+    @UserId varchar(20),
+    @Password varchar(40),
+    @TableNo varchar(10) OUTPUT
 AS
 BEGIN
     DECLARE @DeviceId uniqueidentifier, @TableId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @udid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @Udid AND Status > 0
     SET @EmployeeId = NULL
-    SELECT @EmployeeId = EmployeeId FROM dbo.Employee WHERE WorkNo = @userId AND PassHash = @password AND Status > 0
+    SELECT @EmployeeId = EmployeeId FROM dbo.Employee WHERE WorkNo = @UserId AND PassHash = @Password AND Status > 0
     IF @DeviceId IS NULL OR @EmployeeId IS NULL
         RETURN 1
     IF EXISTS (SELECT 1 FROM dbo.DeviceOnline WHERE DeviceId = @DeviceId)
-        UPDATE dbo.DeviceOnline SET LastActiveTime = GETDATE(), Ip = @ip, EmployeeId = @EmployeeId, Status = 1 WHERE DeviceId = @DeviceId
+        UPDATE dbo.DeviceOnline SET LastActiveTime = GETDATE(), Ip = @Ip, EmployeeId = @EmployeeId, Status = 1 WHERE DeviceId = @DeviceId
     ELSE
         INSERT INTO dbo.DeviceOnline (CheckInTime, Status, DeviceId, LastActiveTime, Ip, EmployeeId)
-        VALUES (GETDATE(), 1, @DeviceId, GETDATE(), @ip, @EmployeeId)
+        VALUES (GETDATE(), 1, @DeviceId, GETDATE(), @Ip, @EmployeeId)
     SELECT @TableId = TableId FROM dbo.DeviceOnline WHERE DeviceId = @DeviceId
-    SET @tableNo = NULL
-    SELECT @tableNo = Code FROM dbo.TableBox WHERE TableBoxId = @TableId
+    SET @TableNo = NULL
+    SELECT @TableNo = Code FROM dbo.TableBox WHERE TableBoxId = @TableId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceOnlineReset]
-    @udid nvarchar(100)
+    @Udid varchar(40)
 AS
 BEGIN
     UPDATE dbo.DeviceOnline SET EmployeeId = NULL, TableId = NULL, LastActiveTime = GETDATE()
-    WHERE DeviceId IN (SELECT DeviceId FROM dbo.Device WHERE UUID = @udid)
+    WHERE DeviceId IN (SELECT DeviceId FROM dbo.Device WHERE UUID = @Udid)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceUpdate]
     @DeviceID uniqueidentifier,
-    @model nvarchar(100),
-    @code nvarchar(100),
-    @sN nvarchar(100),
-    @version nvarchar(100),
-    @uUID nvarchar(100),
+    @Model varchar(20),
+    @Code varchar(10),
+    @SN varchar(50),
+    @Version varchar(20),
+    @UUID varchar(50),
     @Type tinyint,
-    @name nvarchar(100),
-    @mac nvarchar(100),
-    @ipAddress nvarchar(100),
+    @Name nvarchar(100),
+    @Mac varchar(17),
+    @IpAddress varchar(15),
     @DepartmentID uniqueidentifier,
-    @deviceNo nvarchar(100),
-    @departmentCode nvarchar(100)
+    @DeviceNo varchar(10),
+    @DepartmentCode varchar(10)
 AS
 BEGIN
-    UPDATE dbo.Device SET Model = @model, Code = @code, SN = @sN, Version = @version, UUID = @uUID, Type = @Type, Name = @name, Mac = @mac,
-        IpAddress = @ipAddress, DepartmentID = @DepartmentID, DeviceNo = @deviceNo, DepartmentCode = @departmentCode
+    UPDATE dbo.Device SET Model = @Model, Code = @Code, SN = @SN, Version = @Version, UUID = @UUID, Type = @Type, Name = @Name, Mac = @Mac,
+        IpAddress = @IpAddress, DepartmentID = @DepartmentID, DeviceNo = @DeviceNo, DepartmentCode = @DepartmentCode
     WHERE DeviceId = @DeviceID
     RETURN 0
 END
@@ -2058,22 +2058,22 @@ GO
 
 CREATE PROCEDURE [dbo].[DeviceUpdateByID]
     @ID int,
-    @model nvarchar(100),
-    @code nvarchar(100),
-    @sN nvarchar(100),
-    @version nvarchar(100),
-    @uUID nvarchar(100),
+    @Model varchar(20),
+    @Code varchar(10),
+    @SN varchar(50),
+    @Version varchar(20),
+    @UUID varchar(50),
     @Type tinyint,
-    @name nvarchar(100),
-    @mac nvarchar(100),
-    @ipAddress nvarchar(100),
+    @Name nvarchar(100),
+    @Mac varchar(17),
+    @IpAddress varchar(15),
     @DepartmentID uniqueidentifier,
-    @deviceNo nvarchar(100),
-    @departmentCode nvarchar(100)
+    @DeviceNo varchar(10),
+    @DepartmentCode varchar(10)
 AS
 BEGIN
-    UPDATE dbo.Device SET Model = @model, Code = @code, SN = @sN, Version = @version, UUID = @uUID, Type = @Type, Name = @name, Mac = @mac,
-        IpAddress = @ipAddress, DepartmentID = @DepartmentID, DeviceNo = @deviceNo, DepartmentCode = @departmentCode
+    UPDATE dbo.Device SET Model = @Model, Code = @Code, SN = @SN, Version = @Version, UUID = @UUID, Type = @Type, Name = @Name, Mac = @Mac,
+        IpAddress = @IpAddress, DepartmentID = @DepartmentID, DeviceNo = @DeviceNo, DepartmentCode = @DepartmentCode
     WHERE ID = @ID
     RETURN 0
 END
@@ -2102,186 +2102,186 @@ GO
 
 CREATE PROCEDURE [dbo].[DishAdd]
     @ProductID uniqueidentifier OUTPUT,
-    @name nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
-    @brief nvarchar(100),
-    @material nvarchar(100),
-    @recipes nvarchar(100),
-    @dishVoiceFile nvarchar(100),
-    @calorie decimal(10,2),
-    @unit nvarchar(100),
-    @comment nvarchar(100),
+    @Brief nvarchar(2000),
+    @Material nvarchar(1000),
+    @Recipes nvarchar(1000),
+    @DishVoiceFile varchar(200),
+    @Calorie decimal(10,2),
+    @Unit nvarchar(10),
+    @Comment nvarchar(1000),
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(20),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
-    @guestRequest nvarchar(100),
+    @PriceDisplayColor char(6),
+    @GuestRequest varchar(300),
     @IsByWeight bit,
     @OrderNo int
 AS
 BEGIN
     SET @ProductID = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, GuestRequest, IsByWeight, Unit)
-    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), @guestRequest, ISNULL(@IsByWeight, 0), ISNULL(@unit, ''))
+    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), @GuestRequest, ISNULL(@IsByWeight, 0), ISNULL(@Unit, ''))
     INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Brief, Material, Recipes, DishVoiceFile, Calorie, Unit, Comment)
-    VALUES (@languageID, @ProductID, @name, @brief, @material, @recipes, @dishVoiceFile, ISNULL(@calorie, 0), ISNULL(@unit, ''), @comment)
-    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+    VALUES (@LanguageID, @ProductID, @Name, @Brief, @Material, @Recipes, @DishVoiceFile, ISNULL(@Calorie, 0), ISNULL(@Unit, ''), @Comment)
+    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DishUpdate]
     @ProductID uniqueidentifier,
-    @name nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
-    @brief nvarchar(100),
-    @material nvarchar(100),
-    @recipes nvarchar(100),
-    @dishVoiceFile nvarchar(100),
-    @calorie decimal(10,2),
-    @unit nvarchar(100),
-    @comment nvarchar(100),
+    @Brief nvarchar(2000),
+    @Material nvarchar(1000),
+    @Recipes nvarchar(1000),
+    @DishVoiceFile varchar(200),
+    @Calorie decimal(10,2),
+    @Unit nvarchar(10),
+    @Comment nvarchar(1000),
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
-    @guestRequest nvarchar(100),
+    @PriceDisplayColor char(6),
+    @GuestRequest varchar(300),
     @IsByWeight bit,
     @OrderNo int
 AS
 BEGIN
-    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@salePrice, SalePrice),
-        ProductNo = ISNULL(@productNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
-        PriceDisplayColor = ISNULL(@priceDisplayColor, PriceDisplayColor), GuestRequest = @guestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight)
+    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@SalePrice, SalePrice),
+        ProductNo = ISNULL(@ProductNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
+        PriceDisplayColor = ISNULL(@PriceDisplayColor, PriceDisplayColor), GuestRequest = @GuestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight)
     WHERE ProductId = @ProductID
-    IF EXISTS (SELECT 1 FROM dbo.Dish WHERE ProductId = @ProductID AND LanguageId = @languageID)
-        UPDATE dbo.Dish SET Name = @name, Brief = @brief, Material = @material, Recipes = @recipes, DishVoiceFile = @dishVoiceFile,
-            Calorie = ISNULL(@calorie, 0), Unit = ISNULL(@unit, ''), Comment = @comment
-        WHERE ProductId = @ProductID AND LanguageId = @languageID
+    IF EXISTS (SELECT 1 FROM dbo.Dish WHERE ProductId = @ProductID AND LanguageId = @LanguageID)
+        UPDATE dbo.Dish SET Name = @Name, Brief = @Brief, Material = @Material, Recipes = @Recipes, DishVoiceFile = @DishVoiceFile,
+            Calorie = ISNULL(@Calorie, 0), Unit = ISNULL(@Unit, ''), Comment = @Comment
+        WHERE ProductId = @ProductID AND LanguageId = @LanguageID
     ELSE
         INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Brief, Material, Recipes, DishVoiceFile, Calorie, Unit, Comment)
-        VALUES (@languageID, @ProductID, @name, @brief, @material, @recipes, @dishVoiceFile, ISNULL(@calorie, 0), ISNULL(@unit, ''), @comment)
+        VALUES (@LanguageID, @ProductID, @Name, @Brief, @Material, @Recipes, @DishVoiceFile, ISNULL(@Calorie, 0), ISNULL(@Unit, ''), @Comment)
     IF @DepartmentID IS NOT NULL
-        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DrinkAdd]
     @ProductID uniqueidentifier OUTPUT,
-    @name nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
-    @year nvarchar(100),
-    @place nvarchar(100),
-    @capacity nvarchar(100),
-    @temperature nvarchar(100),
-    @precision nvarchar(100),
+    @Year nvarchar(100),
+    @Place nvarchar(20),
+    @Capacity nvarchar(20),
+    @Temperature nvarchar(20),
+    @Precision nvarchar(20),
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @Summary ntext,
-    @unit nvarchar(100),
+    @Unit nvarchar(20),
     @OrderNo int,
-    @guestRequest nvarchar(100),
+    @GuestRequest varchar(300),
     @IsByWeight bit
 AS
 BEGIN
     SET @ProductID = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, GuestRequest, IsByWeight, Unit)
-    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), @guestRequest, ISNULL(@IsByWeight, 0), ISNULL(@unit, ''))
+    VALUES (@ProductID, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), @GuestRequest, ISNULL(@IsByWeight, 0), ISNULL(@Unit, ''))
     INSERT INTO dbo.Drink (LanguageId, ProductId, Name, Year, Place, Capacity, Temperature, Precision, Summary, Unit)
-    VALUES (@languageID, @ProductID, @name, @year, @place, @capacity, @temperature, @precision, @Summary, @unit)
-    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+    VALUES (@LanguageID, @ProductID, @Name, @Year, @Place, @Capacity, @Temperature, @Precision, @Summary, @Unit)
+    EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[DrinkUpdate]
     @ProductID uniqueidentifier,
-    @name nvarchar(100),
-    @languageID nvarchar(100),
+    @Name nvarchar(100),
+    @LanguageID varchar(10),
     @DepartmentID uniqueidentifier,
-    @year nvarchar(100),
-    @place nvarchar(100),
-    @capacity nvarchar(100),
-    @temperature nvarchar(100),
-    @precision nvarchar(100),
+    @Year nvarchar(100),
+    @Place nvarchar(20),
+    @Capacity nvarchar(20),
+    @Temperature nvarchar(20),
+    @Precision nvarchar(20),
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @Summary ntext,
-    @unit nvarchar(100),
+    @Unit nvarchar(20),
     @OrderNo int,
-    @guestRequest nvarchar(100),
+    @GuestRequest varchar(300),
     @IsByWeight bit
 AS
 BEGIN
-    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@salePrice, SalePrice),
-        ProductNo = ISNULL(@productNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
-        PriceDisplayColor = ISNULL(@priceDisplayColor, PriceDisplayColor), GuestRequest = @guestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight), Unit = ISNULL(@unit, Unit)
+    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@SalePrice, SalePrice),
+        ProductNo = ISNULL(@ProductNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
+        PriceDisplayColor = ISNULL(@PriceDisplayColor, PriceDisplayColor), GuestRequest = @GuestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight), Unit = ISNULL(@Unit, Unit)
     WHERE ProductId = @ProductID
-    IF EXISTS (SELECT 1 FROM dbo.Drink WHERE ProductId = @ProductID AND LanguageId = @languageID)
-        UPDATE dbo.Drink SET Name = @name, Year = @year, Place = @place, Capacity = @capacity, Temperature = @temperature, Precision = @precision,
-            Summary = @Summary, Unit = @unit
-        WHERE ProductId = @ProductID AND LanguageId = @languageID
+    IF EXISTS (SELECT 1 FROM dbo.Drink WHERE ProductId = @ProductID AND LanguageId = @LanguageID)
+        UPDATE dbo.Drink SET Name = @Name, Year = @Year, Place = @Place, Capacity = @Capacity, Temperature = @Temperature, Precision = @Precision,
+            Summary = @Summary, Unit = @Unit
+        WHERE ProductId = @ProductID AND LanguageId = @LanguageID
     ELSE
         INSERT INTO dbo.Drink (LanguageId, ProductId, Name, Year, Place, Capacity, Temperature, Precision, Summary, Unit)
-        VALUES (@languageID, @ProductID, @name, @year, @place, @capacity, @temperature, @precision, @Summary, @unit)
+        VALUES (@LanguageID, @ProductID, @Name, @Year, @Place, @Capacity, @Temperature, @Precision, @Summary, @Unit)
     IF @DepartmentID IS NOT NULL
-        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+        EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[EmployeeAdd]
     @EmployeeId uniqueidentifier OUTPUT,
-    @workNo nvarchar(100),
-    @gender nvarchar(100),
-    @title nvarchar(100),
-    @passHash nvarchar(100),
-    @name nvarchar(100),
-    @confirmCode nvarchar(100),
+    @WorkNo varchar(10),
+    @Gender nvarchar(1),
+    @Title nvarchar(100),
+    @PassHash varchar(32),
+    @Name nvarchar(20),
+    @ConfirmCode varchar(4),
     @DepartmentID uniqueidentifier
 AS
 BEGIN
-    IF EXISTS (SELECT 1 FROM dbo.Employee WHERE WorkNo = @workNo AND DepartmentID = @DepartmentID AND Status > 0)
+    IF EXISTS (SELECT 1 FROM dbo.Employee WHERE WorkNo = @WorkNo AND DepartmentID = @DepartmentID AND Status > 0)
         RETURN 1
     SET @EmployeeId = NEWID()
     INSERT INTO dbo.Employee (EmployeeId, WorkNo, Gender, Title, PassHash, Name, ConfirmCode, DepartmentID, Status, CheckInTime)
-    VALUES (@EmployeeId, @workNo, @gender, @title, @passHash, @name, @confirmCode, @DepartmentID, 1, GETDATE())
+    VALUES (@EmployeeId, @WorkNo, @Gender, @Title, @PassHash, @Name, @ConfirmCode, @DepartmentID, 1, GETDATE())
     UPDATE dbo.Department SET EmployeeNum = EmployeeNum + 1 WHERE DepartmentID = @DepartmentID
     RETURN 0
 END
@@ -2298,31 +2298,31 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[EmployeeLoginWithUUID]
-    @workNo nvarchar(100),
-    @password nvarchar(100),
-    @uUID nvarchar(100),
+    @WorkNo varchar(10),
+    @Password varchar(32),
+    @UUID varchar(40),
     @iPadId uniqueidentifier OUTPUT
 AS
 BEGIN
     -- Signs a waiter in on a device: the employee row, and the device's id through @iPadId.
-    SELECT @iPadId = DeviceId FROM dbo.Device WHERE UUID = @uUID AND Status > 0
-    SELECT * FROM dbo.Employee WHERE WorkNo = @workNo AND PassHash = @password AND Status > 0
+    SELECT @iPadId = DeviceId FROM dbo.Device WHERE UUID = @UUID AND Status > 0
+    SELECT * FROM dbo.Employee WHERE WorkNo = @WorkNo AND PassHash = @Password AND Status > 0
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[EmployeeUpdate]
     @EmployeeId uniqueidentifier,
-    @workNo nvarchar(100),
-    @gender nvarchar(100),
-    @title nvarchar(100),
-    @passHash nvarchar(100),
-    @name nvarchar(100),
-    @confirmCode nvarchar(100)
+    @WorkNo varchar(10),
+    @Gender nvarchar(1),
+    @Title nvarchar(100),
+    @PassHash varchar(32),
+    @Name nvarchar(20),
+    @ConfirmCode varchar(4)
 AS
 BEGIN
-    UPDATE dbo.Employee SET WorkNo = @workNo, Gender = @gender, Title = @title, PassHash = ISNULL(@passHash, PassHash), Name = @name,
-        ConfirmCode = @confirmCode
+    UPDATE dbo.Employee SET WorkNo = @WorkNo, Gender = @Gender, Title = @Title, PassHash = ISNULL(@PassHash, PassHash), Name = @Name,
+        ConfirmCode = @ConfirmCode
     WHERE EmployeeId = @EmployeeId
     RETURN 0
 END
@@ -2330,12 +2330,12 @@ GO
 
 CREATE PROCEDURE [dbo].[EvaluationAdd]
     @EvaluationId uniqueidentifier OUTPUT,
-    @evaluationName nvarchar(100),
-    @evaluationCode nvarchar(100)
+    @EvaluationName nvarchar(50),
+    @EvaluationCode varchar(10)
 AS
 BEGIN
     SET @EvaluationId = NEWID()
-    INSERT INTO dbo.Evaluation (EvaluationId, CheckInTime, Status, EvaluationName, EvaluationCode) VALUES (@EvaluationId, GETDATE(), 1, ISNULL(@evaluationName, ''), ISNULL(@evaluationCode, ''))
+    INSERT INTO dbo.Evaluation (EvaluationId, CheckInTime, Status, EvaluationName, EvaluationCode) VALUES (@EvaluationId, GETDATE(), 1, ISNULL(@EvaluationName, ''), ISNULL(@EvaluationCode, ''))
     RETURN 0
 END
 GO
@@ -2351,33 +2351,33 @@ GO
 
 CREATE PROCEDURE [dbo].[EvaluationLevelAdd]
     @EvaluationLevelId uniqueidentifier OUTPUT,
-    @evaluationLevelName nvarchar(100),
-    @evaluationLevelCode nvarchar(100),
-    @evaluationCode nvarchar(100)
+    @EvaluationLevelName nvarchar(50),
+    @EvaluationLevelCode varchar(10),
+    @EvaluationCode varchar(10)
 AS
 BEGIN
     DECLARE @EvaluationId uniqueidentifier
-    SELECT @EvaluationId = EvaluationId FROM dbo.Evaluation WHERE EvaluationCode = @evaluationCode AND Status > 0
+    SELECT @EvaluationId = EvaluationId FROM dbo.Evaluation WHERE EvaluationCode = @EvaluationCode AND Status > 0
     IF @EvaluationId IS NULL
         RETURN 1
     SET @EvaluationLevelId = NEWID()
     INSERT INTO dbo.EvaluationLevel (EvaluationLevelId, EvaluationLevelName, EvaluationLevelCode, EvaluationId, Status, CheckInTime)
-    VALUES (@EvaluationLevelId, @evaluationLevelName, @evaluationLevelCode, @EvaluationId, 1, GETDATE())
+    VALUES (@EvaluationLevelId, @EvaluationLevelName, @EvaluationLevelCode, @EvaluationId, 1, GETDATE())
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[FoodModeAdd]
     @FoodModeID uniqueidentifier OUTPUT,
-    @modeValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
     SET @FoodModeID = NEWID()
     INSERT INTO dbo.FoodMode (FoodModeId, Status, CheckInTime, ModeValue, Description1, Description2, Description3)
-    VALUES (@FoodModeID, 1, GETDATE(), ISNULL(@modeValue, ''), ISNULL(@description1, ''), ISNULL(@description2, ''), ISNULL(@description3, ''))
+    VALUES (@FoodModeID, 1, GETDATE(), ISNULL(@ModeValue, ''), ISNULL(@Description1, ''), ISNULL(@Description2, ''), ISNULL(@Description3, ''))
     RETURN 0
 END
 GO
@@ -2392,11 +2392,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FoodModeDeleteBatch]
-    @foodModeIDs nvarchar(100)
+    @FoodModeIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@foodModeIDs, '') + ','
+    SET @List = ISNULL(@FoodModeIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2410,11 +2410,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FoodModeDeleteBatchByID]
-    @iDs nvarchar(100)
+    @IDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@iDs, '') + ','
+    SET @List = ISNULL(@IDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2458,14 +2458,14 @@ GO
 
 CREATE PROCEDURE [dbo].[FoodModeUpdate]
     @FoodModeID uniqueidentifier,
-    @modeValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
-    UPDATE dbo.FoodMode SET ModeValue = ISNULL(@modeValue, ''), Description1 = ISNULL(@description1, ''), Description2 = ISNULL(@description2, ''),
-        Description3 = ISNULL(@description3, '')
+    UPDATE dbo.FoodMode SET ModeValue = ISNULL(@ModeValue, ''), Description1 = ISNULL(@Description1, ''), Description2 = ISNULL(@Description2, ''),
+        Description3 = ISNULL(@Description3, '')
     WHERE FoodModeId = @FoodModeID
     RETURN 0
 END
@@ -2473,27 +2473,27 @@ GO
 
 CREATE PROCEDURE [dbo].[FoodModeUpdateByID]
     @ID int,
-    @modeValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
-    UPDATE dbo.FoodMode SET ModeValue = ISNULL(@modeValue, ''), Description1 = ISNULL(@description1, ''), Description2 = ISNULL(@description2, ''),
-        Description3 = ISNULL(@description3, '')
+    UPDATE dbo.FoodMode SET ModeValue = ISNULL(@ModeValue, ''), Description1 = ISNULL(@Description1, ''), Description2 = ISNULL(@Description2, ''),
+        Description3 = ISNULL(@Description3, '')
     WHERE ID = @ID
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[GetConfirmCode]
-    @udid nvarchar(100),
-    @code nvarchar(100) OUTPUT
+    @Udid varchar(40),
+    @Code char(4) OUTPUT
 AS
 BEGIN
     -- A new four-digit confirmation code for the device.
-    SET @code = SUBSTRING(CONVERT(varchar(20), 10000 + (DATEPART(second, GETDATE()) * 1000 + DATEPART(millisecond, GETDATE())) * 7 % 10000), 2, 4)
-    INSERT INTO dbo.ConfirmCode (Udid, Code, Status, CheckInTime) VALUES (@udid, @code, 1, GETDATE())
+    SET @Code = SUBSTRING(CONVERT(varchar(20), 10000 + (DATEPART(second, GETDATE()) * 1000 + DATEPART(millisecond, GETDATE())) * 7 % 10000), 2, 4)
+    INSERT INTO dbo.ConfirmCode (Udid, Code, Status, CheckInTime) VALUES (@Udid, @Code, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -2501,36 +2501,36 @@ GO
 CREATE PROCEDURE [dbo].[GuestRequestAdd]
     @GuestRequestId uniqueidentifier OUTPUT,
     @DepartmentId uniqueidentifier,
-    @code nvarchar(100),
+    @Code varchar(10),
     @Type tinyint,
-    @name nvarchar(100),
-    @comment nvarchar(100),
-    @languageId nvarchar(100)
+    @Name nvarchar(10),
+    @Comment nvarchar(1000),
+    @LanguageId varchar(10)
 AS
 BEGIN
     SET @GuestRequestId = NEWID()
     INSERT INTO dbo.GuestRequest (Code, CheckInTime, Status, GuestRequestId, Type, Name, DepartmentId)
-    VALUES (ISNULL(@code, ''), GETDATE(), 1, @GuestRequestId, ISNULL(@Type, 0), ISNULL(@name, ''), @DepartmentId)
-    INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName, Comment) VALUES (@GuestRequestId, @languageId, @name, @comment)
+    VALUES (ISNULL(@Code, ''), GETDATE(), 1, @GuestRequestId, ISNULL(@Type, 0), ISNULL(@Name, ''), @DepartmentId)
+    INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName, Comment) VALUES (@GuestRequestId, @LanguageId, @Name, @Comment)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[GuestRequestCatalogAdd]
     @GuestRequestCatalogId uniqueidentifier OUTPUT,
-    @catalogCode nvarchar(100),
-    @name nvarchar(100),
-    @displayName nvarchar(100),
-    @comment nvarchar(100),
-    @languageId nvarchar(100),
+    @CatalogCode nvarchar(10),
+    @Name nvarchar(20),
+    @DisplayName nvarchar(20),
+    @Comment nvarchar(1000),
+    @LanguageId varchar(10),
     @DepartmentId uniqueidentifier
 AS
 BEGIN
     SET @GuestRequestCatalogId = NEWID()
     INSERT INTO dbo.GuestRequestCatalog (GuestRequestCatalogId, CatalogCode, DepartmentId, Status, CheckInTime)
-    VALUES (@GuestRequestCatalogId, @catalogCode, @DepartmentId, 1, GETDATE())
+    VALUES (@GuestRequestCatalogId, @CatalogCode, @DepartmentId, 1, GETDATE())
     INSERT INTO dbo.GuestRequestCatalogEx (GuestRequestCatalogId, LanguageId, Name, DisplayName, Comment)
-    VALUES (@GuestRequestCatalogId, @languageId, @name, @displayName, @comment)
+    VALUES (@GuestRequestCatalogId, @LanguageId, @Name, @DisplayName, @Comment)
     RETURN 0
 END
 GO
@@ -2569,20 +2569,20 @@ GO
 
 CREATE PROCEDURE [dbo].[GuestRequestCatalogUpdate]
     @GuestRequestCatalogId uniqueidentifier,
-    @catalogCode nvarchar(100),
-    @name nvarchar(100),
-    @displayName nvarchar(100),
-    @comment nvarchar(100),
-    @languageId nvarchar(100)
+    @CatalogCode nvarchar(10),
+    @Name nvarchar(20),
+    @DisplayName nvarchar(20),
+    @Comment nvarchar(1000),
+    @LanguageId varchar(10)
 AS
 BEGIN
-    UPDATE dbo.GuestRequestCatalog SET CatalogCode = @catalogCode WHERE GuestRequestCatalogId = @GuestRequestCatalogId
-    IF EXISTS (SELECT 1 FROM dbo.GuestRequestCatalogEx WHERE GuestRequestCatalogId = @GuestRequestCatalogId AND LanguageId = @languageId)
-        UPDATE dbo.GuestRequestCatalogEx SET Name = @name, DisplayName = @displayName, Comment = @comment
-        WHERE GuestRequestCatalogId = @GuestRequestCatalogId AND LanguageId = @languageId
+    UPDATE dbo.GuestRequestCatalog SET CatalogCode = @CatalogCode WHERE GuestRequestCatalogId = @GuestRequestCatalogId
+    IF EXISTS (SELECT 1 FROM dbo.GuestRequestCatalogEx WHERE GuestRequestCatalogId = @GuestRequestCatalogId AND LanguageId = @LanguageId)
+        UPDATE dbo.GuestRequestCatalogEx SET Name = @Name, DisplayName = @DisplayName, Comment = @Comment
+        WHERE GuestRequestCatalogId = @GuestRequestCatalogId AND LanguageId = @LanguageId
     ELSE
         INSERT INTO dbo.GuestRequestCatalogEx (GuestRequestCatalogId, LanguageId, Name, DisplayName, Comment)
-        VALUES (@GuestRequestCatalogId, @languageId, @name, @displayName, @comment)
+        VALUES (@GuestRequestCatalogId, @LanguageId, @Name, @DisplayName, @Comment)
     RETURN 0
 END
 GO
@@ -2599,11 +2599,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[GuestRequestDeleteBatch]
-    @guestRequestIDs nvarchar(100)
+    @GuestRequestIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@guestRequestIDs, '') + ','
+    SET @List = ISNULL(@GuestRequestIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2617,56 +2617,56 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[GuestRequestImport]
-    @code nvarchar(100),
+    @Code varchar(10),
     @Type tinyint,
-    @name nvarchar(100)
+    @Name nvarchar(10)
 AS
 BEGIN
     -- A guest request pushed from the POS, for the root store, named alike in every language.
     DECLARE @GuestRequestId uniqueidentifier, @DepartmentId uniqueidentifier
-    SELECT @GuestRequestId = GuestRequestId FROM dbo.GuestRequest WHERE Code = @code AND Status > 0
+    SELECT @GuestRequestId = GuestRequestId FROM dbo.GuestRequest WHERE Code = @Code AND Status > 0
     IF @GuestRequestId IS NOT NULL
     BEGIN
-        UPDATE dbo.GuestRequest SET Type = ISNULL(@Type, Type), Name = ISNULL(@name, Name) WHERE GuestRequestId = @GuestRequestId
-        UPDATE dbo.GuestRequestEx SET DisplayName = @name WHERE GuestRequestId = @GuestRequestId
+        UPDATE dbo.GuestRequest SET Type = ISNULL(@Type, Type), Name = ISNULL(@Name, Name) WHERE GuestRequestId = @GuestRequestId
+        UPDATE dbo.GuestRequestEx SET DisplayName = @Name WHERE GuestRequestId = @GuestRequestId
         RETURN 0
     END
     SELECT TOP 1 @DepartmentId = DepartmentID FROM dbo.Department WHERE ParentID IS NULL AND Status > 0 ORDER BY ID
     SET @GuestRequestId = NEWID()
     INSERT INTO dbo.GuestRequest (Code, CheckInTime, Status, GuestRequestId, Type, Name, DepartmentId)
-    VALUES (ISNULL(@code, ''), GETDATE(), 1, @GuestRequestId, ISNULL(@Type, 0), ISNULL(@name, ''), ISNULL(@DepartmentId, '00000000-0000-0000-0000-000000000000'))
-    INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName) SELECT @GuestRequestId, LanguageId, @name FROM dbo.Language
+    VALUES (ISNULL(@Code, ''), GETDATE(), 1, @GuestRequestId, ISNULL(@Type, 0), ISNULL(@Name, ''), ISNULL(@DepartmentId, '00000000-0000-0000-0000-000000000000'))
+    INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName) SELECT @GuestRequestId, LanguageId, @Name FROM dbo.Language
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[GuestRequestUpdate]
-    @code nvarchar(100),
+    @Code varchar(10),
     @GuestRequestId uniqueidentifier,
     @Type tinyint,
-    @name nvarchar(100),
+    @Name nvarchar(10),
     @DepartmentId uniqueidentifier,
-    @displayName nvarchar(100),
-    @comment nvarchar(100),
-    @languageId nvarchar(100)
+    @DisplayName nvarchar(20),
+    @Comment nvarchar(1000),
+    @LanguageId varchar(10)
 AS
 BEGIN
-    UPDATE dbo.GuestRequest SET Code = ISNULL(@code, Code), Type = ISNULL(@Type, Type), Name = ISNULL(@name, Name), DepartmentId = ISNULL(@DepartmentId, DepartmentId)
+    UPDATE dbo.GuestRequest SET Code = ISNULL(@Code, Code), Type = ISNULL(@Type, Type), Name = ISNULL(@Name, Name), DepartmentId = ISNULL(@DepartmentId, DepartmentId)
     WHERE GuestRequestId = @GuestRequestId
-    IF EXISTS (SELECT 1 FROM dbo.GuestRequestEx WHERE GuestRequestId = @GuestRequestId AND LanguageId = @languageId)
-        UPDATE dbo.GuestRequestEx SET DisplayName = @displayName, Comment = @comment WHERE GuestRequestId = @GuestRequestId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.GuestRequestEx WHERE GuestRequestId = @GuestRequestId AND LanguageId = @LanguageId)
+        UPDATE dbo.GuestRequestEx SET DisplayName = @DisplayName, Comment = @Comment WHERE GuestRequestId = @GuestRequestId AND LanguageId = @LanguageId
     ELSE
-        INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName, Comment) VALUES (@GuestRequestId, @languageId, @displayName, @comment)
+        INSERT INTO dbo.GuestRequestEx (GuestRequestId, LanguageId, DisplayName, Comment) VALUES (@GuestRequestId, @LanguageId, @DisplayName, @Comment)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[HelpMessageAdd]
-    @udid nvarchar(100),
-    @comment nvarchar(100)
+    @Udid varchar(40),
+    @Comment nvarchar(1000)
 AS
 BEGIN
-    INSERT INTO dbo.HelpMessage (Udid, Comment, Status, CheckInTime) VALUES (@udid, @comment, 1, GETDATE())
+    INSERT INTO dbo.HelpMessage (Udid, Comment, Status, CheckInTime) VALUES (@Udid, @Comment, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -2689,9 +2689,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InterfaceTableOpen]
-    @iPodUdid nvarchar(100),
+    @iPodUdid varchar(40),
     @TableId uniqueidentifier,
-    @iPadUdid nvarchar(100)
+    @iPadUdid varchar(40)
 AS
 BEGIN
     -- The iPod (waiter) opens table @TableId for the iPad (guest tablet) @iPadUdid.
@@ -2709,33 +2709,33 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageAdd]
-    @languageId nvarchar(100),
-    @name nvarchar(100),
+    @LanguageId varchar(10),
+    @Name nvarchar(100),
     @LanguageFlag int
 AS
 BEGIN
-    IF EXISTS (SELECT 1 FROM dbo.Language WHERE LanguageId = @languageId)
+    IF EXISTS (SELECT 1 FROM dbo.Language WHERE LanguageId = @LanguageId)
         RETURN 1
-    INSERT INTO dbo.Language (LanguageId, CheckInTime, Name, LanguageFlag) VALUES (@languageId, GETDATE(), @name, @LanguageFlag)
+    INSERT INTO dbo.Language (LanguageId, CheckInTime, Name, LanguageFlag) VALUES (@LanguageId, GETDATE(), @Name, @LanguageFlag)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageDelete]
-    @languageId nvarchar(100)
+    @LanguageId varchar(10)
 AS
 BEGIN
-    DELETE FROM dbo.Language WHERE LanguageId = @languageId
+    DELETE FROM dbo.Language WHERE LanguageId = @LanguageId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageDeleteBatch]
-    @languageIds nvarchar(100)
+    @LanguageIds varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@languageIds, '') + ','
+    SET @List = ISNULL(@LanguageIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2749,11 +2749,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageDeleteBatchById]
-    @ids nvarchar(100)
+    @Ids varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@ids, '') + ','
+    SET @List = ISNULL(@Ids, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2776,44 +2776,44 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageUpdate]
-    @languageId nvarchar(100),
-    @name nvarchar(100),
+    @LanguageId varchar(10),
+    @Name nvarchar(100),
     @LanguageFlag int
 AS
 BEGIN
-    UPDATE dbo.Language SET Name = @name, LanguageFlag = @LanguageFlag WHERE LanguageId = @languageId
+    UPDATE dbo.Language SET Name = @Name, LanguageFlag = @LanguageFlag WHERE LanguageId = @LanguageId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[LanguageUpdateById]
     @Id int,
-    @name nvarchar(100),
+    @Name nvarchar(100),
     @LanguageFlag int
 AS
 BEGIN
-    UPDATE dbo.Language SET Name = @name, LanguageFlag = @LanguageFlag WHERE ID = @Id
+    UPDATE dbo.Language SET Name = @Name, LanguageFlag = @LanguageFlag WHERE ID = @Id
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[MenuBookAdd]
     @MenuBookId uniqueidentifier,
-    @name nvarchar(100),
-    @coverPage nvarchar(100),
-    @thumbnail nvarchar(100),
-    @commandPageUrl nvarchar(100),
-    @firstPageUrl nvarchar(100),
-    @lastPageUrl nvarchar(100),
+    @Name nvarchar(100),
+    @CoverPage nvarchar(200),
+    @Thumbnail nvarchar(200),
+    @CommandPageUrl varchar(200),
+    @FirstPageUrl varchar(200),
+    @LastPageUrl varchar(200),
     @DepartmentID uniqueidentifier,
     @RelationshipType tinyint,
     @OrderNo int,
-    @languageId nvarchar(100)
+    @LanguageId varchar(10)
 AS
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM dbo.MenuBook WHERE MenuBookId = @MenuBookId)
         INSERT INTO dbo.MenuBook (MenuBookId, Status, CheckInTime, OrderNo) VALUES (@MenuBookId, 1, GETDATE(), ISNULL(@OrderNo, 0))
-    EXEC dbo.MenuBookAddExt @MenuBookId, @languageId, @name, @coverPage, @thumbnail, @commandPageUrl, @firstPageUrl, @lastPageUrl
+    EXEC dbo.MenuBookAddExt @MenuBookId, @LanguageId, @Name, @CoverPage, @Thumbnail, @CommandPageUrl, @FirstPageUrl, @LastPageUrl
     IF @DepartmentID IS NOT NULL AND NOT EXISTS (SELECT 1 FROM dbo.DepartmentMenuBook WHERE DepartmentID = @DepartmentID AND MenuBookId = @MenuBookId)
         INSERT INTO dbo.DepartmentMenuBook (DepartmentID, MenuBookId, RelationshipType) VALUES (@DepartmentID, @MenuBookId, ISNULL(@RelationshipType, 1))
     RETURN 0
@@ -2822,22 +2822,22 @@ GO
 
 CREATE PROCEDURE [dbo].[MenuBookAddExt]
     @MenuBookId uniqueidentifier,
-    @languageId nvarchar(100),
-    @name nvarchar(100),
-    @coverPage nvarchar(100),
-    @thumbnail nvarchar(100),
-    @commandPageUrl nvarchar(100),
-    @firstPageUrl nvarchar(100),
-    @lastPageUrl nvarchar(100)
+    @LanguageId varchar(10),
+    @Name nvarchar(100),
+    @CoverPage nvarchar(200),
+    @Thumbnail nvarchar(200),
+    @CommandPageUrl varchar(200),
+    @FirstPageUrl varchar(200),
+    @LastPageUrl varchar(200)
 AS
 BEGIN
-    IF EXISTS (SELECT 1 FROM dbo.MenuBookEx WHERE MenuBookId = @MenuBookId AND LanguageId = @languageId)
-        UPDATE dbo.MenuBookEx SET Name = ISNULL(@name, ''), CoverPage = ISNULL(@coverPage, ''), Thumbnail = ISNULL(@thumbnail, ''),
-            CommandPageUrl = @commandPageUrl, FirstPageUrl = @firstPageUrl, LastPageUrl = @lastPageUrl
-        WHERE MenuBookId = @MenuBookId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.MenuBookEx WHERE MenuBookId = @MenuBookId AND LanguageId = @LanguageId)
+        UPDATE dbo.MenuBookEx SET Name = ISNULL(@Name, ''), CoverPage = ISNULL(@CoverPage, ''), Thumbnail = ISNULL(@Thumbnail, ''),
+            CommandPageUrl = @CommandPageUrl, FirstPageUrl = @FirstPageUrl, LastPageUrl = @LastPageUrl
+        WHERE MenuBookId = @MenuBookId AND LanguageId = @LanguageId
     ELSE
         INSERT INTO dbo.MenuBookEx (Name, CoverPage, Thumbnail, CommandPageUrl, FirstPageUrl, LastPageUrl, MenuBookId, LanguageId)
-        VALUES (ISNULL(@name, ''), ISNULL(@coverPage, ''), ISNULL(@thumbnail, ''), @commandPageUrl, @firstPageUrl, @lastPageUrl, @MenuBookId, @languageId)
+        VALUES (ISNULL(@Name, ''), ISNULL(@CoverPage, ''), ISNULL(@Thumbnail, ''), @CommandPageUrl, @FirstPageUrl, @LastPageUrl, @MenuBookId, @LanguageId)
     RETURN 0
 END
 GO
@@ -2852,11 +2852,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[MenuBookDeleteBatch]
-    @menuBookIds nvarchar(100)
+    @MenuBookIds varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@menuBookIds, '') + ','
+    SET @List = ISNULL(@MenuBookIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2870,11 +2870,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[MenuBookDeleteBatchById]
-    @ids nvarchar(100)
+    @Ids varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@ids, '') + ','
+    SET @List = ISNULL(@Ids, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2898,33 +2898,33 @@ GO
 
 CREATE PROCEDURE [dbo].[MenuBookUpdate]
     @MenuBookId uniqueidentifier,
-    @name nvarchar(100),
-    @coverPage nvarchar(100),
-    @thumbnal nvarchar(100),
-    @commandPageUrl nvarchar(100),
-    @firstPageUrl nvarchar(100),
-    @lastPageUrl nvarchar(100),
+    @Name nvarchar(100),
+    @CoverPage nvarchar(200),
+    @Thumbnal nvarchar(200),
+    @CommandPageUrl varchar(200),
+    @FirstPageUrl varchar(200),
+    @LastPageUrl varchar(200),
     @OrderNo int,
-    @languageId nvarchar(100)
+    @LanguageId varchar(10)
 AS
 BEGIN
     UPDATE dbo.MenuBook SET OrderNo = ISNULL(@OrderNo, OrderNo) WHERE MenuBookId = @MenuBookId
-    EXEC dbo.MenuBookAddExt @MenuBookId, @languageId, @name, @coverPage, @thumbnal, @commandPageUrl, @firstPageUrl, @lastPageUrl
+    EXEC dbo.MenuBookAddExt @MenuBookId, @LanguageId, @Name, @CoverPage, @Thumbnal, @CommandPageUrl, @FirstPageUrl, @LastPageUrl
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[ModeListAdd]
     @ModeListID uniqueidentifier OUTPUT,
-    @modeListValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeListValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
     SET @ModeListID = NEWID()
     INSERT INTO dbo.ModeList (ModeListId, Status, CheckInTime, ModeListValue, Description1, Description2, Description3)
-    VALUES (@ModeListID, 1, GETDATE(), ISNULL(@modeListValue, ''), ISNULL(@description1, ''), ISNULL(@description2, ''), ISNULL(@description3, ''))
+    VALUES (@ModeListID, 1, GETDATE(), ISNULL(@ModeListValue, ''), ISNULL(@Description1, ''), ISNULL(@Description2, ''), ISNULL(@Description3, ''))
     RETURN 0
 END
 GO
@@ -2940,11 +2940,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ModeListDeleteBatch]
-    @modeListIDs nvarchar(100)
+    @ModeListIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@modeListIDs, '') + ','
+    SET @List = ISNULL(@ModeListIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2958,11 +2958,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ModeListDeleteBatchByID]
-    @iDs nvarchar(100)
+    @IDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@iDs, '') + ','
+    SET @List = ISNULL(@IDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -2988,14 +2988,14 @@ GO
 
 CREATE PROCEDURE [dbo].[ModeListUpdate]
     @ModeListID uniqueidentifier,
-    @modeListValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeListValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
-    UPDATE dbo.ModeList SET ModeListValue = ISNULL(@modeListValue, ''), Description1 = ISNULL(@description1, ''), Description2 = ISNULL(@description2, ''),
-        Description3 = ISNULL(@description3, '')
+    UPDATE dbo.ModeList SET ModeListValue = ISNULL(@ModeListValue, ''), Description1 = ISNULL(@Description1, ''), Description2 = ISNULL(@Description2, ''),
+        Description3 = ISNULL(@Description3, '')
     WHERE ModeListId = @ModeListID
     RETURN 0
 END
@@ -3003,14 +3003,14 @@ GO
 
 CREATE PROCEDURE [dbo].[ModeListUpdateByID]
     @ID int,
-    @modeListValue nvarchar(100),
-    @description1 nvarchar(100),
-    @description2 nvarchar(100),
-    @description3 nvarchar(100)
+    @ModeListValue varchar(10),
+    @Description1 nvarchar(100),
+    @Description2 nvarchar(100),
+    @Description3 nvarchar(100)
 AS
 BEGIN
-    UPDATE dbo.ModeList SET ModeListValue = ISNULL(@modeListValue, ''), Description1 = ISNULL(@description1, ''), Description2 = ISNULL(@description2, ''),
-        Description3 = ISNULL(@description3, '')
+    UPDATE dbo.ModeList SET ModeListValue = ISNULL(@ModeListValue, ''), Description1 = ISNULL(@Description1, ''), Description2 = ISNULL(@Description2, ''),
+        Description3 = ISNULL(@Description3, '')
     WHERE ID = @ID
     RETURN 0
 END
@@ -3020,11 +3020,11 @@ CREATE PROCEDURE [dbo].[OrderAdd]
     @OrderId uniqueidentifier OUTPUT,
     @GuestNum int,
     @Children int,
-    @specNo nvarchar(100),
+    @SpecNo varchar(12),
     @TableBoxId uniqueidentifier,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @TimeType tinyint,
-    @languageId nvarchar(100),
+    @LanguageId varchar(10),
     @EmployeeId uniqueidentifier,
     @DeviceId uniqueidentifier,
     @MenuBookId uniqueidentifier
@@ -3034,7 +3034,7 @@ BEGIN
     SET @Empty = '00000000-0000-0000-0000-000000000000'
     SET @OrderId = NEWID()
     INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, SpecNo, TableBoxId, Comment, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
-    VALUES (@OrderId, ISNULL(@GuestNum, 0), @Children, @specNo, @TableBoxId, @comment, @TimeType, 0, 0, 0, @languageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
+    VALUES (@OrderId, ISNULL(@GuestNum, 0), @Children, @SpecNo, @TableBoxId, @Comment, @TimeType, 0, 0, 0, @LanguageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
     UPDATE dbo.TableBox SET Status = 3 WHERE TableBoxId = @TableBoxId
     RETURN 0
 END
@@ -3068,14 +3068,14 @@ CREATE PROCEDURE [dbo].[OrderCreate]
     @TableBoxId uniqueidentifier,
     @GuestNum int,
     @ChildrenNum int,
-    @languageId nvarchar(100),
+    @LanguageId varchar(10),
     @EmployeeId uniqueidentifier,
-    @deviceUdid nvarchar(100),
+    @DeviceUdid varchar(50),
     @MenuBookId uniqueidentifier
 AS
 BEGIN
     SET @OrderId = NEWID()
-    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @languageId, @EmployeeId, @deviceUdid, @MenuBookId
+    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @LanguageId, @EmployeeId, @DeviceUdid, @MenuBookId
     RETURN 0
 END
 GO
@@ -3085,18 +3085,18 @@ CREATE PROCEDURE [dbo].[OrderCreateByIOS]
     @TableBoxId uniqueidentifier,
     @GuestNum int,
     @ChildrenNum int,
-    @languageId nvarchar(100),
+    @LanguageId varchar(10),
     @EmployeeId uniqueidentifier,
-    @deviceUdid nvarchar(100),
+    @DeviceUdid varchar(50),
     @MenuBookId uniqueidentifier
 AS
 BEGIN
     -- Opens table @TableBoxId with a new order whose id the caller chose; the device is found by its udid.
     DECLARE @DeviceId uniqueidentifier, @ID int, @Empty uniqueidentifier
     SET @Empty = '00000000-0000-0000-0000-000000000000'
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @deviceUdid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @DeviceUdid AND Status > 0
     INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, TableBoxId, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
-    VALUES (@OrderId, ISNULL(@GuestNum, 0), @ChildrenNum, @TableBoxId, 0, 0, 0, 0, @languageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
+    VALUES (@OrderId, ISNULL(@GuestNum, 0), @ChildrenNum, @TableBoxId, 0, 0, 0, 0, @LanguageId, ISNULL(@EmployeeId, @Empty), ISNULL(@DeviceId, @Empty), ISNULL(@MenuBookId, @Empty), 1, GETDATE())
     SELECT @ID = ID FROM dbo.[Order] WHERE OrderId = @OrderId
     UPDATE dbo.[Order] SET SpecNo = CONVERT(varchar(12), @ID) WHERE OrderId = @OrderId
     INSERT INTO dbo.TableBoxUseHistory (TableBoxId, OrderId, GuestNum, EmployeeId, Status, CheckInTime) VALUES (@TableBoxId, @OrderId, @GuestNum, @EmployeeId, 1, GETDATE())
@@ -3121,31 +3121,31 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderDishAdd]
     @OrderDishId uniqueidentifier,
-    @num decimal(10,2),
-    @spec nvarchar(100),
-    @unitPrice decimal(10,2),
-    @discount decimal(10,2),
-    @price decimal(10,2),
+    @Num decimal(10,2),
+    @Spec nvarchar(3000),
+    @UnitPrice decimal(10,2),
+    @Discount decimal(10,2),
+    @Price decimal(10,2),
     @BatchNo tinyint,
     @OrderId uniqueidentifier,
     @ProductID uniqueidentifier,
     @EmployeeId uniqueidentifier,
-    @uUID nvarchar(100),
+    @UUID varchar(40),
     @Status tinyint,
-    @priceCode nvarchar(100),
-    @dishName nvarchar(100),
-    @failureMessage nvarchar(100)
+    @PriceCode varchar(10),
+    @DishName nvarchar(100),
+    @FailureMessage nvarchar(200)
 AS
 BEGIN
     -- Status 1 (not sent) or 7 (returned, not sent) marks the order for the POS bridge.
     DECLARE @DeviceId uniqueidentifier, @Unit nvarchar(20)
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @uUID AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @UUID AND Status > 0
     IF @DeviceId IS NULL
         SELECT @DeviceId = DeviceId FROM dbo.[Order] WHERE OrderId = @OrderId
     SELECT @Unit = Unit FROM dbo.Product WHERE ProductId = @ProductID
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
-    VALUES (ISNULL(@OrderDishId, NEWID()), ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @priceCode, @dishName, @failureMessage)
+    VALUES (ISNULL(@OrderDishId, NEWID()), ISNULL(@Num, 0), GETDATE(), @Spec, @UnitPrice, @Discount, ISNULL(@Price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @PriceCode, @DishName, @FailureMessage)
     IF ISNULL(@Status, 1) IN (1, 7)
         UPDATE dbo.[Order] SET SendStatus = 1 WHERE OrderId = @OrderId
     RETURN 0
@@ -3154,59 +3154,59 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderDishAddEx]
     @OrderId uniqueidentifier,
-    @num decimal(10,2),
-    @code nvarchar(100),
-    @unit nvarchar(100),
-    @udid nvarchar(100),
+    @Num decimal(10,2),
+    @Code varchar(10),
+    @Unit nvarchar(20),
+    @Udid varchar(40),
     @EmployeeId uniqueidentifier,
-    @priceCode nvarchar(100),
-    @dishName nvarchar(100),
-    @failureMessage nvarchar(100)
+    @PriceCode varchar(10),
+    @DishName nvarchar(100),
+    @FailureMessage nvarchar(200)
 AS
 BEGIN
     -- A dish the POS reports for the order, found by its product number.
     DECLARE @ProductId uniqueidentifier, @Price decimal(10,2), @DeviceId uniqueidentifier, @BatchNo tinyint
-    SELECT @ProductId = ProductId, @Price = SalePrice FROM dbo.Product WHERE ProductNo = @code AND Status > 0
+    SELECT @ProductId = ProductId, @Price = SalePrice FROM dbo.Product WHERE ProductNo = @Code AND Status > 0
     IF @ProductId IS NULL
         RETURN 1
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @udid AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @Udid AND Status > 0
     IF @DeviceId IS NULL
         SELECT @DeviceId = DeviceId FROM dbo.[Order] WHERE OrderId = @OrderId
     SELECT @BatchNo = MAX(BatchNo) FROM dbo.OrderDish WHERE OrderId = @OrderId
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
-    VALUES (NEWID(), ISNULL(@num, 0), GETDATE(), @Price, 0, ISNULL(@Price * @num, 0), 2, ISNULL(@BatchNo, 0) + 1, 0, @OrderId, ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductId,
-            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
+    VALUES (NEWID(), ISNULL(@Num, 0), GETDATE(), @Price, 0, ISNULL(@Price * @Num, 0), 2, ISNULL(@BatchNo, 0) + 1, 0, @OrderId, ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductId,
+            ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @PriceCode, @DishName, @FailureMessage)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[OrderDishAddSended]
     @OrderDishId uniqueidentifier OUTPUT,
-    @num decimal(10,2),
-    @spec nvarchar(100),
-    @unitPrice decimal(10,2),
-    @discount decimal(10,2),
-    @price decimal(10,2),
+    @Num decimal(10,2),
+    @Spec nvarchar(500),
+    @UnitPrice decimal(10,2),
+    @Discount decimal(10,2),
+    @Price decimal(10,2),
     @BatchNo tinyint,
     @OrderId uniqueidentifier,
     @ProductID uniqueidentifier,
     @EmployeeId uniqueidentifier,
-    @uUID nvarchar(100),
+    @UUID varchar(40),
     @Status tinyint,
-    @unit nvarchar(100),
-    @priceCode nvarchar(100),
-    @dishName nvarchar(100),
-    @failureMessage nvarchar(100)
+    @Unit nvarchar(20),
+    @PriceCode varchar(10),
+    @DishName nvarchar(100),
+    @FailureMessage nvarchar(200)
 AS
 BEGIN
     DECLARE @DeviceId uniqueidentifier
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @uUID AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @UUID AND Status > 0
     IF @DeviceId IS NULL
         SELECT @DeviceId = DeviceId FROM dbo.[Order] WHERE OrderId = @OrderId
     SET @OrderDishId = NEWID()
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
-    VALUES (@OrderDishId, ISNULL(@num, 0), GETDATE(), @spec, @unitPrice, @discount, ISNULL(@price, 0), ISNULL(@Status, 2), ISNULL(@BatchNo, 0), 0, @OrderId,
-            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @unit, 0, @priceCode, @dishName, @failureMessage)
+    VALUES (@OrderDishId, ISNULL(@Num, 0), GETDATE(), @Spec, @UnitPrice, @Discount, ISNULL(@Price, 0), ISNULL(@Status, 2), ISNULL(@BatchNo, 0), 0, @OrderId,
+            ISNULL(@EmployeeId, '00000000-0000-0000-0000-000000000000'), @ProductID, ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @PriceCode, @DishName, @FailureMessage)
     RETURN 0
 END
 GO
@@ -3225,12 +3225,12 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderDishClean]
     @OrderId uniqueidentifier,
-    @uuid nvarchar(100)
+    @Uuid varchar(40)
 AS
 BEGIN
-    -- Drops the temporary dishes (status 3) that device @uuid put on the order.
+    -- Drops the temporary dishes (status 3) that device @Uuid put on the order.
     UPDATE dbo.OrderDish SET Status = 0 WHERE OrderId = @OrderId AND Status = 3
-        AND DeviceId IN (SELECT DeviceId FROM dbo.Device WHERE UUID = @uuid)
+        AND DeviceId IN (SELECT DeviceId FROM dbo.Device WHERE UUID = @Uuid)
     RETURN 0
 END
 GO
@@ -3266,36 +3266,36 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderDishUpdate]
     @OrderDishId uniqueidentifier,
-    @num decimal(10,2),
-    @price decimal(10,2),
-    @discount decimal(10,2),
-    @unitPrice decimal(10,2),
-    @dishName nvarchar(100),
-    @spec nvarchar(100)
+    @Num decimal(10,2),
+    @Price decimal(10,2),
+    @Discount decimal(10,2),
+    @UnitPrice decimal(10,2),
+    @DishName nvarchar(100),
+    @Spec nvarchar(3000)
 AS
 BEGIN
-    UPDATE dbo.OrderDish SET Num = ISNULL(@num, Num), Price = ISNULL(@price, Price), Discount = @discount, UnitPrice = @unitPrice, DishName = @dishName, Spec = @spec
+    UPDATE dbo.OrderDish SET Num = ISNULL(@Num, Num), Price = ISNULL(@Price, Price), Discount = @Discount, UnitPrice = @UnitPrice, DishName = @DishName, Spec = @Spec
     WHERE OrderDishId = @OrderDishId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[OrderDishUpdateByBatchNo]
-    @num decimal(10,2),
+    @Num decimal(18,1),
     @ServeTime datetime,
-    @spec nvarchar(100),
-    @unitPrice decimal(10,2),
-    @discount decimal(10,2),
-    @price decimal(10,2),
+    @Spec nvarchar(500),
+    @UnitPrice decimal(10,2),
+    @Discount decimal(10,2),
+    @Price decimal(10,2),
     @BatchNo tinyint,
     @Rank tinyint,
     @OrderId uniqueidentifier,
     @ProductID uniqueidentifier,
     @EmployeeId uniqueidentifier,
-    @uUID nvarchar(100)
+    @UUID varchar(40)
 AS
 BEGIN
-    UPDATE dbo.OrderDish SET Num = ISNULL(@num, Num), ServeTime = @ServeTime, Spec = @spec, UnitPrice = @unitPrice, Discount = @discount, Price = ISNULL(@price, Price),
+    UPDATE dbo.OrderDish SET Num = ISNULL(@Num, Num), ServeTime = @ServeTime, Spec = @Spec, UnitPrice = @UnitPrice, Discount = @Discount, Price = ISNULL(@Price, Price),
         Rank = ISNULL(@Rank, Rank), EmployeeId = ISNULL(@EmployeeId, EmployeeId)
     WHERE OrderId = @OrderId AND ProductId = @ProductID AND BatchNo = @BatchNo AND Status > 0
     RETURN 0
@@ -3314,11 +3314,11 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderEvaluationAdd]
     @OrderId uniqueidentifier,
-    @code nvarchar(100),
-    @levelCode nvarchar(100)
+    @Code varchar(10),
+    @LevelCode varchar(10)
 AS
 BEGIN
-    INSERT INTO dbo.OrderEvaluation (OrderId, EvaluationCode, EvaluationLevelCode, Status, CheckInTime) VALUES (@OrderId, @code, @levelCode, 1, GETDATE())
+    INSERT INTO dbo.OrderEvaluation (OrderId, EvaluationCode, EvaluationLevelCode, Status, CheckInTime) VALUES (@OrderId, @Code, @LevelCode, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -3376,11 +3376,11 @@ GO
 
 CREATE PROCEDURE [dbo].[OrderOperationAdd]
     @OperationId uniqueidentifier,
-    @operationMode nvarchar(100),
-    @content nvarchar(100)
+    @OperationMode nvarchar(50),
+    @Content nvarchar(max)
 AS
 BEGIN
-    INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, Checkintime) VALUES (@OperationId, @operationMode, @content, 1, GETDATE())
+    INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, Checkintime) VALUES (@OperationId, @OperationMode, @Content, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -3388,12 +3388,12 @@ GO
 CREATE PROCEDURE [dbo].[OrderOperationUpdate]
     @OperationId uniqueidentifier,
     @OperationMode tinyint,
-    @content nvarchar(100),
-    @errorMessage nvarchar(100),
+    @Content nvarchar(3000),
+    @ErrorMessage nvarchar(1000),
     @ProcessTime datetime
 AS
 BEGIN
-    UPDATE dbo.OrderOperation SET OperationMode = CONVERT(nvarchar(50), @OperationMode), Content = @content, ErrorMessage = @errorMessage, ProcessTime = @ProcessTime
+    UPDATE dbo.OrderOperation SET OperationMode = CONVERT(nvarchar(50), @OperationMode), Content = @Content, ErrorMessage = @ErrorMessage, ProcessTime = @ProcessTime
     WHERE OperationId = @OperationId
     RETURN 0
 END
@@ -3412,17 +3412,17 @@ GO
 CREATE PROCEDURE [dbo].[OrderProcessed]
     @OrderId uniqueidentifier,
     @Status tinyint OUTPUT,
-    @errorMessage nvarchar(100) OUTPUT
+    @ErrorMessage varchar(200) OUTPUT
 AS
 BEGIN
     -- Waits (at most 30 seconds) until the POS bridge has answered for the order's dishes: @Status 2 sent,
-    -- 3 refused (@errorMessage says why). Returns 1 when no answer came in time.
+    -- 3 refused (@ErrorMessage says why). Returns 1 when no answer came in time.
     DECLARE @Until datetime
     SET @Until = DATEADD(second, 30, GETDATE())
-    SELECT @Status = SendStatus, @errorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
+    SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
-        SELECT @Status = SendStatus, @errorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
+        SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     END
     IF @Status IS NULL
         SET @Status = 2
@@ -3435,13 +3435,13 @@ GO
 CREATE PROCEDURE [dbo].[OrderSend]
     @OrderId uniqueidentifier,
     @BatchNO int,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @SendMode tinyint
 AS
 BEGIN
     -- The order's unsent dishes go to the POS: the bridge lists the order (p_interface_ListUnsendOrders)
     -- and reports back through p_interface_SetOrderSentStatus.
-    UPDATE dbo.[Order] SET SendStatus = 1, ProcessComment = NULL, Comment = ISNULL(@comment, Comment) WHERE OrderId = @OrderId
+    UPDATE dbo.[Order] SET SendStatus = 1, ProcessComment = NULL, Comment = ISNULL(@Comment, Comment) WHERE OrderId = @OrderId
     RETURN 0
 END
 GO
@@ -3449,12 +3449,12 @@ GO
 CREATE PROCEDURE [dbo].[OrderSendEx]
     @OrderId uniqueidentifier,
     @BatchNO int,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @Status tinyint
 AS
 BEGIN
     UPDATE dbo.OrderDish SET Status = @Status WHERE OrderId = @OrderId AND BatchNo = @BatchNO AND Status IN (1, 3)
-    UPDATE dbo.[Order] SET SendStatus = 1, ProcessComment = NULL, Comment = ISNULL(@comment, Comment) WHERE OrderId = @OrderId
+    UPDATE dbo.[Order] SET SendStatus = 1, ProcessComment = NULL, Comment = ISNULL(@Comment, Comment) WHERE OrderId = @OrderId
     RETURN 0
 END
 GO
@@ -3464,15 +3464,15 @@ CREATE PROCEDURE [dbo].[OrderSocketCreate]
     @TableBoxId uniqueidentifier,
     @GuestNum int,
     @ChildrenNum int,
-    @languageId nvarchar(100),
+    @LanguageId varchar(10),
     @EmployeeId uniqueidentifier,
-    @deviceUdid nvarchar(100)
+    @DeviceUdid varchar(50)
 AS
 BEGIN
     SET @OrderId = NEWID()
     DECLARE @NoMenuBook uniqueidentifier
     SET @NoMenuBook = '00000000-0000-0000-0000-000000000000'
-    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @languageId, @EmployeeId, @deviceUdid, @NoMenuBook
+    EXEC dbo.OrderCreateByIOS @OrderId, @TableBoxId, @GuestNum, @ChildrenNum, @LanguageId, @EmployeeId, @DeviceUdid, @NoMenuBook
     RETURN 0
 END
 GO
@@ -3481,19 +3481,19 @@ CREATE PROCEDURE [dbo].[OrderUpdate]
     @OrderId uniqueidentifier,
     @GuestNum int,
     @Children int,
-    @specNo nvarchar(100),
+    @SpecNo varchar(12),
     @TableBoxId uniqueidentifier,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @TimeType tinyint,
-    @serviceCharge decimal(10,2),
-    @dishPrice decimal(10,2),
-    @totalPrice decimal(10,2),
-    @languageId nvarchar(100)
+    @ServiceCharge decimal(18,2),
+    @DishPrice decimal(10,2),
+    @TotalPrice decimal(10,2),
+    @LanguageId varchar(10)
 AS
 BEGIN
-    UPDATE dbo.[Order] SET GuestNum = ISNULL(@GuestNum, GuestNum), Children = @Children, SpecNo = @specNo, TableBoxId = ISNULL(@TableBoxId, TableBoxId),
-        Comment = @comment, TimeType = @TimeType, ServiceCharge = @serviceCharge, DishPrice = @dishPrice, TotalPrice = @totalPrice,
-        LanguageId = ISNULL(@languageId, LanguageId)
+    UPDATE dbo.[Order] SET GuestNum = ISNULL(@GuestNum, GuestNum), Children = @Children, SpecNo = @SpecNo, TableBoxId = ISNULL(@TableBoxId, TableBoxId),
+        Comment = @Comment, TimeType = @TimeType, ServiceCharge = @ServiceCharge, DishPrice = @DishPrice, TotalPrice = @TotalPrice,
+        LanguageId = ISNULL(@LanguageId, LanguageId)
     WHERE OrderId = @OrderId
     RETURN 0
 END
@@ -3512,18 +3512,18 @@ GO
 CREATE PROCEDURE [dbo].[p_interface_kemai_OrderUpdate]
     @TableId uniqueidentifier,
     @MenubookId uniqueidentifier,
-    @deviceNo nvarchar(100),
+    @DeviceNo varchar(20),
     @OrderId uniqueidentifier OUTPUT
 AS
 BEGIN
-    -- The open order of the table, or a new one for the menu book and the device with number @deviceNo.
+    -- The open order of the table, or a new one for the menu book and the device with number @DeviceNo.
     DECLARE @DeviceId uniqueidentifier, @Empty uniqueidentifier
     SET @Empty = '00000000-0000-0000-0000-000000000000'
     SET @OrderId = NULL
     SELECT TOP 1 @OrderId = OrderId FROM dbo.[Order] WHERE TableBoxId = @TableId AND Status = 1 ORDER BY CheckInTime DESC
     IF @OrderId IS NOT NULL
         RETURN 0
-    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE (Code = @deviceNo OR DeviceNo = @deviceNo) AND Status > 0
+    SELECT @DeviceId = DeviceId FROM dbo.Device WHERE (Code = @DeviceNo OR DeviceNo = @DeviceNo) AND Status > 0
     SET @OrderId = NEWID()
     INSERT INTO dbo.[Order] (OrderId, GuestNum, Children, TableBoxId, TimeType, ServiceCharge, DishPrice, TotalPrice, LanguageId, EmployeeId, DeviceId, MenuBookId, Status, CheckInTime)
     VALUES (@OrderId, 0, 0, @TableId, 0, 0, 0, 0, 'zh-cn', @Empty, ISNULL(@DeviceId, @Empty), ISNULL(@MenubookId, @Empty), 1, GETDATE())
@@ -3533,7 +3533,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[p_interface_ListOrderDishes]
-    @billNo nvarchar(100)
+    @BillNo varchar(20)
 AS
 BEGIN
     -- The order's dishes waiting for the POS; returned dishes (status 7) count negative.
@@ -3542,7 +3542,7 @@ BEGIN
     FROM dbo.OrderDish od
     INNER JOIN dbo.[Order] o ON o.OrderId = od.OrderId
     INNER JOIN dbo.Product p ON p.ProductId = od.ProductId
-    WHERE (o.SpecNo = @billNo OR CONVERT(varchar(20), o.ID) = @billNo) AND od.Status IN (1, 7)
+    WHERE (o.SpecNo = @BillNo OR CONVERT(varchar(20), o.ID) = @BillNo) AND od.Status IN (1, 7)
     ORDER BY od.ID
     RETURN 0
 END
@@ -3575,11 +3575,11 @@ GO
 CREATE PROCEDURE [dbo].[p_interface_SetOperationStatus]
     @OperationId uniqueidentifier,
     @Status tinyint,
-    @message nvarchar(100),
-    @reply nvarchar(100)
+    @Message nvarchar(1000),
+    @Reply nvarchar(3000)
 AS
 BEGIN
-    UPDATE dbo.OrderOperation SET Status = @Status, ErrorMessage = @message, Reply = @reply, ProcessTime = GETDATE() WHERE OperationId = @OperationId
+    UPDATE dbo.OrderOperation SET Status = @Status, ErrorMessage = @Message, Reply = @Reply, ProcessTime = GETDATE() WHERE OperationId = @OperationId
     IF @@ROWCOUNT = 0
         RETURN 1
     RETURN 0
@@ -3587,14 +3587,14 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[p_interface_SetOrderSentStatus]
-    @billNo nvarchar(100),
+    @BillNo varchar(20),
     @Status tinyint,
-    @processComment nvarchar(100)
+    @ProcessComment nvarchar(1000)
 AS
 BEGIN
     -- The POS bridge's answer for an order: 2 sent (its waiting dishes become sent), 3 refused.
     DECLARE @OrderId uniqueidentifier
-    SELECT @OrderId = OrderId FROM dbo.[Order] WHERE (SpecNo = @billNo OR CONVERT(varchar(20), ID) = @billNo) AND Status > 0
+    SELECT @OrderId = OrderId FROM dbo.[Order] WHERE (SpecNo = @BillNo OR CONVERT(varchar(20), ID) = @BillNo) AND Status > 0
     IF @OrderId IS NULL
         RETURN 1
     IF @Status = 2
@@ -3602,7 +3602,7 @@ BEGIN
         UPDATE dbo.OrderDish SET Status = 2 WHERE OrderId = @OrderId AND Status = 1
         UPDATE dbo.OrderDish SET Status = 8 WHERE OrderId = @OrderId AND Status = 7
     END
-    UPDATE dbo.[Order] SET SendStatus = @Status, ProcessComment = @processComment WHERE OrderId = @OrderId
+    UPDATE dbo.[Order] SET SendStatus = @Status, ProcessComment = @ProcessComment WHERE OrderId = @OrderId
     RETURN 0
 END
 GO
@@ -3655,13 +3655,13 @@ CREATE PROCEDURE [dbo].[PictureSpecificationAdd]
     @PictureSpecificationId uniqueidentifier OUTPUT,
     @Height int,
     @Width int,
-    @summary nvarchar(100),
+    @Summary nvarchar(200),
     @No int
 AS
 BEGIN
     SET @PictureSpecificationId = NEWID()
     INSERT INTO dbo.PictureSpecification (PictureSpecificationId, Status, CheckInTime, Height, Width, Summary, No)
-    VALUES (@PictureSpecificationId, 1, GETDATE(), @Height, @Width, ISNULL(@summary, ''), ISNULL(@No, 0))
+    VALUES (@PictureSpecificationId, 1, GETDATE(), @Height, @Width, ISNULL(@Summary, ''), ISNULL(@No, 0))
     RETURN 0
 END
 GO
@@ -3676,11 +3676,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[PictureSpecificationDeleteBatch]
-    @pictureSpecificationIds nvarchar(100)
+    @PictureSpecificationIds varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@pictureSpecificationIds, '') + ','
+    SET @List = ISNULL(@PictureSpecificationIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -3694,11 +3694,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[PictureSpecificationDeleteBatchById]
-    @ids nvarchar(100)
+    @Ids varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@ids, '') + ','
+    SET @List = ISNULL(@Ids, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -3724,11 +3724,11 @@ CREATE PROCEDURE [dbo].[PictureSpecificationUpdate]
     @PictureSpecificationId uniqueidentifier,
     @Height int,
     @Width int,
-    @summary nvarchar(100),
+    @Summary nvarchar(200),
     @No int
 AS
 BEGIN
-    UPDATE dbo.PictureSpecification SET Height = @Height, Width = @Width, Summary = ISNULL(@summary, ''), No = ISNULL(@No, No)
+    UPDATE dbo.PictureSpecification SET Height = @Height, Width = @Width, Summary = ISNULL(@Summary, ''), No = ISNULL(@No, No)
     WHERE PictureSpecificationId = @PictureSpecificationId
     RETURN 0
 END
@@ -3738,22 +3738,22 @@ CREATE PROCEDURE [dbo].[PictureSpecificationUpdateById]
     @Id int,
     @Height int,
     @Width int,
-    @summary nvarchar(100),
+    @Summary nvarchar(200),
     @No int
 AS
 BEGIN
-    UPDATE dbo.PictureSpecification SET Height = @Height, Width = @Width, Summary = ISNULL(@summary, ''), No = ISNULL(@No, No) WHERE ID = @Id
+    UPDATE dbo.PictureSpecification SET Height = @Height, Width = @Width, Summary = ISNULL(@Summary, ''), No = ISNULL(@No, No) WHERE ID = @Id
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[PodTaskAdd]
     @OperationId uniqueidentifier,
-    @operationMode nvarchar(100),
-    @content nvarchar(100),
+    @OperationMode nvarchar(50),
+    @Content nvarchar(max),
     @Status tinyint,
-    @reply nvarchar(100) OUTPUT,
-    @answerContent nvarchar(100) OUTPUT
+    @Reply nvarchar(3000) OUTPUT,
+    @AnswerContent nvarchar(3000) OUTPUT
 AS
 BEGIN
     -- Records a task that the service has already handled itself, with its status.
@@ -3761,46 +3761,46 @@ BEGIN
         UPDATE dbo.OrderOperation SET Status = @Status, ProcessTime = GETDATE() WHERE OperationId = @OperationId
     ELSE
         INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, ProcessTime, Checkintime)
-        VALUES (@OperationId, @operationMode, @content, ISNULL(@Status, 1), GETDATE(), GETDATE())
-    SELECT @reply = Reply, @answerContent = AnswerContent FROM dbo.OrderOperation WHERE OperationId = @OperationId
+        VALUES (@OperationId, @OperationMode, @Content, ISNULL(@Status, 1), GETDATE(), GETDATE())
+    SELECT @Reply = Reply, @AnswerContent = AnswerContent FROM dbo.OrderOperation WHERE OperationId = @OperationId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[PreOrderAdd]
     @PreOrderId uniqueidentifier,
-    @guestName nvarchar(100),
-    @guestMobile nvarchar(100),
+    @GuestName nvarchar(20),
+    @GuestMobile varchar(20),
     @GuestNum int,
     @ArriveTime datetime,
-    @totalPrice decimal(10,2),
-    @remark nvarchar(100),
+    @TotalPrice decimal(10,2),
+    @Remark nvarchar(500),
     @EmployeeId uniqueidentifier,
     @DeviceId uniqueidentifier
 AS
 BEGIN
     INSERT INTO dbo.PreOrder (PreOrderId, GuestName, GuestMobile, GuestNum, ArriveTime, TotalPrice, Remark, CheckInTime, Status, EmployeeId, DeviceId, ProcessStatus, PrintCount)
-    VALUES (@PreOrderId, ISNULL(@guestName, ''), ISNULL(@guestMobile, ''), ISNULL(@GuestNum, 0), @ArriveTime, ISNULL(@totalPrice, 0), @remark, GETDATE(), 1, @EmployeeId, @DeviceId, 0, 0)
+    VALUES (@PreOrderId, ISNULL(@GuestName, ''), ISNULL(@GuestMobile, ''), ISNULL(@GuestNum, 0), @ArriveTime, ISNULL(@TotalPrice, 0), @Remark, GETDATE(), 1, @EmployeeId, @DeviceId, 0, 0)
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[PreOrderDishAdd]
     @PreOrderDishId uniqueidentifier OUTPUT,
-    @num decimal(10,2),
-    @spec nvarchar(100),
-    @unitPrice decimal(10,2),
-    @price decimal(10,2),
-    @productCode nvarchar(100),
-    @productName nvarchar(100),
-    @unit nvarchar(100),
+    @Num decimal(18,1),
+    @Spec nvarchar(500),
+    @UnitPrice decimal(10,2),
+    @Price decimal(10,2),
+    @ProductCode varchar(18),
+    @ProductName nvarchar(100),
+    @Unit nvarchar(20),
     @PreOrderId uniqueidentifier,
     @ProductId uniqueidentifier
 AS
 BEGIN
     SET @PreOrderDishId = NEWID()
     INSERT INTO dbo.PreOrderDish (PreOrderDishId, Num, Spec, UnitPrice, Price, ProductCode, ProductName, Unit, PreOrderId, ProductId, Status, CheckInTime)
-    VALUES (@PreOrderDishId, @num, @spec, @unitPrice, @price, @productCode, @productName, @unit, @PreOrderId, @ProductId, 1, GETDATE())
+    VALUES (@PreOrderDishId, @Num, @Spec, @UnitPrice, @Price, @ProductCode, @ProductName, @Unit, @PreOrderId, @ProductId, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -3817,28 +3817,28 @@ GO
 CREATE PROCEDURE [dbo].[PreOrderOperate]
     @PreOrderId uniqueidentifier,
     @ProcessStatus tinyint,
-    @processComment nvarchar(100)
+    @ProcessComment nvarchar(1000)
 AS
 BEGIN
-    UPDATE dbo.PreOrder SET ProcessStatus = @ProcessStatus, ProcessComment = @processComment WHERE PreOrderId = @PreOrderId
+    UPDATE dbo.PreOrder SET ProcessStatus = @ProcessStatus, ProcessComment = @ProcessComment WHERE PreOrderId = @PreOrderId
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[PreOrderUpdate]
     @PreOrderId uniqueidentifier,
-    @guestName nvarchar(100),
-    @guestMobile nvarchar(100),
+    @GuestName nvarchar(20),
+    @GuestMobile varchar(20),
     @GuestNum int,
     @ArriveTime datetime,
-    @totalPrice decimal(10,2),
-    @remark nvarchar(100),
+    @TotalPrice decimal(10,2),
+    @Remark nvarchar(500),
     @EmployeeId uniqueidentifier,
     @DeviceId uniqueidentifier
 AS
 BEGIN
-    UPDATE dbo.PreOrder SET GuestName = ISNULL(@guestName, ''), GuestMobile = ISNULL(@guestMobile, ''), GuestNum = ISNULL(@GuestNum, 0), ArriveTime = @ArriveTime,
-        TotalPrice = ISNULL(@totalPrice, 0), Remark = @remark, EmployeeId = ISNULL(@EmployeeId, EmployeeId), DeviceId = ISNULL(@DeviceId, DeviceId)
+    UPDATE dbo.PreOrder SET GuestName = ISNULL(@GuestName, ''), GuestMobile = ISNULL(@GuestMobile, ''), GuestNum = ISNULL(@GuestNum, 0), ArriveTime = @ArriveTime,
+        TotalPrice = ISNULL(@TotalPrice, 0), Remark = @Remark, EmployeeId = ISNULL(@EmployeeId, EmployeeId), DeviceId = ISNULL(@DeviceId, DeviceId)
     WHERE PreOrderId = @PreOrderId
     RETURN 0
 END
@@ -3848,18 +3848,18 @@ CREATE PROCEDURE [dbo].[ProductAdd]
     @ProductId uniqueidentifier,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
-    @guestRequest nvarchar(100),
+    @PriceDisplayColor char(6),
+    @GuestRequest varchar(300),
     @IsByWeight bit,
-    @unit nvarchar(100)
+    @Unit nvarchar(20)
 AS
 BEGIN
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, GuestRequest, IsByWeight, Unit)
-    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), @guestRequest, ISNULL(@IsByWeight, 0), ISNULL(@unit, ''))
+    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), @GuestRequest, ISNULL(@IsByWeight, 0), ISNULL(@Unit, ''))
     RETURN 0
 END
 GO
@@ -3876,11 +3876,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProductDeleteBatch]
-    @productIDs nvarchar(100)
+    @ProductIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@productIDs, '') + ','
+    SET @List = ISNULL(@ProductIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -3895,40 +3895,40 @@ GO
 
 CREATE PROCEDURE [dbo].[ProductImport]
     @MenuBookId uniqueidentifier,
-    @cookStyleCode nvarchar(100),
-    @cuisinesCode nvarchar(100),
-    @code nvarchar(100),
-    @name nvarchar(100),
-    @unitPrice decimal(10,2),
-    @unit nvarchar(100),
+    @CookStyleCode varchar(10),
+    @CuisinesCode varchar(10),
+    @Code varchar(10),
+    @Name nvarchar(20),
+    @UnitPrice decimal(10,2),
+    @Unit nvarchar(10),
     @IsByWeight bit,
-    @guestRequest nvarchar(100),
+    @GuestRequest varchar(300),
     @OrderNo int
 AS
 BEGIN
     -- A dish pushed from the POS: found by its number or created, named alike in every language, placed in category
-    -- @cuisinesCode of the menu book and offered by every store that uses the menu book.
+    -- @CuisinesCode of the menu book and offered by every store that uses the menu book.
     DECLARE @ProductId uniqueidentifier, @CuisinesId uniqueidentifier, @ProductTypeId uniqueidentifier
-    SELECT @CuisinesId = CuisinesId FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @cuisinesCode AND Status > 0
+    SELECT @CuisinesId = CuisinesId FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @CuisinesCode AND Status > 0
     IF @CuisinesId IS NULL
         RETURN 1
-    SELECT @ProductId = ProductId FROM dbo.Product WHERE ProductNo = @code AND Status > 0
+    SELECT @ProductId = ProductId FROM dbo.Product WHERE ProductNo = @Code AND Status > 0
     IF @ProductId IS NULL
     BEGIN
         SELECT TOP 1 @ProductTypeId = ProductTypeId FROM dbo.ProductType WHERE Status > 0 ORDER BY OrderNo
         SET @ProductId = NEWID()
         INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, GuestRequest, IsByWeight, Unit)
-        VALUES (@ProductId, GETDATE(), 1, 0, 1, ISNULL(@unitPrice, 0), @code, 0, 0, ISNULL(@ProductTypeId, '00000000-0000-0000-0000-000000000000'), 0, '', @guestRequest, ISNULL(@IsByWeight, 0), ISNULL(@unit, ''))
+        VALUES (@ProductId, GETDATE(), 1, 0, 1, ISNULL(@UnitPrice, 0), @Code, 0, 0, ISNULL(@ProductTypeId, '00000000-0000-0000-0000-000000000000'), 0, '', @GuestRequest, ISNULL(@IsByWeight, 0), ISNULL(@Unit, ''))
     END
     ELSE
-        UPDATE dbo.Product SET SalePrice = ISNULL(@unitPrice, SalePrice), GuestRequest = @guestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight), Unit = ISNULL(@unit, Unit)
+        UPDATE dbo.Product SET SalePrice = ISNULL(@UnitPrice, SalePrice), GuestRequest = @GuestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight), Unit = ISNULL(@Unit, Unit)
         WHERE ProductId = @ProductId
     DELETE FROM dbo.Dish WHERE ProductId = @ProductId
-    INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Calorie, Unit) SELECT LanguageId, @ProductId, @name, 0, ISNULL(@unit, '') FROM dbo.Language
+    INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Calorie, Unit) SELECT LanguageId, @ProductId, @Name, 0, ISNULL(@Unit, '') FROM dbo.Language
     INSERT INTO dbo.DepartmentProduct (DepartmentID, ProductId, SaleStatus, DepartmentPrice, DepartmentRecommend, RelationshipType, OrderNo, RecommandOrderNo)
-    SELECT dm.DepartmentID, @ProductId, 1, ISNULL(@unitPrice, 0), 0, 1, ISNULL(@OrderNo, 0), 0 FROM dbo.DepartmentMenuBook dm
+    SELECT dm.DepartmentID, @ProductId, 1, ISNULL(@UnitPrice, 0), 0, 1, ISNULL(@OrderNo, 0), 0 FROM dbo.DepartmentMenuBook dm
     WHERE dm.MenuBookId = @MenuBookId AND NOT EXISTS (SELECT 1 FROM dbo.DepartmentProduct x WHERE x.DepartmentID = dm.DepartmentID AND x.ProductId = @ProductId)
-    UPDATE dbo.DepartmentProduct SET DepartmentPrice = ISNULL(@unitPrice, DepartmentPrice) WHERE ProductId = @ProductId
+    UPDATE dbo.DepartmentProduct SET DepartmentPrice = ISNULL(@UnitPrice, DepartmentPrice) WHERE ProductId = @ProductId
     INSERT INTO dbo.CuisinesProduct (CuisinesId, OrderNo, UpdateStatus, DepartmentID, ProductId)
     SELECT @CuisinesId, ISNULL(@OrderNo, 0), 0, dm.DepartmentID, @ProductId FROM dbo.DepartmentMenuBook dm
     WHERE dm.MenuBookId = @MenuBookId AND NOT EXISTS (SELECT 1 FROM dbo.CuisinesProduct x WHERE x.CuisinesId = @CuisinesId AND x.DepartmentID = dm.DepartmentID AND x.ProductId = @ProductId)
@@ -3980,17 +3980,17 @@ GO
 CREATE PROCEDURE [dbo].[ProductPictureAdd]
     @ProductPictureID uniqueidentifier,
     @PictureSpecificationId uniqueidentifier,
-    @productUrl nvarchar(100),
+    @ProductUrl varchar(100),
     @OrderNo int,
     @FileSize int,
-    @fileName nvarchar(100),
+    @FileName nvarchar(100),
     @LanguageFlag int,
     @ProductID uniqueidentifier,
     @DepartmentID uniqueidentifier
 AS
 BEGIN
     INSERT INTO dbo.ProductPicture (ProductPictureId, PictureSpecificationId, PhotoUrl, OrderNo, FileSize, FileName, LanguageFlag, ProductId)
-    VALUES (@ProductPictureID, @PictureSpecificationId, ISNULL(@productUrl, ''), ISNULL(@OrderNo, 0), ISNULL(@FileSize, 0), ISNULL(@fileName, ''), ISNULL(@LanguageFlag, 0), @ProductID)
+    VALUES (@ProductPictureID, @PictureSpecificationId, ISNULL(@ProductUrl, ''), ISNULL(@OrderNo, 0), ISNULL(@FileSize, 0), ISNULL(@FileName, ''), ISNULL(@LanguageFlag, 0), @ProductID)
     IF @DepartmentID IS NOT NULL
         INSERT INTO dbo.ProductPhotos (ProductPictureId, DepartmentID, ProductId, CheckInTime) VALUES (@ProductPictureID, @DepartmentID, @ProductID, GETDATE())
     RETURN 0
@@ -4008,11 +4008,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProductPictureDeleteBatch]
-    @productPictureIDs nvarchar(100)
+    @ProductPictureIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@productPictureIDs, '') + ','
+    SET @List = ISNULL(@ProductPictureIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4028,16 +4028,16 @@ GO
 CREATE PROCEDURE [dbo].[ProductPictureUpdate]
     @ProductPictureID uniqueidentifier,
     @PictureSpecificationId uniqueidentifier,
-    @productUrl nvarchar(100),
+    @ProductUrl varchar(100),
     @OrderNo int,
     @FileSize int,
-    @fileName nvarchar(100),
+    @FileName nvarchar(100),
     @LanguageFlag int,
     @ProductID uniqueidentifier
 AS
 BEGIN
-    UPDATE dbo.ProductPicture SET PictureSpecificationId = @PictureSpecificationId, PhotoUrl = ISNULL(@productUrl, PhotoUrl), OrderNo = ISNULL(@OrderNo, OrderNo),
-        FileSize = ISNULL(@FileSize, FileSize), FileName = ISNULL(@fileName, FileName), LanguageFlag = ISNULL(@LanguageFlag, LanguageFlag), ProductId = @ProductID
+    UPDATE dbo.ProductPicture SET PictureSpecificationId = @PictureSpecificationId, PhotoUrl = ISNULL(@ProductUrl, PhotoUrl), OrderNo = ISNULL(@OrderNo, OrderNo),
+        FileSize = ISNULL(@FileSize, FileSize), FileName = ISNULL(@FileName, FileName), LanguageFlag = ISNULL(@LanguageFlag, LanguageFlag), ProductId = @ProductID
     WHERE ProductPictureId = @ProductPictureID
     RETURN 0
 END
@@ -4045,20 +4045,20 @@ GO
 
 CREATE PROCEDURE [dbo].[ProductPriceAdd]
     @ProductPriceId uniqueidentifier,
-    @price decimal(10,2),
-    @unit nvarchar(100),
-    @priceCode nvarchar(100),
+    @Price decimal(10,2),
+    @Unit nvarchar(18),
+    @PriceCode varchar(20),
     @productId uniqueidentifier
 AS
 BEGIN
-    INSERT INTO dbo.ProductPrice (ProductPriceId, ProductId, Price, Unit, PriceCode, CheckInTime) VALUES (ISNULL(@ProductPriceId, NEWID()), @productId, @price, @unit, @priceCode, GETDATE())
+    INSERT INTO dbo.ProductPrice (ProductPriceId, ProductId, Price, Unit, PriceCode, CheckInTime) VALUES (ISNULL(@ProductPriceId, NEWID()), @productId, @Price, @Unit, @PriceCode, GETDATE())
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[ProductPriceClean]
     @ProductPriceId uniqueidentifier,
-    @productNo nvarchar(100)
+    @productNo varchar(20)
 AS
 BEGIN
     -- All extra prices of the product with number @productNo (or of price @ProductPriceId).
@@ -4072,27 +4072,27 @@ CREATE PROCEDURE [dbo].[ProductSetAdd]
     @ProductId uniqueidentifier OUTPUT,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @DepartmentId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
-    @languageId nvarchar(100),
-    @name nvarchar(100),
-    @summary nvarchar(100),
+    @LanguageId varchar(10),
+    @Name varchar(100),
+    @Summary nvarchar(500),
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @OrderNo int
 AS
 BEGIN
     SET @ProductId = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, IsByWeight, Unit)
-    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), 0, '')
-    INSERT INTO dbo.ProductSet (LanguageId, ProductId, Name, Summary) VALUES (@languageId, @ProductId, @name, @summary)
-    EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentId, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), 0, '')
+    INSERT INTO dbo.ProductSet (LanguageId, ProductId, Name, Summary) VALUES (@LanguageId, @ProductId, @Name, @Summary)
+    EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentId, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
@@ -4101,32 +4101,32 @@ CREATE PROCEDURE [dbo].[ProductSetUpdate]
     @ProductId uniqueidentifier,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @RelationshipType tinyint,
-    @languageId nvarchar(100),
-    @name nvarchar(100),
-    @summary nvarchar(100),
+    @LanguageId varchar(10),
+    @Name varchar(100),
+    @Summary nvarchar(500),
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @DepartmentID uniqueidentifier,
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
+    @PriceDisplayColor char(6),
     @OrderNo int
 AS
 BEGIN
-    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@salePrice, SalePrice),
-        ProductNo = ISNULL(@productNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
-        PriceDisplayColor = ISNULL(@priceDisplayColor, PriceDisplayColor)
+    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@SalePrice, SalePrice),
+        ProductNo = ISNULL(@ProductNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
+        PriceDisplayColor = ISNULL(@PriceDisplayColor, PriceDisplayColor)
     WHERE ProductId = @ProductId
-    IF EXISTS (SELECT 1 FROM dbo.ProductSet WHERE ProductId = @ProductId AND LanguageId = @languageId)
-        UPDATE dbo.ProductSet SET Name = @name, Summary = @summary WHERE ProductId = @ProductId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.ProductSet WHERE ProductId = @ProductId AND LanguageId = @LanguageId)
+        UPDATE dbo.ProductSet SET Name = @Name, Summary = @Summary WHERE ProductId = @ProductId AND LanguageId = @LanguageId
     ELSE
-        INSERT INTO dbo.ProductSet (LanguageId, ProductId, Name, Summary) VALUES (@languageId, @ProductId, @name, @summary)
+        INSERT INTO dbo.ProductSet (LanguageId, ProductId, Name, Summary) VALUES (@LanguageId, @ProductId, @Name, @Summary)
     IF @DepartmentID IS NOT NULL
-        EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+        EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
@@ -4134,14 +4134,14 @@ GO
 CREATE PROCEDURE [dbo].[ProductTypeAdd]
     @ProductTypeID uniqueidentifier OUTPUT,
     @OrderNo int,
-    @name nvarchar(100),
-    @categoryCode nvarchar(100),
+    @Name nvarchar(100),
+    @CategoryCode char(2),
     @DepartmentId uniqueidentifier
 AS
 BEGIN
     SET @ProductTypeID = NEWID()
     INSERT INTO dbo.ProductType (ProductTypeId, CheckInTime, OrderNo, Status, Name, CategoryCode, DepartmentId)
-    VALUES (@ProductTypeID, GETDATE(), ISNULL(@OrderNo, 0), 1, @name, @categoryCode, @DepartmentId)
+    VALUES (@ProductTypeID, GETDATE(), ISNULL(@OrderNo, 0), 1, @Name, @CategoryCode, @DepartmentId)
     RETURN 0
 END
 GO
@@ -4158,11 +4158,11 @@ GO
 CREATE PROCEDURE [dbo].[ProductTypeUpdate]
     @ProductTypeID uniqueidentifier,
     @OrderNo int,
-    @name nvarchar(100),
-    @categoryCode nvarchar(100)
+    @Name nvarchar(100),
+    @CategoryCode char(2)
 AS
 BEGIN
-    UPDATE dbo.ProductType SET OrderNo = ISNULL(@OrderNo, OrderNo), Name = @name, CategoryCode = @categoryCode WHERE ProductTypeId = @ProductTypeID
+    UPDATE dbo.ProductType SET OrderNo = ISNULL(@OrderNo, OrderNo), Name = @Name, CategoryCode = @CategoryCode WHERE ProductTypeId = @ProductTypeID
     RETURN 0
 END
 GO
@@ -4171,30 +4171,30 @@ CREATE PROCEDURE [dbo].[SeasonDishAdd]
     @ProductId uniqueidentifier OUTPUT,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @DepartmentId uniqueidentifier,
     @SaleStatus tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
-    @languageId nvarchar(100),
-    @name nvarchar(100),
-    @cookingWay nvarchar(100),
-    @unit nvarchar(100),
+    @LanguageId varchar(10),
+    @Name varchar(100),
+    @CookingWay nvarchar(200),
+    @Unit nvarchar(20),
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
-    @guestRequest nvarchar(100),
+    @PriceDisplayColor char(6),
+    @GuestRequest varchar(300),
     @IsByWeight bit,
     @OrderNo int
 AS
 BEGIN
     SET @ProductId = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, GuestRequest, IsByWeight, Unit)
-    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@salePrice, 0), ISNULL(@productNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@priceDisplayColor, ''), @guestRequest, ISNULL(@IsByWeight, 0), ISNULL(@unit, ''))
-    INSERT INTO dbo.SeasonDish (LanguageId, ProductId, Name, CookingWay, Unit) VALUES (@languageId, @ProductId, ISNULL(@name, ''), ISNULL(@cookingWay, ''), ISNULL(@unit, ''))
-    EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentId, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+    VALUES (@ProductId, GETDATE(), 1, ISNULL(@IsRecommend, 0), ISNULL(@Type, 0), ISNULL(@SalePrice, 0), ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, ISNULL(@PriceDisplayPosition, 0), ISNULL(@PriceDisplayColor, ''), @GuestRequest, ISNULL(@IsByWeight, 0), ISNULL(@Unit, ''))
+    INSERT INTO dbo.SeasonDish (LanguageId, ProductId, Name, CookingWay, Unit) VALUES (@LanguageId, @ProductId, ISNULL(@Name, ''), ISNULL(@CookingWay, ''), ISNULL(@Unit, ''))
+    EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentId, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
@@ -4203,36 +4203,36 @@ CREATE PROCEDURE [dbo].[SeasonDishUpdate]
     @ProductId uniqueidentifier,
     @IsRecommend bit,
     @Type tinyint,
-    @salePrice decimal(10,2),
-    @productNo nvarchar(100),
+    @SalePrice decimal(10,2),
+    @ProductNo varchar(10),
     @ProductTypeId uniqueidentifier,
     @DepartmentRecommend bit,
     @RelationshipType tinyint,
-    @departmentPrice decimal(10,2),
+    @DepartmentPrice decimal(10,2),
     @SaleStatus tinyint,
-    @languageId nvarchar(100),
+    @LanguageId varchar(10),
     @DepartmentID uniqueidentifier,
-    @name nvarchar(100),
-    @cookingWay nvarchar(100),
-    @unit nvarchar(100),
+    @Name varchar(100),
+    @CookingWay nvarchar(200),
+    @Unit nvarchar(20),
     @PriceDisplayPosition tinyint,
-    @priceDisplayColor nvarchar(100),
-    @guestRequest nvarchar(100),
+    @PriceDisplayColor char(6),
+    @GuestRequest varchar(300),
     @IsByWeight bit,
     @OrderNo int
 AS
 BEGIN
-    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@salePrice, SalePrice),
-        ProductNo = ISNULL(@productNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
-        PriceDisplayColor = ISNULL(@priceDisplayColor, PriceDisplayColor), GuestRequest = @guestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight)
+    UPDATE dbo.Product SET IsRecommend = ISNULL(@IsRecommend, IsRecommend), Type = ISNULL(@Type, Type), SalePrice = ISNULL(@SalePrice, SalePrice),
+        ProductNo = ISNULL(@ProductNo, ProductNo), ProductTypeId = ISNULL(@ProductTypeId, ProductTypeId), PriceDisplayPosition = ISNULL(@PriceDisplayPosition, PriceDisplayPosition),
+        PriceDisplayColor = ISNULL(@PriceDisplayColor, PriceDisplayColor), GuestRequest = @GuestRequest, IsByWeight = ISNULL(@IsByWeight, IsByWeight)
     WHERE ProductId = @ProductId
-    IF EXISTS (SELECT 1 FROM dbo.SeasonDish WHERE ProductId = @ProductId AND LanguageId = @languageId)
-        UPDATE dbo.SeasonDish SET Name = ISNULL(@name, ''), CookingWay = ISNULL(@cookingWay, ''), Unit = ISNULL(@unit, '')
-        WHERE ProductId = @ProductId AND LanguageId = @languageId
+    IF EXISTS (SELECT 1 FROM dbo.SeasonDish WHERE ProductId = @ProductId AND LanguageId = @LanguageId)
+        UPDATE dbo.SeasonDish SET Name = ISNULL(@Name, ''), CookingWay = ISNULL(@CookingWay, ''), Unit = ISNULL(@Unit, '')
+        WHERE ProductId = @ProductId AND LanguageId = @LanguageId
     ELSE
-        INSERT INTO dbo.SeasonDish (LanguageId, ProductId, Name, CookingWay, Unit) VALUES (@languageId, @ProductId, ISNULL(@name, ''), ISNULL(@cookingWay, ''), ISNULL(@unit, ''))
+        INSERT INTO dbo.SeasonDish (LanguageId, ProductId, Name, CookingWay, Unit) VALUES (@LanguageId, @ProductId, ISNULL(@Name, ''), ISNULL(@CookingWay, ''), ISNULL(@Unit, ''))
     IF @DepartmentID IS NOT NULL
-        EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentID, @SaleStatus, @departmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
+        EXEC dbo.DepartmentProductUpdate @ProductId, @DepartmentID, @SaleStatus, @DepartmentPrice, @DepartmentRecommend, @RelationshipType, @OrderNo
     RETURN 0
 END
 GO
@@ -4240,12 +4240,12 @@ GO
 CREATE PROCEDURE [dbo].[SetOperationStatus]
     @OperationId uniqueidentifier,
     @Status tinyint,
-    @message nvarchar(100),
-    @content nvarchar(100),
-    @reply nvarchar(100)
+    @Message nvarchar(1000),
+    @Content nvarchar(max),
+    @Reply nvarchar(3000)
 AS
 BEGIN
-    UPDATE dbo.OrderOperation SET Status = @Status, ErrorMessage = @message, AnswerContent = @content, Reply = @reply, ProcessTime = GETDATE()
+    UPDATE dbo.OrderOperation SET Status = @Status, ErrorMessage = @Message, AnswerContent = @Content, Reply = @Reply, ProcessTime = GETDATE()
     WHERE OperationId = @OperationId
     IF @@ROWCOUNT = 0
         RETURN 1
@@ -4255,8 +4255,8 @@ GO
 
 CREATE PROCEDURE [dbo].[TableBoxAdd]
     @TableBoxID uniqueidentifier OUTPUT,
-    @name nvarchar(100),
-    @code nvarchar(100),
+    @Name nvarchar(100),
+    @Code varchar(10),
     @Position tinyint,
     @Shape tinyint,
     @SeatNum tinyint,
@@ -4266,7 +4266,7 @@ AS
 BEGIN
     SET @TableBoxID = NEWID()
     INSERT INTO dbo.TableBox (TableBoxId, Name, Code, Position, Shape, SeatNum, DepartmentID, AreaId, Status, CheckInTime)
-    VALUES (@TableBoxID, @name, @code, @Position, @Shape, @SeatNum, @DepartmentID, @AreaId, 1, GETDATE())
+    VALUES (@TableBoxID, @Name, @Code, @Position, @Shape, @SeatNum, @DepartmentID, @AreaId, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -4281,11 +4281,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[TableBoxDeleteBatch]
-    @tableBoxIDs nvarchar(100)
+    @TableBoxIDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@tableBoxIDs, '') + ','
+    SET @List = ISNULL(@TableBoxIDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4299,11 +4299,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[TableBoxDeleteBatchByID]
-    @iDs nvarchar(100)
+    @IDs varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@iDs, '') + ','
+    SET @List = ISNULL(@IDs, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4326,15 +4326,15 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[TableBoxImport]
-    @code nvarchar(100),
-    @name nvarchar(100)
+    @Code varchar(10),
+    @Name nvarchar(100)
 AS
 BEGIN
     -- A table pushed from the POS: renamed when its code exists, else added to the first area of the root store.
     DECLARE @DepartmentID uniqueidentifier, @AreaId uniqueidentifier
-    IF EXISTS (SELECT 1 FROM dbo.TableBox WHERE Code = @code AND Status > 0)
+    IF EXISTS (SELECT 1 FROM dbo.TableBox WHERE Code = @Code AND Status > 0)
     BEGIN
-        UPDATE dbo.TableBox SET Name = @name WHERE Code = @code AND Status > 0
+        UPDATE dbo.TableBox SET Name = @Name WHERE Code = @Code AND Status > 0
         RETURN 0
     END
     SELECT TOP 1 @DepartmentID = DepartmentID FROM dbo.Department WHERE ParentID IS NULL AND Status > 0 ORDER BY ID
@@ -4345,7 +4345,7 @@ BEGIN
         INSERT INTO dbo.Area (AreaId, Status, CheckInTime, AreaName, AreaCode, DepartmentID) VALUES (@AreaId, 1, GETDATE(), 'POS', 'POS', @DepartmentID)
     END
     INSERT INTO dbo.TableBox (TableBoxId, Name, Code, Position, Shape, SeatNum, DepartmentID, AreaId, Status, CheckInTime)
-    VALUES (NEWID(), @name, @code, 0, 0, 0, @DepartmentID, @AreaId, 1, GETDATE())
+    VALUES (NEWID(), @Name, @Code, 0, 0, 0, @DepartmentID, @AreaId, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -4366,8 +4366,8 @@ GO
 
 CREATE PROCEDURE [dbo].[TableBoxUpdate]
     @TableBoxID uniqueidentifier,
-    @name nvarchar(100),
-    @code nvarchar(100),
+    @Name nvarchar(100),
+    @Code varchar(10),
     @Position tinyint,
     @Shape tinyint,
     @SeatNum tinyint,
@@ -4375,7 +4375,7 @@ CREATE PROCEDURE [dbo].[TableBoxUpdate]
     @AreaId uniqueidentifier
 AS
 BEGIN
-    UPDATE dbo.TableBox SET Name = @name, Code = @code, Position = @Position, Shape = @Shape, SeatNum = @SeatNum, DepartmentID = @DepartmentID, AreaId = @AreaId
+    UPDATE dbo.TableBox SET Name = @Name, Code = @Code, Position = @Position, Shape = @Shape, SeatNum = @SeatNum, DepartmentID = @DepartmentID, AreaId = @AreaId
     WHERE TableBoxId = @TableBoxID
     RETURN 0
 END
@@ -4383,8 +4383,8 @@ GO
 
 CREATE PROCEDURE [dbo].[TableBoxUpdateByID]
     @ID int,
-    @name nvarchar(100),
-    @code nvarchar(100),
+    @Name nvarchar(100),
+    @Code varchar(10),
     @Position tinyint,
     @Shape tinyint,
     @SeatNum tinyint,
@@ -4392,19 +4392,19 @@ CREATE PROCEDURE [dbo].[TableBoxUpdateByID]
     @AreaId uniqueidentifier
 AS
 BEGIN
-    UPDATE dbo.TableBox SET Name = @name, Code = @code, Position = @Position, Shape = @Shape, SeatNum = @SeatNum, DepartmentID = @DepartmentID, AreaId = @AreaId
+    UPDATE dbo.TableBox SET Name = @Name, Code = @Code, Position = @Position, Shape = @Shape, SeatNum = @SeatNum, DepartmentID = @DepartmentID, AreaId = @AreaId
     WHERE ID = @ID
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[TableBoxUpdateStatus]
-    @code nvarchar(100),
+    @Code varchar(10),
     @Status tinyint
 AS
 BEGIN
     -- Table status: 1 idle, 2 reserved, 3 busy (0 is a deleted table).
-    UPDATE dbo.TableBox SET Status = @Status WHERE Code = @code AND Status > 0
+    UPDATE dbo.TableBox SET Status = @Status WHERE Code = @Code AND Status > 0
     RETURN 0
 END
 GO
@@ -4413,12 +4413,12 @@ CREATE PROCEDURE [dbo].[TableBoxUseHistoryAdd]
     @TableBoxId uniqueidentifier,
     @OrderId uniqueidentifier,
     @GuestNum int,
-    @comment nvarchar(100),
+    @Comment nvarchar(1000),
     @EmployeeId uniqueidentifier
 AS
 BEGIN
     INSERT INTO dbo.TableBoxUseHistory (TableBoxId, OrderId, GuestNum, Comment, EmployeeId, Status, CheckInTime)
-    VALUES (@TableBoxId, @OrderId, @GuestNum, @comment, @EmployeeId, 1, GETDATE())
+    VALUES (@TableBoxId, @OrderId, @GuestNum, @Comment, @EmployeeId, 1, GETDATE())
     UPDATE dbo.TableBox SET Status = 3 WHERE TableBoxId = @TableBoxId
     RETURN 0
 END
@@ -4441,24 +4441,24 @@ GO
 
 CREATE PROCEDURE [dbo].[TaskAdd]
     @OperationId uniqueidentifier,
-    @operationMode nvarchar(100),
-    @content nvarchar(100),
-    @reply nvarchar(100) OUTPUT
+    @OperationMode nvarchar(50),
+    @Content nvarchar(max),
+    @Reply nvarchar(3000) OUTPUT
 AS
 BEGIN
     -- Queues a task for the POS bridge (status 1) and waits at most 30 seconds for its answer, which the bridge
-    -- writes with p_interface_SetOperationStatus: status 2 done (returns 0), 3 failed (returns 3). @reply is
+    -- writes with p_interface_SetOperationStatus: status 2 done (returns 0), 3 failed (returns 3). @Reply is
     -- the bridge's reply, or its message. Called again with the same id, it only reads the answer.
     DECLARE @Until datetime, @Status tinyint
     IF NOT EXISTS (SELECT 1 FROM dbo.OrderOperation WHERE OperationId = @OperationId)
-        INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, Checkintime) VALUES (@OperationId, @operationMode, @content, 1, GETDATE())
+        INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, Checkintime) VALUES (@OperationId, @OperationMode, @Content, 1, GETDATE())
     SET @Until = DATEADD(second, 30, GETDATE())
     SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
         SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     END
-    SELECT @reply = ISNULL(Reply, ErrorMessage) FROM dbo.OrderOperation WHERE OperationId = @OperationId
+    SELECT @Reply = ISNULL(Reply, ErrorMessage) FROM dbo.OrderOperation WHERE OperationId = @OperationId
     IF @Status = 2
         RETURN 0
     IF @Status = 1
@@ -4469,10 +4469,10 @@ GO
 
 CREATE PROCEDURE [dbo].[TempDishAdd]
     @ProductID uniqueidentifier OUTPUT,
-    @name nvarchar(100),
+    @Name nvarchar(100),
     @DepartmentID uniqueidentifier,
-    @unit nvarchar(100),
-    @productNo nvarchar(100),
+    @Unit nvarchar(10),
+    @ProductNo varchar(20),
     @ProductTypeId uniqueidentifier,
     @CuisinesId uniqueidentifier
 AS
@@ -4480,8 +4480,8 @@ BEGIN
     -- A temporary dish (Type 3) typed in at the table: named alike in every language, linked to the store and the category.
     SET @ProductID = NEWID()
     INSERT INTO dbo.Product (ProductId, CheckInTime, Status, IsRecommend, Type, SalePrice, ProductNo, CommentNum, ScoreCount, ProductTypeId, PriceDisplayPosition, PriceDisplayColor, IsByWeight, Unit)
-    VALUES (@ProductID, GETDATE(), 1, 0, 3, 0, ISNULL(@productNo, ''), 0, 0, @ProductTypeId, 0, '', 0, ISNULL(@unit, ''))
-    INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Calorie, Unit) SELECT LanguageId, @ProductID, @name, 0, ISNULL(@unit, '') FROM dbo.Language
+    VALUES (@ProductID, GETDATE(), 1, 0, 3, 0, ISNULL(@ProductNo, ''), 0, 0, @ProductTypeId, 0, '', 0, ISNULL(@Unit, ''))
+    INSERT INTO dbo.Dish (LanguageId, ProductId, Name, Calorie, Unit) SELECT LanguageId, @ProductID, @Name, 0, ISNULL(@Unit, '') FROM dbo.Language
     EXEC dbo.DepartmentProductUpdate @ProductID, @DepartmentID, 1, 0, 0, 1, 0
     IF @CuisinesId IS NOT NULL
         EXEC dbo.CuisinesProductAdd @CuisinesId, @DepartmentID, @ProductID, 0, 0
@@ -4491,34 +4491,34 @@ GO
 
 CREATE PROCEDURE [dbo].[TempDishUpdate]
     @ProductID uniqueidentifier,
-    @productNo nvarchar(100),
-    @name nvarchar(100),
-    @unit nvarchar(100)
+    @ProductNo nvarchar(20),
+    @Name nvarchar(100),
+    @Unit nvarchar(10)
 AS
 BEGIN
-    UPDATE dbo.Product SET ProductNo = ISNULL(@productNo, ProductNo), Unit = ISNULL(@unit, Unit) WHERE ProductId = @ProductID
-    UPDATE dbo.Dish SET Name = @name, Unit = ISNULL(@unit, Unit) WHERE ProductId = @ProductID
+    UPDATE dbo.Product SET ProductNo = ISNULL(@ProductNo, ProductNo), Unit = ISNULL(@Unit, Unit) WHERE ProductId = @ProductID
+    UPDATE dbo.Dish SET Name = @Name, Unit = ISNULL(@Unit, Unit) WHERE ProductId = @ProductID
     RETURN 0
 END
 GO
 
 CREATE PROCEDURE [dbo].[WelcomePageAdd]
     @WelcomePageID uniqueidentifier OUTPUT,
-    @title nvarchar(100),
-    @titleAxis nvarchar(100),
-    @titleColor nvarchar(100),
+    @Title nvarchar(100),
+    @TitleAxis varchar(20),
+    @TitleColor varchar(10),
     @StartTime datetime,
     @EndTime datetime,
-    @content nvarchar(100),
-    @contentAxis nvarchar(100),
-    @contentColor nvarchar(100),
-    @languageId nvarchar(100),
+    @Content nvarchar(200),
+    @ContentAxis varchar(20),
+    @ContentColor varchar(10),
+    @LanguageId varchar(10),
     @DepartmentId uniqueidentifier
 AS
 BEGIN
     SET @WelcomePageID = NEWID()
     INSERT INTO dbo.WelcomePage (WelcomePageId, Title, TitleAxis, TitleColor, StartTime, EndTime, Content, ContentAxis, ContentColor, LanguageId, DepartmentID, Status, CheckInTime)
-    VALUES (@WelcomePageID, @title, @titleAxis, @titleColor, @StartTime, @EndTime, @content, @contentAxis, @contentColor, @languageId, @DepartmentId, 1, GETDATE())
+    VALUES (@WelcomePageID, @Title, @TitleAxis, @TitleColor, @StartTime, @EndTime, @Content, @ContentAxis, @ContentColor, @LanguageId, @DepartmentId, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -4536,13 +4536,13 @@ GO
 
 CREATE PROCEDURE [dbo].[WelcomePageSetPhoto]
     @WelcomePageId uniqueidentifier,
-    @welcomePhotoIds nvarchar(100)
+    @WelcomePhotoIds varchar(8000)
 AS
 BEGIN
     -- The page shows exactly the photos of the list.
     DELETE FROM dbo.WelcomePagePhoto WHERE WelcomePageId = @WelcomePageId
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@welcomePhotoIds, '') + ','
+    SET @List = ISNULL(@WelcomePhotoIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4557,20 +4557,20 @@ GO
 
 CREATE PROCEDURE [dbo].[WelcomePageUpdate]
     @WelcomePageID uniqueidentifier,
-    @title nvarchar(100),
-    @titleAxis nvarchar(100),
-    @titleColor nvarchar(100),
+    @Title nvarchar(100),
+    @TitleAxis varchar(20),
+    @TitleColor varchar(10),
     @StartTime datetime,
     @EndTime datetime,
-    @content nvarchar(100),
-    @contentAxis nvarchar(100),
-    @contentColor nvarchar(100),
-    @languageId nvarchar(100),
+    @Content nvarchar(200),
+    @ContentAxis varchar(20),
+    @ContentColor varchar(10),
+    @LanguageId varchar(10),
     @DepartmentId uniqueidentifier
 AS
 BEGIN
-    UPDATE dbo.WelcomePage SET Title = @title, TitleAxis = @titleAxis, TitleColor = @titleColor, StartTime = @StartTime, EndTime = @EndTime,
-        Content = @content, ContentAxis = @contentAxis, ContentColor = @contentColor, LanguageId = @languageId, DepartmentID = ISNULL(@DepartmentId, DepartmentID)
+    UPDATE dbo.WelcomePage SET Title = @Title, TitleAxis = @TitleAxis, TitleColor = @TitleColor, StartTime = @StartTime, EndTime = @EndTime,
+        Content = @Content, ContentAxis = @ContentAxis, ContentColor = @ContentColor, LanguageId = @LanguageId, DepartmentID = ISNULL(@DepartmentId, DepartmentID)
     WHERE WelcomePageId = @WelcomePageID
     RETURN 0
 END
@@ -4578,15 +4578,15 @@ GO
 
 CREATE PROCEDURE [dbo].[WelcomePhotoAdd]
     @WelcomePhotoId uniqueidentifier,
-    @imgUrl nvarchar(100),
+    @ImgUrl nvarchar(250),
     @Height int,
     @Width int,
     @FileSize int,
-    @firstName nvarchar(100)
+    @FirstName nvarchar(500)
 AS
 BEGIN
     INSERT INTO dbo.WelcomePhoto (WelcomePhotoId, ImgUrl, Height, Width, FileSize, FirstName, Status, CheckInTime)
-    VALUES (@WelcomePhotoId, ISNULL(@imgUrl, ''), @Height, @Width, @FileSize, @firstName, 1, GETDATE())
+    VALUES (@WelcomePhotoId, ISNULL(@ImgUrl, ''), @Height, @Width, @FileSize, @FirstName, 1, GETDATE())
     RETURN 0
 END
 GO
@@ -4602,11 +4602,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[WelcomePhotoDeleteBatch]
-    @welcomePhotoIds nvarchar(100)
+    @WelcomePhotoIds varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@welcomePhotoIds, '') + ','
+    SET @List = ISNULL(@WelcomePhotoIds, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4620,11 +4620,11 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[WelcomePhotoDeleteBatchById]
-    @ids nvarchar(100)
+    @Ids varchar(8000)
 AS
 BEGIN
     DECLARE @List varchar(8000), @Pos int, @Item varchar(50)
-    SET @List = ISNULL(@ids, '') + ','
+    SET @List = ISNULL(@Ids, '') + ','
     WHILE CHARINDEX(',', @List) > 0
     BEGIN
         SET @Pos = CHARINDEX(',', @List)
@@ -4650,14 +4650,14 @@ GO
 
 CREATE PROCEDURE [dbo].[WelcomePhotoUpdate]
     @WelcomePhotoId uniqueidentifier,
-    @imgUrl nvarchar(100),
+    @ImgUrl nvarchar(250),
     @Height int,
     @Width int,
     @FileSize int,
-    @firstName nvarchar(100)
+    @FirstName nvarchar(500)
 AS
 BEGIN
-    UPDATE dbo.WelcomePhoto SET ImgUrl = ISNULL(@imgUrl, ImgUrl), Height = @Height, Width = @Width, FileSize = @FileSize, FirstName = @firstName
+    UPDATE dbo.WelcomePhoto SET ImgUrl = ISNULL(@ImgUrl, ImgUrl), Height = @Height, Width = @Width, FileSize = @FileSize, FirstName = @FirstName
     WHERE WelcomePhotoId = @WelcomePhotoId
     RETURN 0
 END
@@ -4665,14 +4665,14 @@ GO
 
 CREATE PROCEDURE [dbo].[WelcomePhotoUpdateById]
     @Id int,
-    @imgUrl nvarchar(100),
+    @ImgUrl nvarchar(250),
     @Height int,
     @Width int,
     @FileSize int,
-    @firstName nvarchar(100)
+    @FirstName nvarchar(500)
 AS
 BEGIN
-    UPDATE dbo.WelcomePhoto SET ImgUrl = ISNULL(@imgUrl, ImgUrl), Height = @Height, Width = @Width, FileSize = @FileSize, FirstName = @firstName WHERE ID = @Id
+    UPDATE dbo.WelcomePhoto SET ImgUrl = ISNULL(@ImgUrl, ImgUrl), Height = @Height, Width = @Width, FileSize = @FileSize, FirstName = @FirstName WHERE ID = @Id
     RETURN 0
 END
 GO

@@ -39,15 +39,16 @@ namespace BackEnd.Tests.DataLayer
             Guid product = dish.QueryByDepartment("zh-cn", "图片菜", "", "", 10, 1, ref count, root, type.Value).Single().ProductId;
 
             var pictures = new ProductPicture(conn);
-            Guid p1 = Guid.NewGuid(), p2 = Guid.NewGuid();
+            Guid p1 = Guid.NewGuid(), p2 = Guid.NewGuid(), p3 = Guid.NewGuid();
             Assert.True(pictures.Add(p1, small, "Upload/S.PNG", 1, 100, "s.png", 1, product, root), Why.Error(pictures));
             Assert.True(pictures.Add(p2, detail, "upload/d.png", 2, 200, "d.png", 3, product, root), Why.Error(pictures));
-            Assert.Equal(2, pictures.List(product).Count);
+            Assert.True(pictures.Add(p3, detail, "upload/d2.png", 3, 300, "d2.png", 2, product, root), Why.Error(pictures));
+            Assert.Equal(3, pictures.List(product).Count);
             Assert.True(pictures.CheckExsit(product, small));
             Assert.Equal("upload/s.png", pictures.Load(product, 1, 0).PhotoUrl);
             Assert.Equal(p2, pictures.Load(product, 2, 2).ProductPictureId);
 
-            Assert.True(pictures.DeleteBatch(p1 + "," + p2), Why.Error(pictures));
+            Assert.True(pictures.DeleteBatch(p1 + "," + p2 + "," + p3), Why.Error(pictures));
             Assert.Null(pictures.List(product));
         }
 
