@@ -3415,10 +3415,10 @@ CREATE PROCEDURE [dbo].[OrderProcessed]
     @ErrorMessage varchar(200) OUTPUT
 AS
 BEGIN
-    -- Waits (at most 30 seconds) until the POS bridge has answered for the order's dishes: @Status 2 sent,
-    -- 3 refused (@ErrorMessage says why). Returns 1 when no answer came in time.
+    -- Waits (at most 20 seconds, below the clients' 30-second command timeout) until the POS bridge has answered
+    -- for the order's dishes: @Status 2 sent, 3 refused (@ErrorMessage says why). Returns 1 when no answer came in time.
     DECLARE @Until datetime
-    SET @Until = DATEADD(second, 30, GETDATE())
+    SET @Until = DATEADD(second, 20, GETDATE())
     SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
@@ -4446,13 +4446,14 @@ CREATE PROCEDURE [dbo].[TaskAdd]
     @Reply nvarchar(3000) OUTPUT
 AS
 BEGIN
-    -- Queues a task for the POS bridge (status 1) and waits at most 30 seconds for its answer, which the bridge
+    -- Queues a task for the POS bridge (status 1) and waits at most 20 seconds (below the clients' 30-second command
+    -- timeout) for its answer, which the bridge
     -- writes with p_interface_SetOperationStatus: status 2 done (returns 0), 3 failed (returns 3). @Reply is
     -- the bridge's reply, or its message. Called again with the same id, it only reads the answer.
     DECLARE @Until datetime, @Status tinyint
     IF NOT EXISTS (SELECT 1 FROM dbo.OrderOperation WHERE OperationId = @OperationId)
         INSERT INTO dbo.OrderOperation (OperationId, OperationMode, Content, Status, Checkintime) VALUES (@OperationId, @OperationMode, @Content, 1, GETDATE())
-    SET @Until = DATEADD(second, 30, GETDATE())
+    SET @Until = DATEADD(second, 20, GETDATE())
     SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
