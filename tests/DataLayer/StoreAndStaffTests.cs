@@ -88,5 +88,53 @@ namespace BackEnd.Tests.DataLayer
             Assert.Equal(id.Value, waiter.EmployeeId);
             Assert.False(new Employee(conn).Login("9101", "bad", "udid-pad-1", ref iPad));
         }
+
+        [Fact]
+        public void ARegisteredStoreGetsItsAdministratorWithTheRole()
+        {
+            var admin = new Employee(conn);
+            Assert.True(admin.Login("admin", "21232f297a57a5a743894a0e4a801fc3"));
+            Guid role = admin.GetRoleId(admin.EmployeeId);
+            var dept = new Department(conn);
+            Guid store = Guid.NewGuid();
+            Assert.True(dept.Register(store, "加盟店", "shop01", "hash-shop01", role), Why.Error(dept));
+            Assert.False(dept.Register(Guid.NewGuid(), "重复账号", "shop01", "x", role));
+
+            var owner = new Employee(conn);
+            Assert.True(owner.Login("shop01", "hash-shop01"), Why.Error(owner));
+            Assert.Equal(store, owner.DepartmentID);
+            Assert.Equal(role, owner.GetRoleId(owner.EmployeeId));
+            var view = new viewDepartment();
+            Assert.True(dept.Load(store, "en-us", ref view));
+            Assert.Equal("加盟店", view.Name);
+            Assert.Equal(Root(), view.ParentID);
+        }
+
+        [Fact]
+        public void ASignedInPadIsPlacedAtATableUntilReset()
+        {
+            Guid root = Root();
+            Guid? pad = null, emp = null, area = null, table = null;
+            Assert.True(new Device(conn).Add(ref pad, "iPad", "P31", "", "", "udid-pad-31", 1, "", "", "", root, "P31", ""));
+            Assert.True(new Employee(conn).Add(ref emp, "9301", "", "", "pw9301", "赵六", "", root));
+            Assert.True(new Area(conn).Add(ref area, "大厅", "H31", root));
+            Assert.True(new TableBox(conn).Add(ref table, "31桌", "T31", 1, 1, 4, root, area.Value));
+
+            var db = new dbDataContext(conn);
+            Guid? signedIn = null;
+            Assert.NotEqual(0, db.DeviceOnlineRefresh(ref signedIn, "udid-pad-31", "127.0.0.1", "9301", "wrong"));
+            Assert.Equal(0, db.DeviceOnlineRefresh(ref signedIn, "udid-pad-31", "127.0.0.1", "9301", "pw9301"));
+            Assert.Equal(emp, signedIn);
+            Assert.Equal(0, db.InterfaceTableOpen("udid-pod", table.Value, "udid-pad-31"));
+
+            var online = new DeviceOnline(conn);
+            Guid? at = null;
+            Assert.True(online.GetTableIdByUdid("udid-pad-31", ref at));
+            Assert.Equal(table, at);
+            Assert.Equal(emp, online.List(pad).Single().EmployeeId);
+            Assert.True(online.Reset("udid-pad-31"));
+            Assert.True(online.GetTableIdByUdid("udid-pad-31", ref at));
+            Assert.Null(at);
+        }
     }
 }
