@@ -8,6 +8,11 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results=tests/bin/results.xml
 status=0
+# The receiver stand-in (stubs/MigrantDevice) is a pty, which has no modem lines: its small
+# LD_PRELOAD library answers those ioctls so that Mono's SerialPort opens it.
+mkdir -p stubs/MigrantDevice/bin
+gcc -shared -fPIC -o stubs/MigrantDevice/bin/libmodemlines.so stubs/MigrantDevice/modemlines.c -ldl
+LD_PRELOAD="$PWD/stubs/MigrantDevice/bin/libmodemlines.so" \
 mono "$runner" tests/bin/Release/net48/BackEnd.Tests.dll -noshadow -xml "$results" "$@" || status=$?
 if [ -f "$results" ]; then
   python3 - "$results" <<'PY'

@@ -126,6 +126,8 @@ namespace Demo_Migrant
             Controls.Add(tab_Pages);
             ClientSize = new Size(640, 500);
             Text = "点菜宝模拟器";
+            // The receivers start with the window; 停止 and 启动 stop and restart them.
+            Shown += (sender, e) => Start();
             FormClosing += (sender, e) => Stop();
         }
 
