@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Migrant;
 using Migrant.BitsConverter.Converters;
@@ -13,40 +12,6 @@ namespace BackEnd.Tests.Migrant
     /// </summary>
     public class ProtocolTests
     {
-        /// <summary>
-        /// The host side of a command: records the request text and answers with a fixed reply.
-        /// </summary>
-        private class ReplyInvoker : ICommandInvoke
-        {
-            private readonly string _reply;
-            public string Request;
-
-            public ReplyInvoker(string reply)
-            {
-                _reply = reply;
-            }
-
-            public CommandHeader Header { get; } = new CommandHeader();
-
-            public void Excute<P>(ICommandExample parser, P parameter, Action<P, TextWriter> process)
-            {
-                ExcuteWithResult(parser, parameter, process);
-            }
-
-            public TextReader ExcuteWithResult<P>(ICommandExample parser, P parameter, Action<P, TextWriter> process)
-            {
-                var writer = new StringWriter();
-                Parser<CommandHeader>.Free.Write(writer, Header);
-                process(parameter, writer);
-                Request = writer.ToString();
-                return new StringReader(_reply);
-            }
-
-            public void Send<P>(P parameter, Action<P, TextWriter> process)
-            {
-            }
-        }
-
         private static ICommandParser GetCommand(string version, string name)
         {
             return Block.GetBlock(version).CommandItems.Single(c => c.Name == name);
@@ -164,46 +129,6 @@ namespace BackEnd.Tests.Migrant
             Assert.Throws<global::Migrant.FormatException>(() => FormatAccessor.CheckCRC(frame, length));
         }
 
-        /// <summary>
-        /// An order decoded from the terminal's bytes is sent to the host as a header line and one
-        /// line per dish, each dish numbered after the order's serial number.
-        /// </summary>
-        [Fact]
-        public void OrderIsDecodedAndSentAsTextLines()
-        {
-            var command = GetCommand("3.4.0.2", "点菜");
-            var order = new global::Migrant.Blocks._3_3_0_4.Bits点菜
-            {
-                台号 = new Code("8"),
-                流水号 = new Code("901"),
-                人员编号 = new Code("5"),
-                备注3 = new Or<Code, string>(new Code("2")),
-                价格 = 0m,
-                明细项 = new[]
-                {
-                    new global::Migrant.Blocks._3_3_0_2.Bits点菜明细 { 菜品号 = new Code("1001"), 数量 = 1m, 菜品名称 = "鱼", 单位 = "份", 备注3 = new Or<Code, string>("少辣") },
-                    new global::Migrant.Blocks._3_3_0_2.Bits点菜明细 { 菜品号 = new Code("1002"), 数量 = 2m, 菜品名称 = "汤", 单位 = "碗", 备注3 = new Or<Code, string>(new Code("1")) },
-                }
-            };
-            var request = new byte[512];
-            var length = new CompositeItemConverter(order.GetType()).ConvertObject2Bits(order, 8, request);
-
-            var arguments = command.GetArguments(new Code(3), length, request);
-            var invoker = new ReplyInvoker("1 0 已下单");
-            invoker.Header.类型码 = command.TextCode;
-            invoker.Header.点菜机机号 = new Code(3);
-            var result = command.Invoke(invoker, arguments);
-
-            Assert.Equal("已下单", result);
-            var lines = invoker.Request.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(4, lines.Length);
-            Assert.Equal("0301   3", lines[0]);
-            Assert.StartsWith("   8    5", lines[1]);
-            Assert.StartsWith("     90101     1001", lines[2]);
-            Assert.StartsWith("     90102     1002", lines[3]);
-            Assert.Contains("少辣", lines[2]);
-        }
-
         [Fact]
         public void HostFailureBecomesTheTerminalsHint()
         {
@@ -211,9 +136,11 @@ namespace BackEnd.Tests.Migrant
             var request = new byte[64];
             var bits = new global::Migrant.Blocks._7_1_0_1.Bits换房 { 原包房号 = new Code("1"), 目标包房号 = new Code("2"), 换房模式 = 1 };
             var length = new CompositeItemConverter(bits.GetType()).ConvertObject2Bits(bits, 8, request);
-            var invoker = new ReplyInvoker("0 0 目标包房已占用");
+            // The simulator's host answers with the command's example reply.
+            var invoker = new Demo_Migrant.DemoInvoker();
             invoker.Header.类型码 = command.TextCode;
             invoker.Header.点菜机机号 = new Code(3);
+            ((ICommandExample)command).Respond = command.TextCode + "   3\r\n0 0 目标包房已占用";
 
             var error = Assert.ThrowsAny<Exception>(() => command.Invoke(invoker, command.GetArguments(new Code(3), length, request)));
             Assert.Equal("RespondErrorException", error.GetType().Name);

@@ -118,7 +118,9 @@ namespace BackEnd.Tests.Migrant
                 var lines = request.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal("0301   1", lines[0]);
                 Assert.Equal(3, lines.Length);
+                // The dish line carries the order's serial number with the line number after it.
                 Assert.StartsWith("     90101", lines[2]);
+                if (version == "3.3.0.4") Assert.Contains("少辣", lines[2]);
             }
         }
 
