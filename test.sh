@@ -16,6 +16,11 @@ if [ -z "${DISPLAY:-}" ] && command -v Xvfb >/dev/null; then
   export DISPLAY=:87
   sleep 1
 fi
+# The receiver stand-in (stubs/MigrantDevice) is a pty, which has no modem lines: its small
+# LD_PRELOAD library answers those ioctls so that Mono's SerialPort opens it.
+mkdir -p stubs/MigrantDevice/bin
+gcc -shared -fPIC -o stubs/MigrantDevice/bin/libmodemlines.so stubs/MigrantDevice/modemlines.c -ldl
+LD_PRELOAD="$PWD/stubs/MigrantDevice/bin/libmodemlines.so" \
 mono "$runner" tests/bin/Release/net48/BackEnd.Tests.dll -noshadow -xml "$results" "$@" || status=$?
 if [ -f "$results" ]; then
   python3 - "$results" <<'PY'
