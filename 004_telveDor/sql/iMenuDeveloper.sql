@@ -3422,6 +3422,7 @@ BEGIN
     SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
+        WAITFOR DELAY '00:00:00.050'
         SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     END
     IF @Status IS NULL
@@ -4457,6 +4458,7 @@ BEGIN
     SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
+        WAITFOR DELAY '00:00:00.050'
         SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     END
     SELECT @Reply = ISNULL(Reply, ErrorMessage) FROM dbo.OrderOperation WHERE OperationId = @OperationId

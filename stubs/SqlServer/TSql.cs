@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace SqlServerStandIn
 {
@@ -26,6 +27,7 @@ namespace SqlServerStandIn
     public class Engine : IDisposable
     {
         public readonly object Lock = new object();
+        int waiting;
         readonly string dir;
         readonly Dictionary<string, SqliteDb> dbs = new Dictionary<string, SqliteDb>(StringComparer.OrdinalIgnoreCase);
         internal readonly Dictionary<string, Procedure> Procs = new Dictionary<string, Procedure>(StringComparer.OrdinalIgnoreCase);
@@ -54,6 +56,23 @@ namespace SqlServerStandIn
                 var s = new Session(null, null, this) { Catalog = catalog };
                 Interpreter.RunBatch(s, File.ReadAllText(path));
             }
+        }
+
+        /// <summary>Takes the engine for one request; a connection keeps it until the request ends, or
+        /// through a transaction until that ends (Session.BeginTransaction).</summary>
+        public void Enter() { Interlocked.Increment(ref waiting); Monitor.Enter(Lock); Interlocked.Decrement(ref waiting); }
+        public void Exit() { Monitor.Exit(Lock); }
+
+        /// <summary>Lets the other connections run while this one waits (WAITFOR, or a WHILE pass
+        /// while others wait), so that a procedure polling for another program's answer gets it.
+        /// Inside a transaction the engine stays taken, as its writes are not yet committed.</summary>
+        public void Pause(Session s, int ms)
+        {
+            if (ms <= 0 && waiting == 0) return;
+            if (s.Savepoints.Count > 0 || !Monitor.IsEntered(Lock)) { Thread.Sleep(ms); return; }
+            Monitor.Exit(Lock);
+            try { Thread.Sleep(Math.Max(ms, 1)); }
+            finally { Enter(); }
         }
 
         public void Dispose()
@@ -175,7 +194,7 @@ namespace SqlServerStandIn
     /// <summary>Splits tokens into statements.</summary>
     class Parser
     {
-        static readonly HashSet<string> Starters = new HashSet<string> { "SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "ELSE", "BEGIN", "END", "WHILE", "RETURN", "EXEC", "EXECUTE", "CREATE", "ALTER", "DROP", "PRINT", "TRUNCATE", "BREAK", "CONTINUE", "RAISERROR", "COMMIT", "ROLLBACK", "USE", "GRANT", "GO" };
+        static readonly HashSet<string> Starters = new HashSet<string> { "SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "ELSE", "BEGIN", "END", "WHILE", "RETURN", "EXEC", "EXECUTE", "CREATE", "ALTER", "DROP", "PRINT", "TRUNCATE", "BREAK", "CONTINUE", "RAISERROR", "COMMIT", "ROLLBACK", "USE", "GRANT", "GO", "WAITFOR" };
         readonly List<Tok> t; readonly string src; int p;
         public Parser(string src) { this.src = src; t = Lexer.Lex(src); TSql.StripSchema(t); }
 
@@ -822,6 +841,7 @@ namespace SqlServerStandIn
                     {
                         if (guard > 1000000) throw new TSqlError(50000, "WHILE loop does not end.");
                         var f = Run(sc, st.Then);
+                        sc.E.Pause(sc.S, 0);
                         if (f == Flow.Break) break;
                         if (f == Flow.Return) return f;
                     }
@@ -843,6 +863,10 @@ namespace SqlServerStandIn
                 case "BEGINTRAN": sc.S.BeginTransaction(); return Flow.Next;
                 case "COMMIT": sc.S.CommitTransaction(); return Flow.Next;
                 case "ROLLBACK": sc.S.RollbackTransaction(); return Flow.Next;
+                case "WAITFOR":
+                    if (st.T.Count < 3 || st.T[1].U != "DELAY") throw new TSqlError(50000, "Only WAITFOR DELAY is supported by this stand-in.");
+                    sc.E.Pause(sc.S, (int)TimeSpan.Parse(Values.ToText(Eval(sc, st.T, 2, st.T.Count))).TotalMilliseconds);
+                    return Flow.Next;
                 case "USE": sc.S.Catalog = TSql.PlainName(st.T[1].Text); sc.E.Db(sc.S.Catalog); return Flow.Next;
                 case "RAISERROR":
                     {

@@ -137,7 +137,8 @@ namespace SqlServerStandIn
                 case 0x10: Login(msg); return;
                 case 0x06: Out.Done(0xFD, 0x20, 0); Out.Flush(); return;
             }
-            lock (Engine.Lock)
+            Engine.Enter();
+            try
             {
                 try
                 {
@@ -154,6 +155,7 @@ namespace SqlServerStandIn
                     Out.Done(type == 0x03 ? (byte)0xFE : (byte)0xFD, 0x02, 0);
                 }
             }
+            finally { Engine.Exit(); }
             Out.Flush();
         }
 
@@ -192,6 +194,7 @@ namespace SqlServerStandIn
         {
             var name = "tds" + Interlocked.Increment(ref savepointCounter);
             Engine.Db(Catalog).Execute("SAVEPOINT " + name);
+            Monitor.Enter(Engine.Lock); // the transaction keeps the engine until it ends
             Savepoints.Add(name);
         }
 
@@ -200,7 +203,8 @@ namespace SqlServerStandIn
             if (Savepoints.Count == 0) throw new TSqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             var name = Savepoints[Savepoints.Count - 1];
             Savepoints.RemoveAt(Savepoints.Count - 1);
-            Engine.Db(Catalog).Execute("RELEASE " + name);
+            try { Engine.Db(Catalog).Execute("RELEASE " + name); }
+            finally { Monitor.Exit(Engine.Lock); }
         }
 
         public void RollbackTransaction()
@@ -208,10 +212,15 @@ namespace SqlServerStandIn
             if (Savepoints.Count == 0) throw new TSqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             // ROLLBACK undoes every open level, as in SQL Server.
             var name = Savepoints[0];
+            int levels = Savepoints.Count;
             Savepoints.Clear();
-            var db = Engine.Db(Catalog);
-            db.Execute("ROLLBACK TO " + name);
-            db.Execute("RELEASE " + name);
+            try
+            {
+                var db = Engine.Db(Catalog);
+                db.Execute("ROLLBACK TO " + name);
+                db.Execute("RELEASE " + name);
+            }
+            finally { for (int i = 0; i < levels; i++) Monitor.Exit(Engine.Lock); }
         }
 
         void TransactionRequest(TdsReader r)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using telveDor;
 using Xunit;
 
@@ -231,18 +232,32 @@ namespace BackEnd.Tests.DataLayer
         {
             var db = new dbDataContext(conn);
             Guid ok = Guid.NewGuid(), refused = Guid.NewGuid();
-            Assert.Equal(0, db.OrderOperationAdd(ok, "116", "{\"TableNo\":\"12\"}"));
-            Assert.Equal(0, db.OrderOperationAdd(refused, "116", "{\"TableNo\":\"99\"}"));
-            var open = db.p_interface_ListUnprocessOperations().Where(x => x.OperationId == ok || x.OperationId == refused).ToList();
-            Assert.Equal(2, open.Count);
-            Assert.Equal(0, db.p_interface_SetOperationStatus(ok, 2, "成功", "table 12 free"));
-            Assert.Equal(0, db.p_interface_SetOperationStatus(refused, 3, "失败", "no such table"));
-            Assert.DoesNotContain(db.p_interface_ListUnprocessOperations(), x => x.OperationId == ok || x.OperationId == refused);
-
+            // The POS bridge (008), on its own connection, finds the task while TaskAdd waits and answers it.
+            Exception bridgeFailed = null;
+            var bridge = new Thread(() =>
+            {
+                try
+                {
+                    using (var b = new dbDataContext(conn))
+                        for (var until = DateTime.Now.AddSeconds(15); DateTime.Now < until; Thread.Sleep(50))
+                            if (b.p_interface_ListUnprocessOperations().Any(x => x.OperationId == ok)) { Assert.Equal(0, b.p_interface_SetOperationStatus(ok, 2, "成功", "table 12 free")); return; }
+                }
+                catch (Exception e) { bridgeFailed = e; }
+            });
+            bridge.Start();
             var task = new OrderOperation(conn);
             string reply = null;
+            var waited = System.Diagnostics.Stopwatch.StartNew();
             Assert.True(task.TaskAdd(ok, "116", "{\"TableNo\":\"12\"}", ref reply), Why.Error(task));
+            Assert.True(waited.Elapsed < TimeSpan.FromSeconds(15), "TaskAdd waited " + waited.Elapsed);
+            bridge.Join();
+            Assert.Null(bridgeFailed);
             Assert.Equal("table 12 free", reply);
+
+            Assert.Equal(0, db.OrderOperationAdd(refused, "116", "{\"TableNo\":\"99\"}"));
+            Assert.Contains(db.p_interface_ListUnprocessOperations(), x => x.OperationId == refused);
+            Assert.Equal(0, db.p_interface_SetOperationStatus(refused, 3, "失败", "no such table"));
+            Assert.DoesNotContain(db.p_interface_ListUnprocessOperations(), x => x.OperationId == ok || x.OperationId == refused);
             string why = null;
             Assert.False(new OrderOperation(conn).TaskAdd(refused, "116", "{\"TableNo\":\"99\"}", ref why));
             Assert.Equal("no such table", why);
