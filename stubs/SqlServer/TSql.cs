@@ -1049,7 +1049,7 @@ namespace SqlServerStandIn
             else if (t[0].U == "INSERT" && t[1].U != "INTO") t.Insert(1, new Tok { Kind = K.Word, Text = "INTO" });
             else if (t[0].U == "DELETE" && t[1].U != "FROM") t.Insert(1, new Tok { Kind = K.Word, Text = "FROM" });
             if (t[0].U == "INSERT" && t.Any(x => x.U == "EXEC" || x.U == "EXECUTE")) throw new TSqlError(50000, "INSERT ... EXEC is not supported by this stand-in.");
-            var sql = TSql.Translate(t);
+            var sql = (t[0].U == "UPDATE" ? ViewUpdate(sc, t) : null) ?? TSql.Translate(t);
             using (var st = sc.Db.Prepare(sql))
             {
                 Bind(sc, st);
@@ -1057,6 +1057,67 @@ namespace SqlServerStandIn
             }
             sc.RowCount = sc.Db.Changes;
             Done(sc, sc.RowCount, t[0].U);
+        }
+
+        static readonly HashSet<string> NoAlias = new HashSet<string> { "ON", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "OUTER", "JOIN", "WHERE", "GROUP", "ORDER", "UNION" };
+
+        /// <summary>UPDATE view SET ... [WHERE ...] whose changed columns all come from one base table,
+        /// as SQL Server allows: the SQLite UPDATE of that table's rows behind the matching view rows.
+        /// Null when the target is no view.</summary>
+        static string ViewUpdate(Scope sc, List<Tok> t)
+        {
+            string viewSql = null;
+            using (var q = sc.Db.Prepare("SELECT sql FROM sqlite_master WHERE type = 'view' AND name = @n COLLATE NOCASE"))
+            {
+                q.Bind(1, t[1].Text);
+                if (q.Step()) viewSql = (string)q.Column(0);
+            }
+            if (viewSql == null || t.Count < 3 || !t[2].Is("SET")) return null;
+            var v = Lexer.Lex(viewSql);
+            int sel = v.FindIndex(x => x.U == "SELECT"), from = sel, d = 0;
+            for (; from < v.Count; from++)
+            {
+                if (v[from].Is("(")) d++; else if (v[from].Is(")")) d--;
+                else if (d == 0 && v[from].U == "FROM") break;
+            }
+            var cols = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase); // view column: alias, base column
+            foreach (var it in TSql.Split(v, sel + 1, from))
+            {
+                int s = it[0], n = it[1] - s;
+                if (n < 3 || !v[s].IsName || !v[s + 1].Is(".") || !v[s + 2].IsName) continue;
+                if (n == 3) cols[v[s + 2].Text] = new[] { v[s].Text, v[s + 2].Text };
+                else if (n == 4 || (n == 5 && v[s + 3].U == "AS")) cols[v[s + n - 1].Text] = new[] { v[s].Text, v[s + 2].Text };
+            }
+            var tables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase); // alias: table
+            for (int i = from; i + 1 < v.Count; i++)
+                if ((v[i].U == "FROM" || v[i].U == "JOIN") && v[i + 1].IsName)
+                {
+                    int a = i + 2;
+                    if (a < v.Count && v[a].U == "AS") a++;
+                    tables[a < v.Count && v[a].IsName && !NoAlias.Contains(v[a].U ?? "") ? v[a].Text : v[i + 1].Text] = v[i + 1].Text;
+                }
+            int where = 3;
+            for (d = 0; where < t.Count; where++)
+            {
+                if (t[where].Is("(")) d++; else if (t[where].Is(")")) d--;
+                else if (d == 0 && t[where].U == "WHERE") break;
+            }
+            string alias = null;
+            var set = new List<string>();
+            foreach (var it in TSql.Split(t, 3, where))
+            {
+                string[] col;
+                if (!cols.TryGetValue(t[it[0]].Text, out col))
+                    throw new TSqlError(4406, "Update or insert of view or function '" + t[1].Text + "' failed because it contains a derived or constant field.");
+                if (alias != null && !string.Equals(alias, col[0], StringComparison.OrdinalIgnoreCase))
+                    throw new TSqlError(4405, "View or function '" + t[1].Text + "' is not updatable because the modification affects multiple base tables.");
+                alias = col[0];
+                set.Add(TSql.Quote(col[1]) + " = " + TSql.Emit(t, it[0] + 2, it[1]));
+            }
+            int at = v[sel].Pos + 6;
+            return "UPDATE " + TSql.Quote(tables[alias]) + " SET " + string.Join(", ", set) + " WHERE rowid IN (SELECT __rid FROM ("
+                + viewSql.Substring(v[sel].Pos, 6) + " " + TSql.Quote(alias) + ".rowid AS __rid," + viewSql.Substring(at) + ")"
+                + (where < t.Count ? " WHERE " + TSql.Emit(t, where + 1, t.Count) : "") + ")";
         }
 
         static void Exec(Scope sc, List<Tok> t)

@@ -82,6 +82,9 @@ namespace BackEnd.Tests.DataLayer
             Assert.True(cats.UpdateByCuisinesId(pork, "p1.png", "p2.png", "zh-cn"));
             Assert.True(cats.Load(pork, "zh-cn", ref porkView));
             Assert.Equal("p1.png", porkView.MenuImage);
+            Assert.True(cats.UpdateByCode("M", "m1.png", "m2.png", "zh-cn"));
+            Assert.True(cats.Load(meat, "zh-cn", ref meatView));
+            Assert.Equal("m2.png", meatView.MenuSelectedImage);
 
             Assert.True(cats.Delete(meat));
             Assert.Null(cats.List(hot, book, "zh-cn"));
