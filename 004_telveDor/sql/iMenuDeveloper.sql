@@ -3337,9 +3337,9 @@ CREATE PROCEDURE [dbo].[OrderListByTable]
     @TableBoxId uniqueidentifier
 AS
 BEGIN
-    -- The table's orders, the open one (status 1) first, then the latest.
-    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status > 0
-    ORDER BY CASE WHEN Status = 1 THEN 0 ELSE 1 END, CheckInTime DESC, ID DESC
+    -- The table's open orders (status 1; settled ones are 3, void 0), the latest first.
+    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status = 1
+    ORDER BY CheckInTime DESC, ID DESC
     RETURN 0
 END
 GO

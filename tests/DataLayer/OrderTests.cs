@@ -115,8 +115,10 @@ namespace BackEnd.Tests.DataLayer
             Assert.True(order.LoadByTable(other));
             Assert.Equal(6, order.GuestNum);
             Assert.False(new Order(conn).LoadByTable(table));
-            Assert.True(order.Delete(orderId.Value));
+            Assert.True(order.Finish(orderId.Value));
             Assert.False(new Order(conn).LoadByTable(other));
+            Assert.Null(tables.GetLastOrderId(other));
+            Assert.True(order.Delete(orderId.Value));
         }
 
         [Fact]
