@@ -3487,8 +3487,8 @@ CREATE PROCEDURE [dbo].[OrderUpdate]
     @Comment nvarchar(1000),
     @TimeType tinyint,
     @ServiceCharge decimal(18,2),
-    @DishPrice decimal(10,2),
-    @TotalPrice decimal(10,2),
+    @DishPrice decimal(18,2),
+    @TotalPrice decimal(18,2),
     @LanguageId varchar(10)
 AS
 BEGIN
@@ -3900,7 +3900,7 @@ CREATE PROCEDURE [dbo].[ProductImport]
     @CuisinesCode varchar(10),
     @Code varchar(10),
     @Name nvarchar(20),
-    @UnitPrice decimal(10,2),
+    @UnitPrice decimal(18,2),
     @Unit nvarchar(10),
     @IsByWeight bit,
     @GuestRequest varchar(300),
