@@ -181,7 +181,9 @@ namespace SqlServerStandIn
         {
             int dbOff = BitConverter.ToUInt16(msg, 68), dbLen = BitConverter.ToUInt16(msg, 70);
             if (dbLen > 0) Catalog = Encoding.Unicode.GetString(msg, dbOff, dbLen * 2);
-            lock (Engine.Lock) Engine.Db(Catalog);
+            Engine.Enter();
+            try { Engine.Db(Catalog); }
+            finally { Engine.Exit(); }
             Out.EnvChange(1, Catalog, "master");
             Out.EnvChangeBytes(7, TdsWriter.Collation, new byte[0]);
             Out.EnvChange(4, "4096", "4096");
