@@ -147,6 +147,33 @@ namespace BackEnd.Tests
 
         public WebPage Get(string url) { return Send(url, "GET", null, null); }
 
+        /// <summary>
+        /// Posts a JSON body (as the Ajax stand-in's script and ASP.NET page methods do) and returns
+        /// the answer's text, e.g. PostJson(page.AjaxUrl("RolePage", "UpdateModuleRight"), "[true,\"…\"]") → {"value":true,"error":null}.
+        /// </summary>
+        public string PostJson(string url, string json)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(BaseUrl), url));
+            request.Method = "POST";
+            request.CookieContainer = Cookies;
+            request.UserAgent = UserAgent;
+            request.ContentType = "application/json; charset=utf-8";
+            byte[] body = Encoding.UTF8.GetBytes(json);
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            try
+            {
+                using (var response = request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                    return reader.ReadToEnd();
+            }
+            catch (WebException e)
+            {
+                if (e.Response == null) throw;
+                using (var reader = new StreamReader(e.Response.GetResponseStream(), Encoding.UTF8))
+                    throw new InvalidOperationException("HTTP error from " + url + ": " + reader.ReadToEnd());
+            }
+        }
+
         /// <summary>Sends a request (url relative to the site or to a page); the body is form data or multipart when files are given.</summary>
         public WebPage Send(string url, string method, List<KeyValuePair<string, string>> fields, Dictionary<string, KeyValuePair<string, byte[]>> files)
         {
@@ -292,6 +319,14 @@ namespace BackEnd.Tests
                 return Regex.Matches(Html, @"alert\('((?:[^'\\]|\\.)*)'\)").Cast<Match>()
                     .Select(m => Regex.Unescape(m.Groups[1].Value)).ToList();
             }
+        }
+
+        /// <summary>The URL of an Ajax method of the page class name (the script that RegisterTypeForAjax wrote), with ?m=method.</summary>
+        public string AjaxUrl(string className, string method)
+        {
+            var m = Regex.Match(Html, "var " + Regex.Escape(className) + @" = \{.*?url: '([^']*)'", RegexOptions.Singleline);
+            if (!m.Success) throw new InvalidOperationException("no Ajax script for " + className + " in " + Url);
+            return m.Groups[1].Value + "?m=" + method;
         }
 
         /// <summary>The current value of a form field (null when the form does not send it).</summary>
