@@ -298,8 +298,11 @@ namespace CmsManageFramework
         [Column(IsPrimaryKey = true)] public Guid ModuleItemID { get; set; }
         [Column(IsPrimaryKey = true)] public Guid PrivilegeID { get; set; }
 
+        /// <summary>Offers the privilege on the page; false when it is offered already.</summary>
         public bool Add(Guid moduleItemId, Guid privilegeId)
         {
+            if (CheckIfExist(moduleItemId, privilegeId))
+                return false;
             using (var db = Db())
             {
                 db.GetTable<ModuleItemPrivilege>().InsertOnSubmit(new ModuleItemPrivilege { ModuleItemID = moduleItemId, PrivilegeID = privilegeId });
