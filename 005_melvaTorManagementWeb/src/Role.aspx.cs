@@ -356,7 +356,7 @@ namespace melvaTorManagementWeb
         {
             txtComment.Text = "";
             txtName.Text = "";
-            ViewState["KeyID"] = Guid.Empty;
+            GKeyID = Guid.Empty;
         }
         #endregion
         #endregion

@@ -33,6 +33,7 @@ namespace melvaTorManagementWeb
             if (Request.QueryString["id"] == null)
             {
                 this.Page.Response.Redirect("Department.aspx", false);
+                return;
             }
 
             Utility.RegisterTypeForAjax(typeof(RoleInfo));
