@@ -30,5 +30,19 @@ namespace BackEnd.Tests.Web
             Assert.Contains("日本语", page.Text);
             Assert.Contains("日本语", browser.Get("Languages.aspx").Text);
         }
+
+        [Fact]
+        public void SelectedLanguagesAreDeletedTogether()
+        {
+            var browser = site.SignIn();
+            var page = browser.Get("Languages.aspx");
+            page = page.Click("ibtnAdd").Set("txtLanguageId", "ko-kr").Set("txtName", "韩语").Set("txtLanguageFlag", "16").Click("lbtnSave");
+            page = page.Click("ibtnAdd").Set("txtLanguageId", "de-de").Set("txtName", "德语").Set("txtLanguageFlag", "32").Click("lbtnSave");
+            Assert.Contains("请选中要删除的项！", page.Click("ibtnDelete").Alerts);
+            page = page.Check(page.InRow("ko-kr", "chkSelect")).Check(page.InRow("de-de", "chkSelect")).Click("ibtnDelete");
+            Assert.DoesNotContain("韩语", page.Text);
+            Assert.DoesNotContain("德语", page.Text);
+            Assert.Contains("zh-cn", page.Text);
+        }
     }
 }
