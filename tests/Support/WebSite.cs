@@ -373,10 +373,10 @@ namespace BackEnd.Tests
             return Set(name, value);
         }
 
-        /// <summary>Checks or clears a check box, or checks a radio button (with its value).</summary>
+        /// <summary>Checks or clears a check box, or checks a radio button of a group (with its value).</summary>
         public WebPage Check(string name, bool on = true, string value = "on")
         {
-            fields.RemoveAll(f => f.Key == name && (f.Value == value || !on || value == "on"));
+            fields.RemoveAll(f => f.Key == name);
             if (on) fields.Add(Pair(name, value));
             return this;
         }
