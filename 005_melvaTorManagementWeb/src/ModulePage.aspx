@@ -9,7 +9,7 @@
         关键字：<asp:TextBox ID="txtKeywords" runat="server" />
         <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" ImageUrl="~/images/preview.gif" OnClick="ibtnSearch_Click" />
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
-            <asp:ListItem>15</asp:ListItem><asp:ListItem>30</asp:ListItem><asp:ListItem>50</asp:ListItem>
+            <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
     </div>
     <asp:ImageButton ID="imgBtnNew" runat="server" AlternateText="添加" ImageUrl="~/images/preview.gif" Enabled="false" OnClick="imgBtnNew_Click" />

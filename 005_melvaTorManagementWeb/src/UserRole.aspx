@@ -11,7 +11,7 @@
     <p><a href="Default.aspx">首页</a> &gt; 角色模块</p>
     <div id="SearchBarStatus" runat="server">
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
-            <asp:ListItem>15</asp:ListItem><asp:ListItem>30</asp:ListItem><asp:ListItem>50</asp:ListItem>
+            <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
     </div>
     <div id="ListPanel" runat="server">

@@ -72,6 +72,13 @@ namespace BackEnd.Tests.Web
             page = page.Set("txtKeywords", "测试页").Click("ibtnSearch");
             Assert.Contains("测试页二改", page.Text);
 
+            // the seeded pages fill more than one page of the list
+            var first = browser.Get("ModuleItemPage.aspx");
+            var second = first.PostBack("xPager", "2");
+            Assert.Contains("Department.aspx", first.Text);
+            Assert.DoesNotContain("Department.aspx", second.Text);
+            Assert.Equal(10, second.Names("btnEdit").Count);
+
             page = page.Click(page.InRow("Test1.aspx", "btnDel"));
             page = page.Set("txtKeywords", "测试页").Click("ibtnSearch");
             Assert.DoesNotContain("Test1.aspx", page.Text);
