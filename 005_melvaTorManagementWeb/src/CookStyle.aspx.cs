@@ -162,6 +162,7 @@ namespace melvaTorManagementWeb
 
         private void InitForm()
         {
+            ddlOrderNo.Items.Clear();
             for (int i = 1; i <= int.Parse(SiteConfig.AppSetting("排序最大值")); i++)
             {
                 ddlOrderNo.Items.Add(i.ToString());

@@ -40,7 +40,7 @@ namespace melvaTorManagementWeb
                     var dishPic =picture.Load(new Guid(productID), languageFlag,1);
                     var dishNamePic = picture.Load(new Guid(productID), languageFlag, 3);
 
-                    divDishShow.Style.Add("background-image", this.GetImagePath(dishPic.PhotoUrl));
+                    divDishShow.Style.Add("background-image", "url(" + this.GetImagePath(dishPic.PhotoUrl) + ")");
                     if (priceDisplayPosition == 1)
                     {
                         imgDishName1.ImageUrl = this.GetImagePath(dishNamePic.PhotoUrl);

@@ -586,7 +586,7 @@ namespace melvaTorManagementWeb
 
                 if (ProductID == Guid.Empty)
                 {
-                    if (d1.Add(txtName.Text, LanguageID, UserState.DepartmentID, txtYear.Text, txtPlace.Text, txtCapacity.Text, txtTemperature.Text, txtPrecision.Text, isSot, 4, decimal.Parse(txtDepartmentPrice1.Text.ToString()), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isRmd, 1, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), txtSummary.Text, txtUnit.Text, int.Parse(ddlOrderNo.SelectedValue), "", false))
+                    if (d1.Add(txtName.Text, LanguageID, UserState.DepartmentID, txtYear.Text, txtPlace.Text, txtCapacity.Text, txtTemperature.Text, txtPrecision.Text, isSot, 4, decimal.Parse(txtSalePrice.Text), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isRmd, 1, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), txtSummary.Text, txtUnit.Text, int.Parse(ddlOrderNo.SelectedValue), "", false))
                     {
                         ControlUI(EnumPageMode.List);
                     }
@@ -597,7 +597,7 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    if (d1.Update(ProductID, txtName.Text, LanguageID, UserState.DepartmentID, txtYear.Text, txtPlace.Text, txtCapacity.Text, txtTemperature.Text, txtPrecision.Text, isSot, 4, decimal.Parse(txtDepartmentPrice1.Text.ToString()), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isRmd, 1, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), txtSummary.Text, txtUnit.Text, int.Parse(ddlOrderNo.SelectedValue), "", false))
+                    if (d1.Update(ProductID, txtName.Text, LanguageID, UserState.DepartmentID, txtYear.Text, txtPlace.Text, txtCapacity.Text, txtTemperature.Text, txtPrecision.Text, isSot, 4, decimal.Parse(txtSalePrice.Text), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isRmd, 1, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), txtSummary.Text, txtUnit.Text, int.Parse(ddlOrderNo.SelectedValue), "", false))
                     {
                         ControlUI(EnumPageMode.List);
                     }

@@ -188,13 +188,13 @@ namespace melvaTorManagementWeb
 
         protected void rbChinese_CheckedChanged(object sender, EventArgs e)
         {
-            this.LanguageID = "中文";
+            this.LanguageID = "zh-cn";
             this.ListData();
         }
 
         protected void rbEnglish_CheckedChanged(object sender, EventArgs e)
         {
-            this.LanguageID = "英文";
+            this.LanguageID = "en-us";
             this.ListData();
         }
         protected void ibtnSearch_Click(object sender, ImageClickEventArgs e)

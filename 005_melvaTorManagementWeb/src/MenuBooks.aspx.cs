@@ -474,12 +474,12 @@ namespace melvaTorManagementWeb
 
         protected void rbChinese_CheckedChanged(object sender, EventArgs e)
         {
-            this.LanguageID = "中文";
+            this.LanguageID = "zh-cn";
             ControlUI(EnumPageMode.List);
         }
         protected void rbEnglish_CheckedChanged(object sender, EventArgs e)
         {
-            this.LanguageID = "英文";
+            this.LanguageID = "en-us";
             ControlUI(EnumPageMode.List);
         }
 

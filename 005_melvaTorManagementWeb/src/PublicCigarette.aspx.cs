@@ -330,7 +330,7 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    Response.Redirect("PublicDish.aspx");
+                    Response.Redirect("PublicCigarette.aspx");
                 }
 
             }
@@ -609,7 +609,8 @@ namespace melvaTorManagementWeb
         /// <param name="e"></param>
         protected void ibtnDelete_Click(object sender, ImageClickEventArgs e)
         {
-            DeleteDataBatch();
+            CopeOrNotDeleteBatch();
+            ControlUI(EnumPageMode.List);
         }
         /// <summary>
         /// 新增一条产品信息
@@ -618,8 +619,10 @@ namespace melvaTorManagementWeb
         /// <param name="e"></param>
         protected void ibtnAdd_Click(object sender, ImageClickEventArgs e)
         {
-            ControlUI(EnumPageMode.Add);
+            CopeOrNotAddBatch();
+            ControlUI(EnumPageMode.List);
         }
+
         /// <summary>
         /// Gridview 列表事件
         /// </summary>

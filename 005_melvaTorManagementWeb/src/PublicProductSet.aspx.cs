@@ -366,7 +366,7 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    Response.Redirect("PublicDish.aspx");
+                    Response.Redirect("PublicProductSet.aspx");
                 }
             }
             catch (Exception err)

@@ -369,8 +369,8 @@ namespace melvaTorManagementWeb
                 else
                 {
                     // When the branch has no row for this product, the user is sent away to
-                    // PublicDish.aspx instead of being shown an empty form.
-                    Response.Redirect("PublicDish.aspx");
+                    // its own list instead of being shown an empty form.
+                    Response.Redirect("PublicSeasonDish.aspx");
                 }
             }
             catch (Exception ex)
