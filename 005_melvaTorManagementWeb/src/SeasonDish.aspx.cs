@@ -577,7 +577,7 @@ namespace melvaTorManagementWeb
                 bool isByWeight = false;// 是否称重计价菜肴
                 if (ProductID == Guid.Empty) 
                 {
-                    if (false == seasonalDish.Add(isPromote, 2, decimal.Parse(txtDepartmentPrice1.Text.ToString()), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), UserState.DepartmentID, byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isByWeight, 1, LanguageID, txtName.Text, txtCookingWay.Text, txtUnit.Text, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), int.Parse(ddlOrderNo.SelectedValue), "", ((rbtWeight.SelectedValue == "1") ? true : false)))
+                    if (false == seasonalDish.Add(isPromote, 2, decimal.Parse(txtSalePrice.Text), txtProductNo.Text, new Guid(ddlProductType.SelectedValue.ToString()), UserState.DepartmentID, byte.Parse(rbtSaleStatus.SelectedValue.ToString()), decimal.Parse(txtDepartmentPrice1.Text.ToString()), isByWeight, 1, LanguageID, txtName.Text, txtCookingWay.Text, txtUnit.Text, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), int.Parse(ddlOrderNo.SelectedValue), "", ((rbtWeight.SelectedValue == "1") ? true : false)))
                     {
                         Alert("信息保存失败！");
                     }
@@ -589,7 +589,7 @@ namespace melvaTorManagementWeb
                 else
                 {
 
-                    if (seasonalDish.Update(ProductID, isPromote, 2, decimal.Parse(txtDepartmentPrice1.Text), txtProductNo.Text, new Guid(ddlProductType.SelectedValue), isByWeight, 1, decimal.Parse(txtDepartmentPrice1.Text), byte.Parse(rbtSaleStatus.SelectedValue), LanguageID, UserState.DepartmentID, txtName.Text, txtCookingWay.Text, txtUnit.Text, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), int.Parse(ddlOrderNo.SelectedValue), "", ((rbtWeight.SelectedValue == "1") ? true : false)))
+                    if (seasonalDish.Update(ProductID, isPromote, 2, decimal.Parse(txtSalePrice.Text), txtProductNo.Text, new Guid(ddlProductType.SelectedValue), isByWeight, 1, decimal.Parse(txtDepartmentPrice1.Text), byte.Parse(rbtSaleStatus.SelectedValue), LanguageID, UserState.DepartmentID, txtName.Text, txtCookingWay.Text, txtUnit.Text, byte.Parse(rblPriceDisplayPosition.SelectedValue), cpPriceDisplayColor.Color.Replace("#", "").ToString(), int.Parse(ddlOrderNo.SelectedValue), "", ((rbtWeight.SelectedValue == "1") ? true : false)))
                     {
                         ControlUI(EnumPageMode.List);
                     }
