@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CigarettePage.aspx.cs" Inherits="melvaTorManagementWeb.CigarettePage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="Karpach.WebControls" Namespace="Karpach.WebControls" TagPrefix="karpach" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>香烟</title></head>
@@ -34,8 +32,8 @@
         <a href="Dish_ProductPicture.aspx?id=<%# Eval("ProductId") %>&amp;Type=8&amp;PictureType=8">图片</a>
       </ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -54,7 +52,7 @@
   <p>索引 <asp:DropDownList ID="ddlProductType" runat="server" /> 排序 <asp:DropDownList ID="ddlOrderNo" runat="server" /></p>
   <p>价格位置 <asp:RadioButtonList ID="rblPriceDisplayPosition" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
     <asp:ListItem Value="1" Selected="True">上</asp:ListItem><asp:ListItem Value="2">下</asp:ListItem></asp:RadioButtonList>
-    价格颜色 <karpach:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
+    价格颜色 <cp:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
   <p>推荐 <asp:RadioButtonList ID="rbtIsReCommond" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
     <asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0" Selected="True">否</asp:ListItem></asp:RadioButtonList>
     门店推荐 <asp:RadioButtonList ID="rbtDepartmentRecommend1" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">

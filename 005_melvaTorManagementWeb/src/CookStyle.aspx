@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CookStyle.aspx.cs" Inherits="melvaTorManagementWeb.CookStylePage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>菜系</title></head>
@@ -28,8 +26,8 @@
       <asp:TemplateField HeaderText="菜类"><ItemTemplate><a href="Cuisines.aspx?CookStyleId=<%# Eval("CookStyleId") %>&amp;MenuBookId=<%# Eval("MenuBookId") %>&amp;m=menu&amp;type=1"><%# GetCuisinesNum(Eval("CookStyleId").ToString(), Eval("MenuBookId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="菜品"><ItemTemplate><%# GetProductNum(Eval("CookStyleId").ToString(), Eval("MenuBookId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -42,9 +40,9 @@
   <p>排序 <asp:DropDownList ID="ddlOrderNo" runat="server" /></p>
   <p>编码 <asp:TextBox ID="txtCode" runat="server" /></p>
   <p>说明 <asp:TextBox ID="txtComment" runat="server" TextMode="MultiLine" /></p>
-  <p>标题图片 <CuteWebUI:UploadPersistedFile ID="xTitleImageUpload" runat="server" OnUploadCompleted="xTitleImageUpload_UploadCompleted" />
+  <p>标题图片 <cc1:UploadPersistedFile ID="xTitleImageUpload" runat="server" OnUploadCompleted="xTitleImageUpload_UploadCompleted" />
     <span id="TitleImagePreview" runat="server"><img id="TitleImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblTitleImage" runat="server" /></p>
-  <p>菜单图片 <CuteWebUI:UploadPersistedFile ID="xMenuImageUpload" runat="server" OnUploadCompleted="xMenuImageUpload_UploadCompleted" />
+  <p>菜单图片 <cc1:UploadPersistedFile ID="xMenuImageUpload" runat="server" OnUploadCompleted="xMenuImageUpload_UploadCompleted" />
     <span id="MenuImagePreview" runat="server"><img id="MenuImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblMenuImage" runat="server" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />

@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CuisinesPage.aspx.cs" Inherits="melvaTorManagementWeb.CuisinesPage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>菜类</title></head>
@@ -31,8 +29,8 @@
       <asp:TemplateField HeaderText="子菜类"><ItemTemplate><a href="CuisinesTwo.aspx?menuBookId=<%# Eval("MenuBookId") %>&amp;CookStyleId=<%# Eval("CookStyleId") %>&amp;CuisinesID=<%# Eval("CuisinesId") %>"><%# GetCuisinesTwoNum(Eval("CookStyleId").ToString(), Eval("CuisinesId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="商品"><ItemTemplate><a href="CuisinesProductPage.aspx?id=<%# Eval("CuisinesId") %>&amp;Type=<%# Eval("Type") %>"><%# GetProductTwoNum(Eval("CookStyleId").ToString(), Eval("CuisinesId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -52,9 +50,9 @@
   </asp:RadioButtonList></p>
   <p>编码 <asp:TextBox ID="txtCode" runat="server" /></p>
   <p>排序 <asp:DropDownList ID="ddlOrderNo" runat="server" /></p>
-  <p>菜单图片 <CuteWebUI:UploadPersistedFile ID="xUploader" runat="server" OnUploadCompleted="xUploader_UploadCompleted" />
+  <p>菜单图片 <cc1:UploadPersistedFile ID="xUploader" runat="server" OnUploadCompleted="xUploader_UploadCompleted" />
     <span id="MenuImagePreview" runat="server"><img id="MenuImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblMenuImage" runat="server" /></p>
-  <p>选中图片 <CuteWebUI:UploadPersistedFile ID="xUploaderTwo" runat="server" OnUploadCompleted="xUploaderTwo_UploadCompleted" />
+  <p>选中图片 <cc1:UploadPersistedFile ID="xUploaderTwo" runat="server" OnUploadCompleted="xUploaderTwo_UploadCompleted" />
     <span id="MenuSelectedImagePreview" runat="server"><img id="MenuSelectedImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblMenuSelectedImage" runat="server" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />

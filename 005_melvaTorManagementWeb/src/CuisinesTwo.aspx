@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CuisinesTwo.aspx.cs" Inherits="melvaTorManagementWeb.CuisinesTwo" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>子菜类</title></head>
@@ -30,8 +28,8 @@
       <asp:TemplateField HeaderText="菜单图片"><ItemTemplate><img class="imgPreview" src="<%# GetImagePath(Eval("MenuImage") as string) %>" alt="" width="60" /></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="商品"><ItemTemplate><a href="CuisinesProductPage.aspx?id=<%# Eval("CuisinesId") %>&amp;Type=<%# Eval("Type") %>">商品</a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -48,9 +46,9 @@
     <asp:ListItem Value="8">香烟</asp:ListItem><asp:ListItem Value="16">饮料</asp:ListItem><asp:ListItem Value="32">套餐</asp:ListItem>
   </asp:RadioButtonList></p>
   <p>排序 <asp:DropDownList ID="ddlOrderNo" runat="server" /></p>
-  <p>菜单图片 <CuteWebUI:UploadPersistedFile ID="xUploader" runat="server" OnUploadCompleted="xUploader_UploadCompleted" />
+  <p>菜单图片 <cc1:UploadPersistedFile ID="xUploader" runat="server" OnUploadCompleted="xUploader_UploadCompleted" />
     <span id="MenuImagePreview" runat="server"><img id="MenuImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblMenuImage" runat="server" /></p>
-  <p>选中图片 <CuteWebUI:UploadPersistedFile ID="xUploaderTwo" runat="server" OnUploadCompleted="xUploaderTwo_UploadCompleted" />
+  <p>选中图片 <cc1:UploadPersistedFile ID="xUploaderTwo" runat="server" OnUploadCompleted="xUploaderTwo_UploadCompleted" />
     <span id="MenuSelectedImagePreview" runat="server"><img id="MenuSelectedImage" runat="server" src="images/preview.gif" alt="" /></span> <asp:Label ID="lblMenuSelectedImage" runat="server" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurrentPriceDishPicture.aspx.cs" Inherits="melvaTorManagementWeb.CurrentPriceDishPicture" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>时价菜图片</title></head>
@@ -7,13 +6,13 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
 <h3>时价菜图片: <asp:Label ID="lblProductName" runat="server" /></h3>
 <div id="EditPanel" runat="server">
-  <p>小图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureUpload" runat="server" OnUploadCompleted="xDishPictureUpload_UploadCompleted" />
+  <p>小图片 (png) <cc1:UploadPersistedFile ID="xDishPictureUpload" runat="server" OnUploadCompleted="xDishPictureUpload_UploadCompleted" />
     <asp:Label ID="lblDishPicture" runat="server" /></p>
-  <p>大图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureDetailUpload" runat="server" OnUploadCompleted="xDishPictureDetailUpload_UploadCompleted" />
+  <p>大图片 (png) <cc1:UploadPersistedFile ID="xDishPictureDetailUpload" runat="server" OnUploadCompleted="xDishPictureDetailUpload_UploadCompleted" />
     <asp:Label ID="lblDishPictureDetail" runat="server" /></p>
-  <p>音频 (mp3) <CuteWebUI:UploadPersistedFile ID="xProductAudioUpload" runat="server" OnUploadCompleted="xProductAudioUpload_UploadCompleted" />
+  <p>音频 (mp3) <cc1:UploadPersistedFile ID="xProductAudioUpload" runat="server" OnUploadCompleted="xProductAudioUpload_UploadCompleted" />
     <asp:Button ID="btnDeleteAudio" runat="server" Text="删除音频" Visible="false" OnClick="btnDeleteAudio_Click" /></p>
-  <p>视频 (mp4) <CuteWebUI:UploadPersistedFile ID="xProductVideoUpload" runat="server" OnUploadCompleted="xProductVideoUpload_UploadCompleted" />
+  <p>视频 (mp4) <cc1:UploadPersistedFile ID="xProductVideoUpload" runat="server" OnUploadCompleted="xProductVideoUpload_UploadCompleted" />
     <asp:Button ID="btnDeleteVideo" runat="server" Text="删除视频" Visible="false" OnClick="btnDeleteVideo_Click" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="返回" OnClick="lbtnCancel_Click" />

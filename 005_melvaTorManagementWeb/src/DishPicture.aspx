@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DishPicture.aspx.cs" Inherits="melvaTorManagementWeb.DishPicture" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
-<%@ Register Assembly="Karpach.WebControls" Namespace="Karpach.WebControls" TagPrefix="karpach" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>菜品图片</title></head>
@@ -10,26 +8,26 @@
 <div id="EditPanel" runat="server">
   <p>价格位置 <asp:RadioButtonList ID="rblPriceDisplayPosition" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" AutoPostBack="true" OnSelectedIndexChanged="rblPriceDisplayPosition_SelectedIndexChanged">
     <asp:ListItem Value="1" Selected="True">上</asp:ListItem><asp:ListItem Value="2">下</asp:ListItem></asp:RadioButtonList>
-    价格颜色 <karpach:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
+    价格颜色 <cp:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
   <div id="divPreviewDish" runat="server" style="position:relative;width:425px">
     <div id="divDishTop" runat="server" style="position:absolute;top:0"><asp:Image ID="ImgDishTop" runat="server" /></div>
     <asp:Image ID="ImgDish" runat="server" Width="425" />
     <div id="divDishBottom" runat="server" style="position:absolute;bottom:0"><asp:Image ID="ImgDishBottom" runat="server" /></div>
   </div>
-  <p>菜图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureUpload" runat="server" OnUploadCompleted="xDishPictureUpload_UploadCompleted" />
+  <p>菜图片 (png) <cc1:UploadPersistedFile ID="xDishPictureUpload" runat="server" OnUploadCompleted="xDishPictureUpload_UploadCompleted" />
     <asp:Label ID="lblDishPicture" runat="server" />
     <asp:ImageButton ID="ibtnDeleteDishPicture" runat="server" AlternateText="删除菜图片" OnClick="ibtnDeleteDishPicture_Click" /></p>
   <div id="detailPanel" runat="server">
-    <p>详细图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureDetailUpload" runat="server" OnUploadCompleted="xDishPictureDetailUpload_UploadCompleted" />
+    <p>详细图片 (png) <cc1:UploadPersistedFile ID="xDishPictureDetailUpload" runat="server" OnUploadCompleted="xDishPictureDetailUpload_UploadCompleted" />
       <asp:Label ID="lblDishPictureDetail" runat="server" /></p>
   </div>
-  <p>中文说明图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureNameCnUpload" runat="server" OnUploadCompleted="xDishPictureNameCnUpload_UploadCompleted" />
+  <p>中文说明图片 (png) <cc1:UploadPersistedFile ID="xDishPictureNameCnUpload" runat="server" OnUploadCompleted="xDishPictureNameCnUpload_UploadCompleted" />
     <asp:Label ID="lblDishPictureNameCn" runat="server" /></p>
-  <p>英文说明图片 (png) <CuteWebUI:UploadPersistedFile ID="xDishPictureNameEnUpload" runat="server" OnUploadCompleted="xDishPictureNameEnUpload_UploadCompleted" />
+  <p>英文说明图片 (png) <cc1:UploadPersistedFile ID="xDishPictureNameEnUpload" runat="server" OnUploadCompleted="xDishPictureNameEnUpload_UploadCompleted" />
     <asp:Label ID="lblDishPictureNameEn" runat="server" /></p>
-  <p>音频 (mp3) <CuteWebUI:UploadPersistedFile ID="xProductAudioUpload" runat="server" OnUploadCompleted="xProductAudioUpload_UploadCompleted" />
+  <p>音频 (mp3) <cc1:UploadPersistedFile ID="xProductAudioUpload" runat="server" OnUploadCompleted="xProductAudioUpload_UploadCompleted" />
     <asp:Button ID="btnDeleteAudio" runat="server" Text="删除音频" Visible="false" OnClick="btnDeleteAudio_Click" /></p>
-  <p>视频 (mp4) <CuteWebUI:UploadPersistedFile ID="xProductVideoUpload" runat="server" OnUploadCompleted="xProductVideoUpload_UploadCompleted" />
+  <p>视频 (mp4) <cc1:UploadPersistedFile ID="xProductVideoUpload" runat="server" OnUploadCompleted="xProductVideoUpload_UploadCompleted" />
     <asp:Button ID="btnDeleteVideo" runat="server" Text="删除视频" Visible="false" OnClick="btnDeleteVideo_Click" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="返回" OnClick="lbtnCancel_Click" />

@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Dish_ProductPicture.aspx.cs" Inherits="melvaTorManagementWeb.ProductPicturePage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>商品图片</title></head>
@@ -27,8 +25,8 @@
       <asp:BoundField DataField="OrderNo" HeaderText="排序" SortExpression="OrderNo" />
       <asp:BoundField DataField="LanguageFlag" HeaderText="语言" />
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductPictureId") %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductPictureId") %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductPictureId") %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductPictureId") %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -39,7 +37,7 @@
   <p>规格 <asp:DropDownList ID="dllPictureSpecification" runat="server" /></p>
   <p>语言 <asp:CheckBoxList ID="cblLanguage" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></p>
   <p>排序 <asp:RadioButtonList ID="rblOrderNo" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></p>
-  <p>图片 (png) <CuteWebUI:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
+  <p>图片 (png) <cc1:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" />
     <span id="PictureUrlPreview" runat="server"></span> <asp:Label ID="lblPictureUrl" runat="server" /></p>
   <asp:HiddenField ID="txtFileSize" runat="server" /><asp:HiddenField ID="txtFileFirstName" runat="server" />
   <asp:Button ID="lbtnSave" runat="server" Text="保存" OnClick="lbtnSave_Click" />

@@ -1,14 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MenuBooks.aspx.cs" Inherits="melvaTorManagementWeb.MenuBooks" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="CuteWebUI.AjaxUploader" Namespace="CuteWebUI" TagPrefix="CuteWebUI" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>菜谱管理</title></head>
 <body>
 <form id="form1" runat="server" enctype="multipart/form-data">
 <h3>菜谱管理</h3>
-<asp:LinkButton ID="rbChinese" runat="server" OnClick="rbChinese_CheckedChanged">中文</asp:LinkButton>
-<asp:LinkButton ID="rbEnglish" runat="server" OnClick="rbEnglish_CheckedChanged">English</asp:LinkButton>
+<asp:Button ID="rbChinese" runat="server" OnClick="rbChinese_CheckedChanged" Text="中文" />
+<asp:Button ID="rbEnglish" runat="server" OnClick="rbEnglish_CheckedChanged" Text="English" />
 <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
 <div id="SearchBarStatus" runat="server">
   关键字 <asp:TextBox ID="txtKeywords" runat="server" />
@@ -28,9 +26,9 @@
       <asp:TemplateField HeaderText="菜系"><ItemTemplate><a href="CookStyle.aspx?id=<%# Eval("MenuBookId") %>&amp;m=menu&amp;Type=1"><%# GetCookStyleNum(Eval("MenuBookId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="菜品"><ItemTemplate><%# GetProductNum(Eval("MenuBookId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("MenuBookId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("MenuBookId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
-        <asp:LinkButton ID="lbtnOrder" runat="server" CommandName="order" CommandArgument='<%# Eval("MenuBookId") %>'>推荐菜排序</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("MenuBookId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("MenuBookId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
+        <asp:Button ID="lbtnOrder" runat="server" CommandName="order" CommandArgument='<%# Eval("MenuBookId") %>' Text="推荐菜排序" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -39,11 +37,11 @@
 <div id="EditPanel" runat="server">
   <p>名称 <asp:TextBox ID="txtName" runat="server" /></p>
   <p>排序 <asp:RadioButtonList ID="rblOrderNo" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></p>
-  <p>封面 <CuteWebUI:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" /> <asp:Label ID="lblPictureUrl" runat="server" /></p>
-  <p>缩略图 <CuteWebUI:UploadPersistedFile ID="xPictureUrlUploadT" runat="server" OnUploadCompleted="xPictureUrlUploadT_UploadCompleted" /> <asp:Label ID="lblPictureUrlT" runat="server" /></p>
-  <p>推荐页 <CuteWebUI:UploadPersistedFile ID="xPictureUrlUploadC" runat="server" OnUploadCompleted="xPictureUrlUploadC_UploadCompleted" /> <asp:Label ID="lblPictureUrlC" runat="server" /></p>
-  <p>首页 <CuteWebUI:UploadPersistedFile ID="xPictureUrlUploadF" runat="server" OnUploadCompleted="xPictureUrlUploadF_UploadCompleted" /> <asp:Label ID="lblPictureUrlF" runat="server" /></p>
-  <p>尾页 <CuteWebUI:UploadPersistedFile ID="xPictureUrlUploadL" runat="server" OnUploadCompleted="xPictureUrlUploadL_UploadCompleted" /> <asp:Label ID="lblPictureUrlL" runat="server" /></p>
+  <p>封面 <cc1:UploadPersistedFile ID="xPictureUrlUpload" runat="server" OnUploadCompleted="xPictureUrlUpload_UploadCompleted" /> <asp:Label ID="lblPictureUrl" runat="server" /></p>
+  <p>缩略图 <cc1:UploadPersistedFile ID="xPictureUrlUploadT" runat="server" OnUploadCompleted="xPictureUrlUploadT_UploadCompleted" /> <asp:Label ID="lblPictureUrlT" runat="server" /></p>
+  <p>推荐页 <cc1:UploadPersistedFile ID="xPictureUrlUploadC" runat="server" OnUploadCompleted="xPictureUrlUploadC_UploadCompleted" /> <asp:Label ID="lblPictureUrlC" runat="server" /></p>
+  <p>首页 <cc1:UploadPersistedFile ID="xPictureUrlUploadF" runat="server" OnUploadCompleted="xPictureUrlUploadF_UploadCompleted" /> <asp:Label ID="lblPictureUrlF" runat="server" /></p>
+  <p>尾页 <cc1:UploadPersistedFile ID="xPictureUrlUploadL" runat="server" OnUploadCompleted="xPictureUrlUploadL_UploadCompleted" /> <asp:Label ID="lblPictureUrlL" runat="server" /></p>
   <asp:Button ID="lbtnSave" runat="server" Text="保存" Enabled="false" OnClick="lbtnSave_Click" />
   <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />
 </div>

@@ -1,13 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MenuBook_Children.aspx.cs" Inherits="melvaTorManagementWeb.DepartmentMenuBooks" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>门店菜谱</title></head>
 <body>
 <form id="form1" runat="server">
 <h3>门店菜谱 (上级门店的菜谱)</h3>
-<asp:LinkButton ID="rbChinese" runat="server" OnClick="rbChinese_CheckedChanged">中文</asp:LinkButton>
-<asp:LinkButton ID="rbEnglish" runat="server" OnClick="rbEnglish_CheckedChanged">English</asp:LinkButton>
+<asp:Button ID="rbChinese" runat="server" OnClick="rbChinese_CheckedChanged" Text="中文" />
+<asp:Button ID="rbEnglish" runat="server" OnClick="rbEnglish_CheckedChanged" Text="English" />
 <div id="SearchBarStatus" runat="server">
   关键字 <asp:TextBox ID="txtKeywords" runat="server" />
   <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" OnClick="ibtnSearch_Click" />
@@ -25,7 +24,7 @@
       <asp:TemplateField HeaderText="封面"><ItemTemplate><img class="imgPreview" src="<%# GetImagePath(Eval("CoverPage") as string) %>" alt="" width="60" /></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="状态"><ItemTemplate><%# GetCopyOrNot(Eval("MenuBookId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnCopy" runat="server" CommandName="del" CommandArgument='<%# Eval("MenuBookId") %>'>添加/删除</asp:LinkButton>
+        <asp:Button ID="lbtnCopy" runat="server" CommandName="del" CommandArgument='<%# Eval("MenuBookId") %>' Text="添加/删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PublicSeasonDish.aspx.cs" Inherits="melvaTorManagementWeb.PublicSeasonDish" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>公共时价菜</title></head>
@@ -27,8 +26,8 @@
       <asp:TemplateField HeaderText="本店"><ItemTemplate><%# CheckStatus(Eval("ProductId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="状态"><ItemTemplate><%# GetUpDepartmentSaleStatus(Eval("ProductId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnCopy" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>'>添加/移除</asp:LinkButton>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>'>本店设置</asp:LinkButton>
+        <asp:Button ID="lbtnCopy" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>' Text="添加/移除" />
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>' Text="本店设置" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>

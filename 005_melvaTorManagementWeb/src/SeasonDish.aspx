@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SeasonDish.aspx.cs" Inherits="melvaTorManagementWeb.SeasonDishPage" %>
-<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
-<%@ Register Assembly="Karpach.WebControls" Namespace="Karpach.WebControls" TagPrefix="karpach" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>时价菜</title></head>
@@ -36,11 +34,11 @@
         <a href="Dish_ProductPicture.aspx?id=<%# Eval("ProductId") %>&amp;Type=2&amp;PictureType=2">图片规格</a>
       </ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:LinkButton ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>'>编辑</asp:LinkButton>
-        <asp:LinkButton ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');">删除</asp:LinkButton>
-        <asp:LinkButton ID="lbtnRec" runat="server" CommandName="rec" CommandArgument='<%# Eval("ProductId") %>'>推荐</asp:LinkButton>
-        <asp:LinkButton ID="lbtnLock" runat="server" CommandName="lock" CommandArgument='<%# Eval("ProductId") %>'>锁定</asp:LinkButton>
-        <asp:LinkButton ID="lbtnSoldout" runat="server" CommandName="soldout" CommandArgument='<%# Eval("ProductId") %>'>沽清</asp:LinkButton>
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edi" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
+        <asp:Button ID="lbtnRec" runat="server" CommandName="rec" CommandArgument='<%# Eval("ProductId") %>' Text="推荐" />
+        <asp:Button ID="lbtnLock" runat="server" CommandName="lock" CommandArgument='<%# Eval("ProductId") %>' Text="锁定" />
+        <asp:Button ID="lbtnSoldout" runat="server" CommandName="soldout" CommandArgument='<%# Eval("ProductId") %>' Text="沽清" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
   </asp:GridView>
@@ -58,7 +56,7 @@
   <p>索引 <asp:DropDownList ID="ddlProductType" runat="server" /> 排序 <asp:DropDownList ID="ddlOrderNo" runat="server" /></p>
   <p>价格位置 <asp:RadioButtonList ID="rblPriceDisplayPosition" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
     <asp:ListItem Value="1" Selected="True">上</asp:ListItem><asp:ListItem Value="2">下</asp:ListItem></asp:RadioButtonList>
-    价格颜色 <karpach:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
+    价格颜色 <cp:ColorPicker ID="cpPriceDisplayColor" runat="server" /></p>
   <p>称重 <asp:RadioButtonList ID="rbtWeight" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
     <asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0" Selected="True">否</asp:ListItem></asp:RadioButtonList></p>
   <p>销售状态 <asp:RadioButtonList ID="rbtSaleStatus" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
