@@ -26,7 +26,7 @@
       <asp:TemplateField HeaderText="菜类"><ItemTemplate><a href="Cuisines.aspx?CookStyleId=<%# Eval("CookStyleId") %>&amp;MenuBookId=<%# Eval("MenuBookId") %>&amp;m=menu&amp;type=1"><%# GetCuisinesNum(Eval("CookStyleId").ToString(), Eval("MenuBookId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="菜品"><ItemTemplate><%# GetProductNum(Eval("CookStyleId").ToString(), Eval("MenuBookId").ToString()) %></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edit" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
         <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CookStyleId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>

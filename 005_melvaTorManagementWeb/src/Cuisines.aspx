@@ -29,7 +29,7 @@
       <asp:TemplateField HeaderText="子菜类"><ItemTemplate><a href="CuisinesTwo.aspx?menuBookId=<%# Eval("MenuBookId") %>&amp;CookStyleId=<%# Eval("CookStyleId") %>&amp;CuisinesID=<%# Eval("CuisinesId") %>"><%# GetCuisinesTwoNum(Eval("CookStyleId").ToString(), Eval("CuisinesId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="商品"><ItemTemplate><a href="CuisinesProductPage.aspx?id=<%# Eval("CuisinesId") %>&amp;Type=<%# Eval("Type") %>"><%# GetProductTwoNum(Eval("CookStyleId").ToString(), Eval("CuisinesId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" Visible='<%# IsCanEdit %>' Text="编辑" />
         <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>

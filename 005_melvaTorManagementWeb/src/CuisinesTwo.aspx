@@ -28,7 +28,7 @@
       <asp:TemplateField HeaderText="菜单图片"><ItemTemplate><img class="imgPreview" src="<%# GetImagePath(Eval("MenuImage") as string) %>" alt="" width="60" /></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="商品"><ItemTemplate><a href="CuisinesProductPage.aspx?id=<%# Eval("CuisinesId") %>&amp;Type=<%# Eval("Type") %>">商品</a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edit" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
         <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("CuisinesId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>

@@ -21,7 +21,7 @@
       <asp:BoundField DataField="Name" HeaderText="类别名称" SortExpression="Name" />
       <asp:BoundField DataField="OrderNo" HeaderText="排序" SortExpression="OrderNo" />
       <asp:TemplateField HeaderText="操作"><ItemTemplate>
-        <asp:Button ID="lbtnEdit" runat="server" CommandName="Edit" CommandArgument='<%# Eval("ProductTypeId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
+        <asp:Button ID="lbtnEdit" runat="server" CommandName="edit" CommandArgument='<%# Eval("ProductTypeId") %>' Visible='<%# IsCanEdit %>' Text="编辑" />
         <asp:Button ID="lbtnDelete" runat="server" CommandName="del" CommandArgument='<%# Eval("ProductTypeId") %>' Visible='<%# IsCanDelete %>' OnClientClick="return confirm('确定删除？');" Text="删除" />
       </ItemTemplate></asp:TemplateField>
     </Columns>
