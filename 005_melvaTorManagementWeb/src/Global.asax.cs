@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.IO;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.SessionState;
@@ -21,8 +23,19 @@ namespace melvaTorManagementWeb
         }
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
-           
+            //上传的图片: the data layer keeps picture names in lower case while the pages write
+            //them as uploaded (D…, BS…); a case-sensitive file system finds them ignoring case.
+            string file = Request.PhysicalPath;
+            if (Request.AppRelativeCurrentExecutionFilePath.StartsWith("~/UserFiles/", StringComparison.OrdinalIgnoreCase)
+                && !File.Exists(file) && Directory.Exists(Path.GetDirectoryName(file)))
+            {
+                string found = Directory.GetFiles(Path.GetDirectoryName(file))
+                    .FirstOrDefault(f => string.Equals(Path.GetFileName(f), Path.GetFileName(file), StringComparison.OrdinalIgnoreCase));
+                if (found != null)
+                    Context.RewritePath(VirtualPathUtility.GetDirectory(Request.AppRelativeCurrentExecutionFilePath) + Path.GetFileName(found));
+            }
         }
+
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
         {
