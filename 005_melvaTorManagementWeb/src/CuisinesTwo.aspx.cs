@@ -526,7 +526,7 @@ namespace melvaTorManagementWeb
                     if (bllDish.Add(CuisinesIDUseAdd, byte.Parse(rblCuisinesType.SelectedValue),
                         new Guid(ddlCookStyleTwo.SelectedValue), new Guid(ddlCuisines.SelectedValue), 2,
                                     "", new Guid(ddlMenuBook.SelectedValue), txtName.Text,
-                                    null, null, this.LanguageID, int.Parse(ddlOrderNo.SelectedValue), "", lang))
+                                    sFull, sThumb, this.LanguageID, int.Parse(ddlOrderNo.SelectedValue), "", lang))
                     {
                         ControlUI(EnumPageMode.List);
                     }
@@ -745,7 +745,7 @@ namespace melvaTorManagementWeb
                 string sPath = Path.Combine(CuisinesUploadFilePath, language);
                 string ext = Path.GetExtension(xUploader.File.FileName);
                 //2.确定保存在服务器上的文件名
-                string sSaveAs = Path.Combine(sPath, string.Format("SBS{0}{1}", Guid2String(CuisinesID), ext)); //服务器文件名
+                string sSaveAs = Path.Combine(sPath, string.Format("SBS{0}{1}", Guid2String(KeyID == 0 ? CuisinesIDUseAdd : CuisinesID), ext)); //服务器文件名
                 FrameworkIO.Directory.CreateDirectory(Server.MapPath(sPath), false);
                 //判断要保存的文件是否已经存在
                 if (File.Exists(Server.MapPath(sSaveAs)))
@@ -787,7 +787,7 @@ namespace melvaTorManagementWeb
                 string sPath = Path.Combine(CuisinesUploadFilePath, language);
                 string ext = Path.GetExtension(xUploaderTwo.File.FileName);
                 //2.确定保存在服务器上的文件名
-                string sSaveAs = Path.Combine(sPath, string.Format("SBSS{0}{1}", Guid2String(CuisinesID), ext)); //服务器文件名
+                string sSaveAs = Path.Combine(sPath, string.Format("SBSS{0}{1}", Guid2String(KeyID == 0 ? CuisinesIDUseAdd : CuisinesID), ext)); //服务器文件名
                 FrameworkIO.Directory.CreateDirectory(Server.MapPath(sPath), false);
                 //判断要保存的文件是否已经存在
                 if (File.Exists(Server.MapPath(sSaveAs)))

@@ -606,7 +606,7 @@ namespace melvaTorManagementWeb
                 List<ProductType> listPt = bllPt.List(UserState.DepartmentID);
                 if (listPt == null)
                 {
-                    Response.Write("<script>alert('请先添加商品索引！');location.href('ProductType.aspx')</script>");
+                    Response.Write("<script>alert('请先添加商品索引！');location.href='ProductType.aspx'</script>");
                 }
                 ddlProductType.DataTextField = "Name";
                 ddlProductType.DataValueField = "ProductTypeId";

@@ -36,7 +36,6 @@ namespace melvaTorManagementWeb
             }
         }
 
-
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
         {
 

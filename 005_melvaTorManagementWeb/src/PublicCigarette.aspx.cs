@@ -622,7 +622,6 @@ namespace melvaTorManagementWeb
             CopeOrNotAddBatch();
             ControlUI(EnumPageMode.List);
         }
-
         /// <summary>
         /// Gridview 列表事件
         /// </summary>

@@ -70,10 +70,11 @@ namespace BackEnd.Tests.Web
             Assert.Contains("时价菜", page.Text);
 
             page = browser.Get(ProductPages.RowMatch(page, "烧腊", "href=\"(CuisinesTwo\\.aspx[^\"]+)\""));
-            page = page.Click("ibtnAdd").Set("txtName", "叉烧").Click("lbtnSave");
+            page = page.Click("ibtnAdd").Set("txtName", "叉烧").Attach("xUploader", "m.png", ProductPages.Png).Click("lbtnSave");
             page = page.Click("ibtnAdd").Set("txtName", "烧鹅").Click("lbtnSave");
             Assert.Contains("叉烧", page.Text);
             Assert.Contains("烧鹅", page.Text);
+            Assert.Equal(200, browser.Get(ProductPages.RowMatch(page, "叉烧", "<img class=\"imgPreview\" src=\"\\./([^\"]+)\"")).Status);
 
             // A cook style that still has cuisines is not deleted; an empty one is.
             page = browser.Get(cookStyles);
