@@ -919,8 +919,10 @@ GO
 
 CREATE VIEW [dbo].[viewCuisines] AS
 SELECT c.CuisinesId, c.ID, c.Code, c.CheckInTime, c.Type, c.DishNum, c.Status, c.CookStyleId, c.ParentId, c.Depth, c.GlobalPath,
-       c.ChildrenNum, c.MenuBookId, c.OrderNo, c.DisplayMode, e.LanguageId, e.Name, e.MenuImage, e.MenuSelectedImage
+       c.ChildrenNum, c.MenuBookId, c.OrderNo, c.DisplayMode, e.LanguageId, e.Name, e.MenuImage, e.MenuSelectedImage,
+       s.Name AS CookStyleName
 FROM dbo.Cuisines c INNER JOIN dbo.CuisinesEx e ON e.CuisinesId = c.CuisinesId
+LEFT JOIN dbo.CookStyleEx s ON s.CookStyleId = c.CookStyleId AND s.LanguageId = e.LanguageId
 GO
 
 CREATE VIEW [dbo].[viewDepartment] AS

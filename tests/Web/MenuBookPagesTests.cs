@@ -106,6 +106,10 @@ namespace BackEnd.Tests.Web
             Assert.Contains("checked=\"checked\"", ProductPages.RowMatch(page, "推荐菜甲", "(<input[^>]*chkselect[^>]*>)"));
             Assert.True(ProductPages.SetCuisineProduct(browser, page, "推荐菜丙", false));
             Assert.DoesNotContain("checked=\"checked\"", ProductPages.RowMatch(browser.Get(products), "推荐菜丙", "(<input[^>]*chkselect[^>]*>)"));
+            // The dish export lists the dishes with their cuisine, cook style and menu book (tab-separated, GB2312).
+            var export = browser.Get("Dish.aspx").Click("btnExport");
+            Assert.Empty(export.Alerts);
+            Assert.Contains("\t30.00\n", export.Html);
 
             page = browser.Get("RecommendDishOrder.aspx?mid=" + menuBookId);
             Assert.Contains("推荐菜甲", page.Text);
