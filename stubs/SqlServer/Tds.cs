@@ -137,7 +137,8 @@ namespace SqlServerStandIn
                 case 0x10: Login(msg); return;
                 case 0x06: Out.Done(0xFD, 0x20, 0); Out.Flush(); return;
             }
-            lock (Engine.Lock)
+            Engine.Enter();
+            try
             {
                 try
                 {
@@ -154,6 +155,7 @@ namespace SqlServerStandIn
                     Out.Done(type == 0x03 ? (byte)0xFE : (byte)0xFD, 0x02, 0);
                 }
             }
+            finally { Engine.Exit(); }
             Out.Flush();
         }
 
@@ -179,7 +181,9 @@ namespace SqlServerStandIn
         {
             int dbOff = BitConverter.ToUInt16(msg, 68), dbLen = BitConverter.ToUInt16(msg, 70);
             if (dbLen > 0) Catalog = Encoding.Unicode.GetString(msg, dbOff, dbLen * 2);
-            lock (Engine.Lock) Engine.Db(Catalog);
+            Engine.Enter();
+            try { Engine.Db(Catalog); }
+            finally { Engine.Exit(); }
             Out.EnvChange(1, Catalog, "master");
             Out.EnvChangeBytes(7, TdsWriter.Collation, new byte[0]);
             Out.EnvChange(4, "4096", "4096");
@@ -192,6 +196,7 @@ namespace SqlServerStandIn
         {
             var name = "tds" + Interlocked.Increment(ref savepointCounter);
             Engine.Db(Catalog).Execute("SAVEPOINT " + name);
+            Monitor.Enter(Engine.Lock); // the transaction keeps the engine until it ends
             Savepoints.Add(name);
         }
 
@@ -200,7 +205,8 @@ namespace SqlServerStandIn
             if (Savepoints.Count == 0) throw new TSqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             var name = Savepoints[Savepoints.Count - 1];
             Savepoints.RemoveAt(Savepoints.Count - 1);
-            Engine.Db(Catalog).Execute("RELEASE " + name);
+            try { Engine.Db(Catalog).Execute("RELEASE " + name); }
+            finally { Monitor.Exit(Engine.Lock); }
         }
 
         public void RollbackTransaction()
@@ -208,10 +214,15 @@ namespace SqlServerStandIn
             if (Savepoints.Count == 0) throw new TSqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             // ROLLBACK undoes every open level, as in SQL Server.
             var name = Savepoints[0];
+            int levels = Savepoints.Count;
             Savepoints.Clear();
-            var db = Engine.Db(Catalog);
-            db.Execute("ROLLBACK TO " + name);
-            db.Execute("RELEASE " + name);
+            try
+            {
+                var db = Engine.Db(Catalog);
+                db.Execute("ROLLBACK TO " + name);
+                db.Execute("RELEASE " + name);
+            }
+            finally { for (int i = 0; i < levels; i++) Monitor.Exit(Engine.Lock); }
         }
 
         void TransactionRequest(TdsReader r)
@@ -471,6 +482,8 @@ namespace SqlServerStandIn
             {
                 if (msg.Contains("UNIQUE constraint failed")) { number = 2627; msg = "Violation of PRIMARY KEY or UNIQUE constraint. " + msg; }
                 else if (msg.Contains("NOT NULL constraint failed")) { number = 515; msg = "Cannot insert the value NULL into a column. " + msg; }
+                else if (msg.Contains("no such column")) { number = 207; msg = "Invalid column name: " + msg; }
+                else if (msg.Contains("no such table")) { number = 208; msg = "Invalid object name: " + msg; }
                 else number = 102;
             }
             else if (te == null) msg = e.GetType().Name + ": " + e.Message;
