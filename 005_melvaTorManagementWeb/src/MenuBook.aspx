@@ -46,5 +46,10 @@
   <asp:Button ID="lbtnCancel" runat="server" Text="取消" OnClick="lbtnCancel_Click" />
 </div>
 </form>
+<script type="text/javascript">
+// 图片预览: the code writes uploaded pictures as <img class="imgPreview" imageurl="…">
+var previews = document.querySelectorAll('img.imgPreview[imageurl]');
+for (var i = 0; i < previews.length; i++) previews[i].src = previews[i].getAttribute('imageurl');
+</script>
 </body>
 </html>
