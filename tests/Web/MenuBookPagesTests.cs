@@ -56,7 +56,9 @@ namespace BackEnd.Tests.Web
             page = browser.Get(ProductPages.RowMatch(page, "菜系菜谱", "href=\"(CookStyle\\.aspx[^\"]+)\""));
             page = page.Click("ibtnAdd").Set("txtName", "粤菜").Set("txtCode", "YUE")
                 .Attach("xTitleImageUpload", "title.png", ProductPages.Png).Attach("xMenuImageUpload", "menu.png", ProductPages.Png).Click("lbtnSave");
-            page = page.Click("ibtnAdd").Set("txtName", "湘菜").Set("txtCode", "XIANG").Click("lbtnSave");
+            page = page.Click("ibtnAdd");
+            Assert.Equal(50, Regex.Matches(Regex.Match(page.Html, "<select[^>]*ddlOrderNo.*?</select>", RegexOptions.Singleline).Value, "<option").Count);
+            page = page.Set("txtName", "湘菜").Set("txtCode", "XIANG").Click("lbtnSave");
             Assert.Contains("粤菜", page.Text);
             Assert.Contains("湘菜", page.Text);
             Assert.Equal(200, browser.Get(ProductPages.RowMatch(page, "粤菜", "<img class=\"imgPreview\" src=\"\\./([^\"]+)\"")).Status);
