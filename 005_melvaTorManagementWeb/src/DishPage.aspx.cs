@@ -513,7 +513,7 @@ namespace melvaTorManagementWeb
                         txtComment.Text,
                         isReCommond,
                         (byte)1,
-                        decimal.Parse(txtDepartmentPrice1.Text.ToString()),
+                        decimal.Parse(txtSalePrice.Text),
                         txtProductNo.Text,
                         new Guid(ddlProductType.SelectedValue.ToString()),
                         byte.Parse(rbtSaleStatus.SelectedValue.ToString()),
@@ -551,7 +551,7 @@ namespace melvaTorManagementWeb
                         txtComment.Text,
                         isReCommond,
                         (byte)1,
-                        decimal.Parse(txtDepartmentPrice1.Text.ToString()),
+                        decimal.Parse(txtSalePrice.Text),
                         txtProductNo.Text,
                         new Guid(ddlProductType.SelectedValue.ToString()),
                         byte.Parse(rbtSaleStatus.SelectedValue.ToString()),
@@ -606,7 +606,7 @@ namespace melvaTorManagementWeb
                 List<ProductType> listPt = bllPt.List(UserState.DepartmentID);
                 if (listPt == null)
                 {
-                    Response.Write("<script>alert('请先添加商品索引！');location.href('ProductType.aspx')</script>");
+                    Response.Write("<script>alert('请先添加商品索引！');location.href='ProductType.aspx'</script>");
                 }
                 ddlProductType.DataTextField = "Name";
                 ddlProductType.DataValueField = "ProductTypeId";
