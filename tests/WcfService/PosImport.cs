@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using iMenuWcfService;
 using Xunit;
 
@@ -13,6 +14,7 @@ namespace BackEnd.Tests.WcfService
     {
         public const string Department = "8370b23b-2ca0-47c7-9f7d-ef616c7a3039";
         public string MenuBookId, Prefix, Udid, CookStyle, Cuisines, Dish1, Dish2, Table1, Table2;
+        public string AreaId, Table1Id, Table2Id, Dish1Id, Dish2Id, EmployeeId;
 
         public static PosImport Run(IiMenuService service, string prefix)
         {
@@ -28,7 +30,31 @@ namespace BackEnd.Tests.WcfService
             Ok(service.WxTableAdd(m.Table1, "一号桌" + prefix));
             Ok(service.WxTableAdd(m.Table2, "二号桌" + prefix));
             Assert.True(service.DeviceAddEx("pad " + prefix, "1", "iPad", "1.0", prefix + "-sn", m.Udid, Department));
+            m.AreaId = service.ListAreas(m.Udid).Single(a => a.Code == "POS").AreaId;
+            var tables = service.ListAllTables(m.AreaId);
+            m.Table1Id = tables.Single(t => t.Code == m.Table1).TableId;
+            m.Table2Id = tables.Single(t => t.Code == m.Table2).TableId;
+            var styles = service.ListCookStyles(m.MenuBookId, "zh-cn");
+            var dishes = service.ListDishesByCuisines(service.ListCuisinesByCookStyle(styles[0].CookStyleId, "zh-cn")[0].CuisinesId, "zh-cn", m.Udid);
+            m.Dish1Id = dishes.Single(d => d.DishNo == m.Dish1).DishId;
+            m.Dish2Id = dishes.Single(d => d.DishNo == m.Dish2).DishId;
+            var login = service.SimpleLoginV2(m.Udid, "admin", "21232f297a57a5a743894a0e4a801fc3");
+            Assert.True(login.Result, login.Message);
+            m.EmployeeId = login.Message;
             return m;
+        }
+
+        /// <summary>An order of this tablet for a table, as the tablet posts it.</summary>
+        public Order NewOrder(string tableId, int guests)
+        {
+            return new Order { OrderId = "", EmployeeId = EmployeeId, TableId = tableId, GuestNum = guests, iPadId = Udid, LanguageId = "zh-cn", MenuId = MenuBookId };
+        }
+
+        /// <summary>A dish line as the tablet sends it; Spec is a JSON list of SpecCode.</summary>
+        public OrderDish NewDish(string orderId, string dishId, string dishNo, decimal num, decimal unitPrice)
+        {
+            return new OrderDish { OrderId = orderId, DishId = dishId, DishNo = dishNo, Name = dishNo, Unit = "份", PriceCode = "1", Spec = "[]",
+                EmployeeId = EmployeeId, UUID = Udid, Num = num, UnitPrice = unitPrice, Price = num * unitPrice, BatchNo = 1, Rank = 1, Status = 1 };
         }
 
         public static void Ok(iMenuWcfService.Interface.InvokeResult r)
