@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Json;
-using System.Text;
 using iMenuWcfService;
 using iMenuWcfService.Interface;
 using Xunit;
@@ -60,19 +57,6 @@ namespace BackEnd.Tests.WcfService
             Assert.False(service.OrderFinish("not a guid"));
         }
 
-        static string Json(List<OrderDish> dishes)
-        {
-            var ms = new MemoryStream();
-            new DataContractJsonSerializer(typeof(List<OrderDish>)).WriteObject(ms, dishes);
-            return Encoding.UTF8.GetString(ms.ToArray());
-        }
-
-        OrderDetail Detail(PosImport m, string tableId, params OrderDish[] dishes)
-        {
-            return new OrderDetail { OrderId = "", EmployeeId = m.EmployeeId, TableId = tableId, GuestNum = 3, iPadId = m.Udid, LanguageId = "zh-cn",
-                MenuId = m.MenuBookId, MemberNo = "", Comment = "", Dishes = Json(dishes.ToList()) };
-        }
-
         [Fact]
         public void An_order_is_sent_to_the_QianMai_POS_which_refuses_dishes_it_does_not_sell()
         {
@@ -80,7 +64,7 @@ namespace BackEnd.Tests.WcfService
             ServiceHost.Set("OEM", "千迈科技");
             try
             {
-                var sent = service.SimpleOrderAddOnceV2(Detail(m, m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish("", m.Dish2Id, m.Dish2, 2, 22)));
+                var sent = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish("", m.Dish2Id, m.Dish2, 2, 22)));
                 Assert.True(sent.Result, sent.Message);
                 Assert.Equal(0, sent.Code);
                 var table = host.QianMai.Orders.Single(o => o.Key.EndsWith("/" + m.Table1)).Value;
@@ -89,7 +73,7 @@ namespace BackEnd.Tests.WcfService
                 host.QianMai.Dishes.Add(m.Dish1);
                 try
                 {
-                    var refused = service.SimpleOrderAddOnceV2(Detail(m, m.Table2Id, m.NewDish("", m.Dish2Id, m.Dish2, 1, 22)));
+                    var refused = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table2Id, m.NewDish("", m.Dish2Id, m.Dish2, 1, 22)));
                     Assert.False(refused.Result);
                     Assert.Equal(-1, refused.Code);
                     Assert.Equal(m.Dish2 + "~菜品不存在", refused.Message);
@@ -107,7 +91,7 @@ namespace BackEnd.Tests.WcfService
             ServiceHost.Set("OEM", "三度金字招牌");
             try
             {
-                var sent = service.SimpleOrderAddOnceV2(Detail(m, m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish("", m.Dish2Id, m.Dish2, 3, 22)));
+                var sent = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish("", m.Dish2Id, m.Dish2, 3, 22)));
                 Assert.True(sent.Result, sent.Message);
                 var items = host.Sando.Orders[m.Table1];
                 Assert.Equal(new[] { m.Dish1, m.Dish2 }, items.Select(i => (string)i["id"]).ToArray());
@@ -115,7 +99,7 @@ namespace BackEnd.Tests.WcfService
                 Assert.Equal("3", host.Sando.OpenTables[m.Table1]);
 
                 Assert.True(service.EmployeeUpdateConfirmCode(m.EmployeeId, "wrong"));
-                var refused = service.SimpleOrderAddOnceV2(Detail(m, m.Table2Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m)));
+                var refused = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table2Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m)));
                 Assert.False(refused.Result);
                 Assert.Equal(101, refused.Code);
                 Assert.False(host.Sando.OpenTables.ContainsKey(m.Table2));

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Json;
+using System.Text;
 using iMenuWcfService;
 using Xunit;
 
@@ -55,6 +59,15 @@ namespace BackEnd.Tests.WcfService
         {
             return new OrderDish { OrderId = orderId, DishId = dishId, DishNo = dishNo, Name = dishNo, Unit = "份", PriceCode = "1", Spec = "[]",
                 EmployeeId = EmployeeId, UUID = Udid, Num = num, UnitPrice = unitPrice, Price = num * unitPrice, BatchNo = 1, Rank = 1, Status = 1 };
+        }
+
+        /// <summary>An order as the tablet sends it: the dishes as a JSON text.</summary>
+        public OrderDetail NewDetail(string tableId, params OrderDish[] dishes)
+        {
+            var ms = new MemoryStream();
+            new DataContractJsonSerializer(typeof(List<OrderDish>)).WriteObject(ms, dishes.ToList());
+            return new OrderDetail { OrderId = "", EmployeeId = EmployeeId, TableId = tableId, GuestNum = 3, iPadId = Udid, LanguageId = "zh-cn",
+                MenuId = MenuBookId, MemberNo = "", Comment = "", Dishes = Encoding.UTF8.GetString(ms.ToArray()) };
         }
 
         public static void Ok(iMenuWcfService.Interface.InvokeResult r)
