@@ -212,7 +212,7 @@ namespace SqlServerStandIn
                 if (cases > 0 || i == start || !Starters.Contains(u)) continue;
                 var prev = t[i - 1].U;
                 if (u == "SELECT" && (prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT")) continue;
-                if (u == "SELECT" && kind == "INSERT" && !seenSelect && !seenValues) { seenSelect = true; continue; }
+                if (u == "SELECT" && (kind == "INSERT" || kind == "WITH") && !seenSelect && !seenValues) { seenSelect = true; continue; }
                 if (u == "SET" && kind == "UPDATE" && !seenSet) { seenSet = true; continue; }
                 return i;
             }
@@ -315,7 +315,7 @@ namespace SqlServerStandIn
             { "ISNULL", "ifnull" }, { "LEN", "tsql_len" }, { "CHARINDEX", "tsql_charindex" }, { "SUBSTRING", "substr" },
             { "LEFT", "tsql_left" }, { "RIGHT", "tsql_right" }, { "GETDATE", "tsql_getdate" }, { "SYSDATETIME", "tsql_getdate" },
             { "GETUTCDATE", "tsql_getutcdate" }, { "NEWID", "tsql_newid" }, { "SCOPE_IDENTITY", "last_insert_rowid" },
-            { "DATALENGTH", "length" }, { "ISNUMERIC", "tsql_isnumeric" }, { "REPLICATE", "tsql_replicate" }, { "FLOOR", "tsql_floor" },
+            { "DATALENGTH", "tsql_datalength" }, { "ISNUMERIC", "tsql_isnumeric" }, { "REPLICATE", "tsql_replicate" }, { "FLOOR", "tsql_floor" },
             { "CEILING", "tsql_ceiling" }, { "OBJECT_ID", "tsql_object_id" }, { "COUNT_BIG", "count" }, { "RAND", "random" },
         };
         static readonly HashSet<string> Hints = new HashSet<string> { "NOLOCK", "ROWLOCK", "UPDLOCK", "READPAST", "HOLDLOCK", "TABLOCK", "TABLOCKX", "READUNCOMMITTED", "PAGLOCK", "XLOCK", "INDEX" };
@@ -411,6 +411,7 @@ namespace SqlServerStandIn
                         case "@@ERROR": return "0";
                         case "@@TRANCOUNT": return "@__trancount";
                         case "@@SPID": return "51";
+                        case "@@DATEFIRST": return "7";
                         case "@@FETCH_STATUS": return "-1";
                         case "@@VERSION": return "'Microsoft SQL Server stand-in'";
                     }
@@ -426,7 +427,7 @@ namespace SqlServerStandIn
         public static string Translate(List<Tok> t) { return Emit(t, 0, t.Count); }
 
         /// <summary>Translates [s,e); "+" between operands becomes tsql_add (strings concatenate).</summary>
-        public static string Emit(List<Tok> t, int s, int e)
+        public static string Emit(List<Tok> t, int s, int e, bool noCollate = false)
         {
             var parts = new List<string>(); var kinds = new List<char>();
             string limit = null;
@@ -461,7 +462,8 @@ namespace SqlServerStandIn
                     i++; continue;
                 }
                 if (k.Kind == K.Word && Keywords.Contains(u)) { parts.Add(k.Text); kinds.Add('b'); i++; continue; }
-                parts.Add(Token(k)); kinds.Add('o'); i++;
+                // Literals and variables compare as SQL Server's default collation does.
+                parts.Add(Token(k) + ((k.Kind == K.Str || (k.Kind == K.Var && !k.Text.StartsWith("@@"))) && !noCollate ? " COLLATE TSQL" : "")); kinds.Add('o'); i++;
             }
             var sb = new StringBuilder();
             int r = 0;
@@ -717,9 +719,9 @@ namespace SqlServerStandIn
             {
                 switch (t[s].U)
                 {
-                    case "CONVERT": return SqlType.Parse(Raw(t, s + 2, Split(t, s + 2, e - 1)[0][1]));
+                    case "CONVERT": return Functions.CastType(Raw(t, s + 2, Split(t, s + 2, e - 1)[0][1]));
                     case "CAST":
-                        for (int j = e - 2; j > s; j--) if (t[j].U == "AS") return SqlType.Parse(Raw(t, j + 1, e - 1));
+                        for (int j = e - 2; j > s; j--) if (t[j].U == "AS") return Functions.CastType(Raw(t, j + 1, e - 1));
                         return null;
                     case "COUNT": return SqlType.Of("int");
                     case "COUNT_BIG": case "ROW_NUMBER": return SqlType.Of("bigint");
@@ -935,9 +937,11 @@ namespace SqlServerStandIn
             if (t.Count > 1 && t[1].Kind == K.Var)
             {
                 var v = Lookup(sc, t[1].Text);
-                var val = Eval(sc, t, 3, t.Count);
-                if (t[2].Text == "+=") val = Eval(sc, new List<Tok> { new Tok { Kind = K.Var, Text = t[1].Text }, new Tok { Kind = K.Op, Text = "+" }, new Tok { Kind = K.Op, Text = "(" } }.Concat(t.Skip(3)).Concat(new[] { new Tok { Kind = K.Op, Text = ")" } }).ToList(), 0, t.Count);
-                v.Value = Values.Convert(val, v.Type);
+                var expr = t;
+                if (t[2].Text == "+=" || t[2].Text == "-=")
+                    expr = new List<Tok> { t[0], t[1], t[2], t[1], new Tok { Kind = K.Op, Text = t[2].Text.Substring(0, 1) }, new Tok { Kind = K.Op, Text = "(" } }
+                        .Concat(t.Skip(3)).Concat(new[] { new Tok { Kind = K.Op, Text = ")" } }).ToList();
+                v.Value = Values.Convert(Eval(sc, expr, 3, expr.Count), v.Type);
                 return;
             }
             if (t.Count > 2 && t[1].U == "NOCOUNT") sc.NoCount = t[2].U == "ON";
@@ -1057,7 +1061,7 @@ namespace SqlServerStandIn
                 {
                     a.Target = Lookup(sc, t[s].Text); a.Value = a.Target.Value;
                 }
-                else if (e - s == 1 && t[s].Kind == K.Word) a.Value = t[s].Text;
+                else if (e - s == 1 && t[s].Kind == K.Word) a.Value = t[s].U == "NULL" ? null : t[s].Text;
                 else a.Value = Eval(sc, t, s, e);
                 args.Add(a);
             }
@@ -1262,7 +1266,7 @@ namespace SqlServerStandIn
                         int ds = ++i;
                         if (t[i].Is("(")) i = TSql.Match(t, i) + 1;
                         else { if (t[i].Is("-")) i++; i++; if (i < e && t[i].Is("(")) i = TSql.Match(t, i) + 1; }
-                        def = "(" + TSql.Emit(t, ds, i) + ")";
+                        def = "(" + TSql.Emit(t, ds, i, true) + ")";
                     }
                     else if (w == "REFERENCES") { i += 2; if (i < e && t[i].Is("(")) i = TSql.Match(t, i) + 1; while (i < e && t[i].U == "ON") i += 3; }
                     else if (w == "CHECK") i = TSql.Match(t, i + 1) + 1;

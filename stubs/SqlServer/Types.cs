@@ -223,11 +223,13 @@ namespace SqlServerStandIn
                 return s.Substring(s.Length - n);
             });
             db.Function("tsql_add", 2, a => Add(a[0], a[1]));
-            db.Function("tsql_convert", 2, a => Values.Convert(a[1], SqlType.Parse((string)a[0])));
-            db.Function("tsql_convert", 3, a => Values.Convert(a[1], SqlType.Parse((string)a[0]), a[2] == null ? 0 : (int)Values.ToLong(a[2])));
+            db.Function("tsql_convert", 2, a => Values.Convert(a[1], CastType((string)a[0])));
+            db.Function("tsql_convert", 3, a => Values.Convert(a[1], CastType((string)a[0]), a[2] == null ? 0 : (int)Values.ToLong(a[2])));
             db.Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : Values.Date(DateAdd((string)a[0], Values.ToDouble(a[1]), Values.ToDate(a[2]))));
             db.Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff((string)a[0], Values.ToDate(a[1]), Values.ToDate(a[2])));
             db.Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart((string)a[0], Values.ToDate(a[1])));
+            // Bytes of a value: strings count as nvarchar, as LINQ to SQL's DATALENGTH(@p) / 2 expects.
+            db.Function("tsql_datalength", 1, a => a[0] == null ? null : (object)(a[0] is byte[] ? (long)((byte[])a[0]).Length : a[0] is string ? 2L * ((string)a[0]).Length : 8L));
             db.Function("tsql_isnumeric", 1, a => { double d; return a[0] != null && double.TryParse(Values.ToText(a[0]), NumberStyles.Float, Inv, out d) ? 1L : 0L; });
             db.Function("tsql_replicate", 2, a => a[0] == null ? null : new StringBuilder().Insert(0, Values.ToText(a[0]), (int)Math.Max(0, Values.ToLong(a[1]))).ToString());
             db.Function("tsql_floor", 1, a => a[0] == null ? null : (object)Math.Floor(Values.ToDouble(a[0])));
@@ -235,6 +237,14 @@ namespace SqlServerStandIn
             db.Function("like", 2, a => Like(a[1], a[0], null));
             db.Function("like", 3, a => Like(a[1], a[0], a[2] as string));
             db.Function("tsql_object_id", 1, a => ObjectId(db, a[0] as string));
+        }
+
+        /// <summary>CAST and CONVERT to a character type without a length mean 30 characters.</summary>
+        public static SqlType CastType(string text)
+        {
+            var t = SqlType.Parse(text);
+            if (t != null && (t.IsString || t.IsBinary) && !text.Contains("(")) t.Length = 30;
+            return t;
         }
 
         static object ObjectId(SqliteDb db, string name)
