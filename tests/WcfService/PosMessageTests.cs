@@ -9,8 +9,9 @@ namespace BackEnd.Tests.WcfService
     [Collection("WcfService")]
     public class PosMessageTests
     {
+        readonly ServiceHost host;
         readonly IiMenuService service = new iMenuService();
-        public PosMessageTests(ServiceHost host) { }
+        public PosMessageTests(ServiceHost host) { this.host = host; }
 
         [Fact]
         public void POS_messages_set_table_status_and_add_the_dishes_served()
@@ -33,6 +34,27 @@ namespace BackEnd.Tests.WcfService
             }
             finally { ServiceHost.Set("OEM", "简单模式"); }
             Assert.False(service.WxTableOrder("only-a-table").Result);
+        }
+
+        [Fact]
+        public void The_LanvaRia_POS_is_asked_for_a_tables_bill_and_the_dishes_status()
+        {
+            // The POS takes two dishes for table A01 (through 002, as its terminals would).
+            int code = 0; string message = "";
+            var pos = new iMenuOemLib.OrderDish(host.Sql.ConnectionString("Oem"));
+            Assert.True(pos.AddOrderDish("A01", 2, "", "1001", 2m, "", "D01", "001", false, ref code, ref message), message);
+            Assert.True(pos.AddOrderDish("A01", 2, "", "1002", 1m, "清蒸", "D01", "001", false, ref code, ref message), message);
+
+            var bill = service.OemLanvaRiaOrderQuery("A01");
+            Assert.True(bill.Result, bill.Message);
+            Assert.Equal(new[] { "1001", "1002" }, bill.TheOrder.Details.Select(d => d.Code).OrderBy(c => c).ToArray());
+            Assert.Equal(2m, bill.TheOrder.Details.Single(d => d.Code == "1001").Num);
+
+            var dishes = service.OemLanvaRiaDishStatusQuery(DateTime.Now.ToString("yyyy-MM-dd"));
+            Assert.True(dishes.Result, dishes.Message);
+            Assert.Equal(1, dishes.Dishes.Single(d => d.Code == "1003").Type);
+            Assert.Equal(88m, dishes.Dishes.Single(d => d.Code == "1002").Price);
+            Assert.False(service.OemLanvaRiaDishStatusQuery("not a date").Result);
         }
     }
 }
