@@ -67,25 +67,26 @@ namespace BackEnd.Tests.WcfService
             Assert.False(service.SetUnsendOrderSentStatus("no-such-bill", "2", "").Result);
         }
 
-        [Fact(Skip = EmptyDishId)]
+        [Fact]
         public void Orders_wait_in_the_print_queue_until_printed()
         {
             var m = PosImport.Run(service, "prt");
-            string orderId = null, other = null;
+            string orderId = service.TableOrderCreate(m.NewOrder(m.Table1Id, 2)).Message;
+            Assert.True(service.OrderDishListAdd(new List<OrderDish> { m.NewDish(orderId, m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish(orderId, m.Dish2Id, m.Dish2, 2, 22) }, orderId).Result);
             WithoutPos("引力网络", () =>
             {
-                var sent = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m)));
+                // The order's dishes are already stored: sent with no new ones, they go to the printer.
+                var detail = m.NewDetail(m.Table1Id);
+                detail.OrderId = orderId;
+                var sent = service.SimpleOrderAddOnceV2(detail);
                 Assert.True(sent.Result, sent.Message);
-                orderId = sent.Message;
-                other = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table2Id, m.NewDish("", m.Dish2Id, m.Dish2, 2, 22))).Message;
             });
             var orders = service.ListUnprintOrders();
             Assert.True(orders.Result, orders.Message);
             Assert.Contains(orders.Orders, o => o.OrderId == new Guid(orderId));
-            Assert.Contains(orders.Orders, o => o.OrderId == new Guid(other));
             var items = service.ListUnprintOrder(orderId);
             Assert.True(items.Result, items.Message);
-            Assert.Equal(m.Dish1, Assert.Single(items.OrderItems).Name);
+            Assert.Equal(new[] { 1m, 2m }, items.OrderItems.Select(i => i.Num).OrderBy(n => n).ToArray());
             Assert.True(service.SetOrderPrinted(orderId).Result);
             Assert.DoesNotContain(service.ListUnprintOrders().Orders ?? new List<iMenuWcfService.Business.OrderForPrint>(), o => o.OrderId == new Guid(orderId));
             Assert.False(service.ListUnprintOrder("not a guid").Result);
