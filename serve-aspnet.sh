@@ -3,7 +3,8 @@
 # fastcgi-mono-server4 runs the application, nginx (nginx-light) passes every request to it.
 #   bash serve-aspnet.sh APP_DIR PORT [RUN_DIR]
 # RUN_DIR (default /tmp/aspnet-PORT) holds nginx's configuration, logs and temporary files and the
-# FastCGI socket. Runs in the foreground until stopped (Ctrl-C or TERM); stops both servers then.
+# FastCGI socket. Runs in the foreground until stopped (Ctrl-C or TERM) or until one of the two
+# servers ends; stops both then.
 set -euo pipefail
 app=$(cd "$1" && pwd)
 port=$2
@@ -50,4 +51,6 @@ echo "serving $app on http://127.0.0.1:$port/"
 nginx -c "$run/nginx.conf" -p "$run" &
 nginx_pid=$!
 trap 'kill $nginx_pid $fastcgi_pid 2>/dev/null || true' EXIT
-wait $nginx_pid
+# Ends when either server ends (fastcgi-mono-server4 can crash when the application restarts
+# after a change of Web.config: start again then).
+wait -n $nginx_pid $fastcgi_pid

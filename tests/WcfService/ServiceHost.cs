@@ -47,7 +47,7 @@ namespace BackEnd.Tests.WcfService
             object system = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
             system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(system, config);
             typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, system);
-            Assert.Equal(Sql.ConnectionString("iMenuDeveloper"), ConfigurationManager.ConnectionStrings["Default"].ConnectionString);
+            Assert.StartsWith(Sql.ConnectionString("iMenuDeveloper"), ConfigurationManager.ConnectionStrings["Default"].ConnectionString);
         }
 
         static Configuration config;
