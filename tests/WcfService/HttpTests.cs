@@ -1,40 +1,56 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using iMenuWcfService;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BackEnd.Tests.WcfService
 {
     /// <summary>
-    /// The service as README starts it (serve-aspnet.sh: fastcgi-mono-server4 behind nginx on
-    /// 127.0.0.1), over this test run's databases: 006_iMenuWcfService with the tests' Web.config.
+    /// The service as README starts it: the SQL Server stand-in as its own program with the
+    /// databases of start.sh, and serve-aspnet.sh (fastcgi-mono-server4 behind nginx on 127.0.0.1)
+    /// serving 006_iMenuWcfService with its Web.config pointed at that stand-in.
     /// </summary>
     public sealed class RunningService : IDisposable
     {
-        readonly Process process;
+        readonly Process sql, web;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "imenu-web-" + Guid.NewGuid().ToString("N"));
         public string Url { get; private set; }
 
-        public RunningService(ServiceHost host)
+        static int FreePort()
         {
-            string app = Path.Combine(host.Sql.DataFolder, "app");
-            Directory.CreateDirectory(app);
-            string source = Path.Combine(TestSqlServer.RepositoryRoot, "006_iMenuWcfService");
-            File.Copy(Path.Combine(host.LogFolder, "Web.config"), Path.Combine(app, "Web.config"));
-            File.Copy(Path.Combine(source, "iMenuService.svc"), Path.Combine(app, "iMenuService.svc"));
-            Process.Start("ln", "-s \"" + Path.Combine(source, "bin") + "\" \"" + Path.Combine(app, "bin") + "\"").WaitForExit();
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
+            return port;
+        }
+
+        public RunningService()
+        {
+            string root = TestSqlServer.RepositoryRoot, source = Path.Combine(root, "006_iMenuWcfService"), app = Path.Combine(folder, "app");
+            Directory.CreateDirectory(app);
+            sql = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port 0 --data \"{1}\" --load iMenuDeveloper=\"{2}\" --load iMenuDeveloper=\"{3}\" --load iMenuDeveloper=\"{4}\"",
+                Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net48", "SqlServer.exe"), Path.Combine(folder, "data"),
+                Path.Combine(root, "004_telveDor", "sql", "iMenuDeveloper.sql"), Path.Combine(source, "sql", "defaults.sql"), Path.Combine(root, "004_telveDor", "sql", "seed.sql")))
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string listening = sql.StandardOutput.ReadLine() ?? "";
+            Assert.StartsWith("listening 127.0.0.1:", listening);
+            File.WriteAllText(Path.Combine(app, "Web.config"), File.ReadAllText(Path.Combine(source, "Web.config"))
+                .Replace("127.0.0.1,14330", "127.0.0.1," + listening.Substring("listening 127.0.0.1:".Length).Trim()));
+            File.Copy(Path.Combine(source, "iMenuService.svc"), Path.Combine(app, "iMenuService.svc"));
+            Process.Start("ln", "-s \"" + Path.Combine(source, "bin") + "\" \"" + Path.Combine(app, "bin") + "\"").WaitForExit();
+            int port = FreePort();
             Url = "http://127.0.0.1:" + port + "/iMenuService.svc";
-            process = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" {2} \"{3}\"",
-                Path.Combine(TestSqlServer.RepositoryRoot, "serve-aspnet.sh"), app, port, Path.Combine(host.Sql.DataFolder, "run"))) { UseShellExecute = false });
+            web = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" {2} \"{3}\"",
+                Path.Combine(root, "serve-aspnet.sh"), app, port, Path.Combine(folder, "run"))) { UseShellExecute = false });
             for (int i = 0; i < 120; i++)
             {
                 try { if (Get("/Ready") == "\"ready\"") return; }
@@ -50,62 +66,71 @@ namespace BackEnd.Tests.WcfService
                 return client.DownloadString(Url + path);
         }
 
-        public string Post(string path, string contentType, string body, string soapAction = null)
+        public string Post(string path, string json)
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
-                client.Headers[HttpRequestHeader.ContentType] = contentType;
-                if (soapAction != null) client.Headers["SOAPAction"] = soapAction;
-                return client.UploadString(Url + path, body);
+                client.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
+                return client.UploadString(Url + path, json);
             }
         }
 
         public void Dispose()
         {
-            Process.Start("kill", process.Id.ToString()).WaitForExit();
-            process.WaitForExit(10000);
+            Process.Start("kill", web.Id.ToString()).WaitForExit();
+            web.WaitForExit(10000);
+            sql.Kill();
+            sql.WaitForExit(5000);
+            try { Directory.Delete(folder, true); } catch (IOException) { }
         }
     }
 
     /// <summary>REST/JSON for the tablets and SOAP for the bridge, over HTTP.</summary>
-    [Collection("WcfService")]
     public class HttpTests : IClassFixture<RunningService>
     {
+        const string Department = PosImport.Department;
         readonly RunningService web;
-        readonly IiMenuService service = new iMenuService();
-        public HttpTests(ServiceHost host, RunningService web) { this.web = web; }
+        public HttpTests(RunningService web) { this.web = web; }
 
         [Fact]
-        public void REST_GET_answers_JSON_from_the_database()
+        public void REST_GET_registers_a_tablet_and_signs_staff_in_with_JSON_answers()
         {
-            Assert.True(service.DeviceAddEx("pad web", "1", "iPad", "1.0", "sn-web", "udid-web", PosImport.Department));
-            string json = web.Get("/V2/Employee/Login/admin/21232f297a57a5a743894a0e4a801fc3/udid-web");
-            Assert.Contains("\"Result\":true", json);
-            Assert.Contains("\"总店\"", web.Get("/Department/udid-web"));
+            Assert.Equal("true", web.Get("/Device/pad%20web/1/iPad/1.0/sn-web/udid-web/" + Department));
+            var login = JObject.Parse(web.Get("/V2/Employee/Login/admin/21232f297a57a5a743894a0e4a801fc3/udid-web"));
+            Assert.True((bool)login["Result"], (string)login["Message"]);
+            Assert.Equal("总店", (string)JObject.Parse(web.Get("/Department/udid-web"))["Name"]);
+            Assert.False((bool)JObject.Parse(web.Get("/V2/Employee/Login/admin/wrong/udid-web"))["Result"]);
         }
 
         [Fact]
         public void REST_POST_opens_a_table_from_a_JSON_order()
         {
-            var m = PosImport.Run(service, "web");
-            string order = "{\"OrderId\":\"\",\"EmployeeId\":\"" + m.EmployeeId + "\",\"TableId\":\"" + m.Table1Id + "\",\"GuestNum\":3,\"iPadId\":\"" + m.Udid + "\",\"LanguageId\":\"zh-cn\",\"MenuId\":\"" + m.MenuBookId + "\"}";
-            string json = web.Post("/OrderDishes/TableOrder/Create", "application/json; charset=utf-8", order);
-            Assert.Contains("\"Result\":true", json);
-            var last = service.GetTableLastOrder(m.Table1Id, m.Udid);
-            Assert.Contains("\"Message\":\"" + last.TheOrder.OrderId + "\"", json);
+            Assert.Equal("true", web.Get("/Device/pad%20post/1/iPad/1.0/sn-post/udid-post/" + Department));
+            string employeeId = (string)JObject.Parse(web.Get("/V2/Employee/Login/admin/21232f297a57a5a743894a0e4a801fc3/udid-post"))["Message"];
+            string menuId = (string)JObject.Parse(web.Post("/WX/WxMenuAdd/" + Department, "{}"))["Message"];
+            Assert.True((bool)JObject.Parse(web.Post("/WX/Table/W1/" + Uri.EscapeDataString("窗边一号"), "{}"))["Result"]);
+            string areaId = (string)JArray.Parse(web.Get("/Areas/udid-post")).Single(a => (string)a["Code"] == "POS")["AreaId"];
+            string tableId = (string)JArray.Parse(web.Get("/Tables/" + areaId)).Single(t => (string)t["Code"] == "W1")["TableId"];
+            var opened = JObject.Parse(web.Post("/OrderDishes/TableOrder/Create", new JObject { ["OrderId"] = "", ["EmployeeId"] = employeeId, ["TableId"] = tableId,
+                ["GuestNum"] = 3, ["iPadId"] = "udid-post", ["LanguageId"] = "zh-cn", ["MenuId"] = menuId }.ToString()));
+            Assert.True((bool)opened["Result"], (string)opened["Message"]);
+            var last = JObject.Parse(web.Get("/Table/LastOrder/" + tableId + "/udid-post"));
+            Assert.Equal((string)opened["Message"], (string)last["TheOrder"]["OrderId"]);
+            Assert.False((bool)JObject.Parse(web.Post("/OrderDishes/TableOrder/Create", new JObject { ["OrderId"] = "", ["TableId"] = "x" }.ToString()))["Result"]);
         }
 
         [Fact]
         public void SOAP_client_calls_the_same_contract()
         {
-            Assert.True(service.DeviceAddEx("pad soap", "1", "iPad", "1.0", "sn-soap", "udid-soap", PosImport.Department));
             var factory = new ChannelFactory<IiMenuService>(new BasicHttpBinding(), new EndpointAddress(web.Url + "/soap"));
             try
             {
                 IiMenuService client = factory.CreateChannel();
                 Assert.Equal("ready", client.AreYouReady());
-                Assert.Equal(service.GetDepartmentId("udid-soap"), client.GetDepartmentId("udid-soap"));
+                Assert.True(client.DeviceAddEx("pad soap", "1", "iPad", "1.0", "sn-soap", "udid-soap", Department));
                 Assert.Equal("pad soap", client.DeviceLoad("udid-soap").Name);
+                Assert.Equal("1", client.GetDepartmentId("udid-soap"));
+                Assert.Null(client.DeviceLoad("udid-none"));
             }
             finally { factory.Close(); }
         }
