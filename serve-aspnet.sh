@@ -12,6 +12,7 @@ run=${3:-/tmp/aspnet-$port}
 mkdir -p "$run"
 run=$(cd "$run" && pwd)
 rm -f "$run/fastcgi.sock"
+cd "$run"   # where the servers leave their files (mono_crash.* if the runtime fails)
 export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$app" /socket=unix:"$run/fastcgi.sock" \
   /logfile="$run/fastcgi.log" /loglevels=Standard >"$run/fastcgi.out" 2>&1 &
