@@ -919,8 +919,10 @@ GO
 
 CREATE VIEW [dbo].[viewCuisines] AS
 SELECT c.CuisinesId, c.ID, c.Code, c.CheckInTime, c.Type, c.DishNum, c.Status, c.CookStyleId, c.ParentId, c.Depth, c.GlobalPath,
-       c.ChildrenNum, c.MenuBookId, c.OrderNo, c.DisplayMode, e.LanguageId, e.Name, e.MenuImage, e.MenuSelectedImage
+       c.ChildrenNum, c.MenuBookId, c.OrderNo, c.DisplayMode, e.LanguageId, e.Name, e.MenuImage, e.MenuSelectedImage,
+       s.Name AS CookStyleName
 FROM dbo.Cuisines c INNER JOIN dbo.CuisinesEx e ON e.CuisinesId = c.CuisinesId
+LEFT JOIN dbo.CookStyleEx s ON s.CookStyleId = c.CookStyleId AND s.LanguageId = e.LanguageId
 GO
 
 CREATE VIEW [dbo].[viewDepartment] AS
@@ -3337,9 +3339,9 @@ CREATE PROCEDURE [dbo].[OrderListByTable]
     @TableBoxId uniqueidentifier
 AS
 BEGIN
-    -- The table's orders, the open one (status 1) first, then the latest.
-    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status > 0
-    ORDER BY CASE WHEN Status = 1 THEN 0 ELSE 1 END, CheckInTime DESC, ID DESC
+    -- The table's open orders (status 1; settled ones are 3, void 0), the latest first.
+    SELECT * FROM dbo.[Order] WHERE TableBoxId = @TableBoxId AND Status = 1
+    ORDER BY CheckInTime DESC, ID DESC
     RETURN 0
 END
 GO
@@ -3422,6 +3424,7 @@ BEGIN
     SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
+        WAITFOR DELAY '00:00:00.050'
         SELECT @Status = SendStatus, @ErrorMessage = ProcessComment FROM dbo.[Order] WHERE OrderId = @OrderId
     END
     IF @Status IS NULL
@@ -3486,8 +3489,8 @@ CREATE PROCEDURE [dbo].[OrderUpdate]
     @Comment nvarchar(1000),
     @TimeType tinyint,
     @ServiceCharge decimal(18,2),
-    @DishPrice decimal(10,2),
-    @TotalPrice decimal(10,2),
+    @DishPrice decimal(18,2),
+    @TotalPrice decimal(18,2),
     @LanguageId varchar(10)
 AS
 BEGIN
@@ -3899,7 +3902,7 @@ CREATE PROCEDURE [dbo].[ProductImport]
     @CuisinesCode varchar(10),
     @Code varchar(10),
     @Name nvarchar(20),
-    @UnitPrice decimal(10,2),
+    @UnitPrice decimal(18,2),
     @Unit nvarchar(10),
     @IsByWeight bit,
     @GuestRequest varchar(300),
@@ -4457,6 +4460,7 @@ BEGIN
     SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     WHILE @Status = 1 AND GETDATE() < @Until
     BEGIN
+        WAITFOR DELAY '00:00:00.050'
         SELECT @Status = Status FROM dbo.OrderOperation WHERE OperationId = @OperationId
     END
     SELECT @Reply = ISNULL(Reply, ErrorMessage) FROM dbo.OrderOperation WHERE OperationId = @OperationId

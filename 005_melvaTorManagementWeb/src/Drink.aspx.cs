@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using telveDor;
+using CmsManageFramework;
 
 #endregion
 
@@ -263,7 +264,7 @@ namespace melvaTorManagementWeb
                 pMenu.ConnectString = SiteConfig.ConnectString;
                 MenuBook pm = pMenu;
 
-                foreach (Guid menuBookId in cp.Listpc(UserState.DepartmentID, productId, LanguageID).Select(c => c.MenuBookId))
+                foreach (Guid menuBookId in cp.ListMenuBook(UserState.DepartmentID, productId, LanguageID).Select(c => c.MenuBookId))
                 {
                     List<ViewDepartmentMenuBook> dmb = pm.List(UserState.DepartmentID);
                     if (dmb.Any(c => c.MenuBookId == menuBookId && c.Status != 0))
@@ -433,7 +434,7 @@ namespace melvaTorManagementWeb
 
                 int? recordCount = 0;
 
-                List<viewDepartmentDrink> catalogs = p.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, out recordCount, UserState.DepartmentID, ProductTypeID);
+                List<viewDepartmentDrink> catalogs = p.Query(LanguageID, txtKeywords.Text.Trim(), SortExpression, SortDirection, PageSize, xPager.CurrentPageIndex, ref recordCount, UserState.DepartmentID, ProductTypeID);
 
                 xPager.RecordCount = recordCount.Value;
 
@@ -480,7 +481,7 @@ namespace melvaTorManagementWeb
 
             try
             {
-                if (d1.Load(ProductID, LanguageID, UserState.DepartmentID, out vdp))
+                if (d1.Load(ProductID, LanguageID, UserState.DepartmentID, ref vdp))
                 {
                     txtCapacity.Text = vdp.Capacity;
                     txtName.Text = vdp.Name;
