@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using iMenuWcfService;
 using iMenuWcfService.Interface;
 using Xunit;
@@ -22,6 +24,41 @@ namespace BackEnd.Tests.WcfService
             ServiceHost.Set("NoOEM", "1");
             try { test(); }
             finally { ServiceHost.Set("OEM", "简单模式"); ServiceHost.Set("NoOEM", "0"); }
+        }
+
+        /// <summary>The bridge 008: waits for the task in the queue and writes its answer.</summary>
+        void Answer(string taskId, string content, string status, string message, string reply)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var queued = service.ListUnprocessOperations();
+                Assert.True(queued.Result, queued.Message);
+                var op = queued.Operations.FirstOrDefault(o => o.OperationId == new Guid(taskId));
+                if (op != null)
+                {
+                    Assert.Equal(content, op.Content);
+                    Assert.True(service.PdaTaskSetStatus(taskId, status, message, reply).Result);
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.True(false, "task " + taskId + " never queued");
+        }
+
+        [Fact]
+        public void Tablet_tasks_wait_for_the_bridge_and_get_its_answer()
+        {
+            string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            var done = Task.Run(() => service.PdaTask(first, "7", new OrderTask { Content = "{\"TableNo\":\"A1\",\"GuestNum\":\"4\"}" }));
+            Answer(first, "{\"TableNo\":\"A1\",\"GuestNum\":\"4\"}", "2", "", "人数已改");
+            Assert.True(done.Result.Result, done.Result.Message);
+            Assert.Equal("人数已改", done.Result.Content);
+
+            var failed = Task.Run(() => service.PdaTask(second, "7", new OrderTask { Content = "{\"TableNo\":\"Z9\"}" }));
+            Answer(second, "{\"TableNo\":\"Z9\"}", "3", "桌台不存在", "桌台不存在");
+            Assert.False(failed.Result.Result);
+            Assert.Equal("桌台不存在", failed.Result.Message);
+            Assert.False(service.PdaTaskSetStatus(Guid.NewGuid().ToString(), "2", "", "").Result);
         }
 
         [Fact]
