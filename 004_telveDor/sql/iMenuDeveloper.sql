@@ -3140,13 +3140,14 @@ CREATE PROCEDURE [dbo].[OrderDishAdd]
 AS
 BEGIN
     -- Status 1 (not sent) or 7 (returned, not sent) marks the order for the POS bridge.
+    -- The callers pass an empty id for a new dish: each gets its own.
     DECLARE @DeviceId uniqueidentifier, @Unit nvarchar(20)
     SELECT @DeviceId = DeviceId FROM dbo.Device WHERE UUID = @UUID AND Status > 0
     IF @DeviceId IS NULL
         SELECT @DeviceId = DeviceId FROM dbo.[Order] WHERE OrderId = @OrderId
     SELECT @Unit = Unit FROM dbo.Product WHERE ProductId = @ProductID
     INSERT INTO dbo.OrderDish (OrderDishId, Num, CheckInTime, Spec, UnitPrice, Discount, Price, Status, BatchNo, Rank, OrderId, EmployeeId, ProductId, DeviceId, Unit, PrintStatus, PriceCode, DishName, FailureMessage)
-    VALUES (ISNULL(@OrderDishId, NEWID()), ISNULL(@Num, 0), GETDATE(), @Spec, @UnitPrice, @Discount, ISNULL(@Price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
+    VALUES (ISNULL(NULLIF(@OrderDishId, '00000000-0000-0000-0000-000000000000'), NEWID()), ISNULL(@Num, 0), GETDATE(), @Spec, @UnitPrice, @Discount, ISNULL(@Price, 0), ISNULL(@Status, 1), ISNULL(@BatchNo, 0), 0, @OrderId, @EmployeeId, @ProductID,
             ISNULL(@DeviceId, '00000000-0000-0000-0000-000000000000'), @Unit, 0, @PriceCode, @DishName, @FailureMessage)
     IF ISNULL(@Status, 1) IN (1, 7)
         UPDATE dbo.[Order] SET SendStatus = 1 WHERE OrderId = @OrderId

@@ -16,7 +16,6 @@ namespace BackEnd.Tests.WcfService
         readonly IiMenuService service = new iMenuService();
         public QueueTests(ServiceHost host) { }
 
-        const string EmptyDishId = "schema (issue 5): OrderDishAdd stores the empty OrderDishId that OrderDish.AddOem passes, so only one such dish can exist; passes with ISNULL(NULLIF(@OrderDishId, empty guid), NEWID())";
 
         static void WithoutPos(string oem, Action test)
         {
@@ -80,7 +79,7 @@ namespace BackEnd.Tests.WcfService
             });
         }
 
-        [Fact(Skip = EmptyDishId)]
+        [Fact]
         public void Sent_orders_wait_for_the_bridge_which_reads_them_and_marks_them_sent()
         {
             var m = PosImport.Run(service, "brg");
