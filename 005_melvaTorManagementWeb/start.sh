@@ -12,22 +12,8 @@ port=${1:-${WEB_PORT:-8080}}
 data=${2:-/tmp/imenu-data}
 mkdir -p "$data"
 export MONO_IOMAP=all
-if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
-  loads=()
-  if [ ! -f "$data/iMenuDeveloper.db" ]; then
-    loads=(--load iMenuDeveloper="$root/004_telveDor/sql/iMenuDeveloper.sql"
-           --load iMenuDeveloper="$root/006_iMenuWcfService/sql/defaults.sql"
-           --load iMenuDeveloper="$root/004_telveDor/sql/seed.sql"
-           --load Oem="$root/stubs/PosDatabases/Oem.sql")
-  fi
-  mono "$root/stubs/SqlServer/bin/Release/net48/SqlServer.exe" --port 14330 --data "$data" "${loads[@]}" >"$data/sqlserver-web.log" 2>&1 &
-  sql_pid=$!
-  trap 'kill $sql_pid 2>/dev/null || true' EXIT
-  trap 'exit 0' INT TERM
-  until grep -q "^listening" "$data/sqlserver-web.log"; do
-    kill -0 $sql_pid 2>/dev/null || { cat "$data/sqlserver-web.log"; exit 1; }
-    sleep 0.5
-  done
-fi
+source "$root/start-database.sh"
+trap 'kill $sql_pid 2>/dev/null || true' EXIT
+trap 'exit 0' INT TERM
 mkdir -p "$root/005_melvaTorManagementWeb/src/UserFiles" "$root/005_melvaTorManagementWeb/src/Logs"
 bash "$root/serve-aspnet.sh" "$root/005_melvaTorManagementWeb/src" "$port" "$data/web-$port"
