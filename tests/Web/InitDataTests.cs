@@ -32,14 +32,18 @@ namespace BackEnd.Tests.Web
             Assert.EndsWith("/Cloud.aspx", site.NewBrowser().Get("InitData/InitData.aspx").Url);
             Assert.Equal(0, Count(dishes));
 
+            string userFiles = Path.Combine(site.SiteFolder, "UserFiles");
+            // Other tests of the site upload dish pictures too: count the seeded ones alone.
+            System.Func<int> pictures = () => Directory.GetDirectories(userFiles).Where(d => Directory.Exists(Path.Combine(d, "Dish")))
+                .SelectMany(d => Directory.GetFiles(Path.Combine(d, "Dish"), "D*.png")).Count();
+            int uploaded = pictures();
             var page = site.SignIn().Get("InitData/InitData.aspx");
             Assert.Equal(200, page.Status);
             Assert.Contains("数据初始化成功！", page.Alerts);
             Assert.Equal(6, Count(dishes));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM viewCookStyle WHERE Name = N'中餐'"));
             Assert.Equal(2, Count("SELECT COUNT(*) FROM viewCuisines WHERE Name IN (N'热菜', N'啤酒') AND LanguageId = 'zh-cn'"));
-            string userFiles = Path.Combine(site.SiteFolder, "UserFiles");
-            Assert.Equal(4, Directory.GetDirectories(userFiles).SelectMany(d => Directory.GetFiles(Path.Combine(d, "Dish"), "D*.png")).Count());
+            Assert.Equal(uploaded + 4, pictures());
         }
 
         [Fact]

@@ -24,12 +24,14 @@ namespace BackEnd.Tests.Web
         public void ProductTypesRefuseADuplicateName()
         {
             var browser = site.SignIn();
-            var page = browser.Get("ProductType.aspx").Click("ibtnAdd").Set("txtName", "凉菜类").Set("txtOrderNo", "1").Click("lbtnSave");
-            page = page.Click("ibtnAdd").Set("txtName", "汤类").Set("txtOrderNo", "2").Click("lbtnSave");
+            // The list shows the highest order numbers first, ten to a page: these two stay on the
+            // first page whatever types the other tests of the site have added.
+            var page = browser.Get("ProductType.aspx").Click("ibtnAdd").Set("txtName", "凉菜类").Set("txtOrderNo", "98").Click("lbtnSave");
+            page = page.Click("ibtnAdd").Set("txtName", "汤类").Set("txtOrderNo", "99").Click("lbtnSave");
             Assert.Contains("凉菜类", page.Text);
             Assert.Contains("汤类", page.Text);
 
-            page = page.Click("ibtnAdd").Set("txtName", "汤类").Set("txtOrderNo", "3").Click("lbtnSave");
+            page = page.Click("ibtnAdd").Set("txtName", "汤类").Set("txtOrderNo", "97").Click("lbtnSave");
             Assert.Contains("该商品类型名称已存在，商品类型不重复!", page.Alerts);
 
             page = browser.Get("ProductType.aspx");
@@ -45,20 +47,21 @@ namespace BackEnd.Tests.Web
         public void DishesWithTheirPicturesAndPreview()
         {
             var browser = site.SignIn();
-            ProductPages.AddDish(browser, "宫保鸡丁", "48", "45", false);
-            var page = ProductPages.AddDish(browser, "麻婆豆腐", "22", "20", false);
+            // Not the dishes of InitCloudData.xml, which InitDataTests seeds on the same site.
+            ProductPages.AddDish(browser, "辣子鸡丁", "48", "45", false);
+            var page = ProductPages.AddDish(browser, "干煸豆角", "22", "20", false);
             // The sale price and the department price are kept apart.
-            Assert.Contains("48.00", ProductPages.RowMatch(page, "宫保鸡丁", "(<tr.*)"));
-            Assert.Contains("45.00", ProductPages.RowMatch(page, "宫保鸡丁", "(<tr.*)"));
+            Assert.Contains("48.00", ProductPages.RowMatch(page, "辣子鸡丁", "(<tr.*)"));
+            Assert.Contains("45.00", ProductPages.RowMatch(page, "辣子鸡丁", "(<tr.*)"));
 
-            page = page.Click(page.InRow("宫保鸡丁", "lbtnEdit"));
+            page = page.Click(page.InRow("辣子鸡丁", "lbtnEdit"));
             Assert.Equal("48.00", page.Value("txtSalePrice"));
             page = page.Set("txtSalePrice", "52").Set("txtDepartmentPrice1", "50").Click("lbtnSave");
-            Assert.Contains("52.00", ProductPages.RowMatch(page, "宫保鸡丁", "(<tr.*)"));
-            page = page.Click(page.InRow("宫保鸡丁", "lbtnRec"));
-            Assert.Contains(">是<", ProductPages.RowMatch(page, "宫保鸡丁", "(<tr.*)"));
+            Assert.Contains("52.00", ProductPages.RowMatch(page, "辣子鸡丁", "(<tr.*)"));
+            page = page.Click(page.InRow("辣子鸡丁", "lbtnRec"));
+            Assert.Contains(">是<", ProductPages.RowMatch(page, "辣子鸡丁", "(<tr.*)"));
 
-            string pictures = ProductPages.RowMatch(page, "宫保鸡丁", "href=\"(DishPicture\\.aspx[^\"]+)\"");
+            string pictures = ProductPages.RowMatch(page, "辣子鸡丁", "href=\"(DishPicture\\.aspx[^\"]+)\"");
             string id = pictures.Substring(pictures.IndexOf('=') + 1);
             page = browser.Get(pictures).Attach("xDishPictureUpload", "dish.png", ProductPages.Png)
                 .Attach("xDishPictureNameCnUpload", "name.png", ProductPages.Png).Set("rblPriceDisplayPosition", "2").Click("lbtnSave");
@@ -83,9 +86,9 @@ namespace BackEnd.Tests.Web
             Assert.Equal(pictureRows + 1, Regex.Matches(page.Html, "name=\"[^\"]*chkSelect\"").Count);
 
             page = browser.Get("Dish.aspx");
-            page = page.Click(page.InRow("麻婆豆腐", "lbtnDelete"));
-            Assert.DoesNotContain("麻婆豆腐", page.Text);
-            Assert.Contains("宫保鸡丁", page.Text);
+            page = page.Click(page.InRow("干煸豆角", "lbtnDelete"));
+            Assert.DoesNotContain("干煸豆角", page.Text);
+            Assert.Contains("辣子鸡丁", page.Text);
         }
 
         [Fact]
