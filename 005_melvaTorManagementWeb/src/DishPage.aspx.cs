@@ -881,6 +881,12 @@ namespace melvaTorManagementWeb
                 CreateExcel(myDataSet.Tables[0], "菜品数据.xls");
                 Alert("数据导出成功，请复制地址：" + Request.PhysicalApplicationPath);
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                // Response.End in CreateExcel ends the page here. Mono does not always raise the
+                // abort again at the end of the catch below, and would then render the page after the file.
+                throw;
+            }
             catch (Exception ex)
             {
                 Alert(ex.Message);
