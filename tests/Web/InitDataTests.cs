@@ -29,8 +29,10 @@ namespace BackEnd.Tests.Web
         public void OpeningInitDataSeedsTheMenuOfTheXmlFileOnlyWhenSignedIn()
         {
             const string dishes = "SELECT COUNT(*) FROM viewProduct WHERE Name IN (N'宫保鸡丁', N'麻婆豆腐', N'青岛啤酒', N'燕京啤酒', N'Kung Pao Chicken', N'Tsingtao Beer')";
+            // DrinkInit.aspx, opened by another test of the site, seeds 青岛啤酒 too: count from what is there.
+            int before = Count(dishes);
             Assert.EndsWith("/Cloud.aspx", site.NewBrowser().Get("InitData/InitData.aspx").Url);
-            Assert.Equal(0, Count(dishes));
+            Assert.Equal(before, Count(dishes));
 
             string userFiles = Path.Combine(site.SiteFolder, "UserFiles");
             // Other tests of the site upload dish pictures too: count the seeded ones alone.
@@ -40,7 +42,7 @@ namespace BackEnd.Tests.Web
             var page = site.SignIn().Get("InitData/InitData.aspx");
             Assert.Equal(200, page.Status);
             Assert.Contains("数据初始化成功！", page.Alerts);
-            Assert.Equal(6, Count(dishes));
+            Assert.Equal(before + 6, Count(dishes));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM viewCookStyle WHERE Name = N'中餐'"));
             Assert.Equal(2, Count("SELECT COUNT(*) FROM viewCuisines WHERE Name IN (N'热菜', N'啤酒') AND LanguageId = 'zh-cn'"));
             Assert.Equal(uploaded + 4, pictures());
