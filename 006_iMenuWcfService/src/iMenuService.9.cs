@@ -334,40 +334,15 @@ namespace iMenuWcfService
         /// </summary>
         InvokeResult IiMenuService.WxMenuAdd(string DepartmentId)
         {
-            var logger = new Logger(Common.WxLogFileName);
-            logger.Divide();
-            logger.AddLine("-------=== WxMenuAdd ===---------");
-            logger.AddLine(string.Format("DepartmentId   = {0}", DepartmentId));
-            InvokeResult invokeResult = new InvokeResult();
-            try
+            Guid menuBookId = Guid.NewGuid();
+            telveDor.MenuBook menuBook = new telveDor.MenuBook() { ConnectString = Common.DbConnectString };
+            InvokeResult invokeResult = WxCall("WxMenuAdd", string.Format("DepartmentId   = {0}", DepartmentId),
+                () => menuBook.Add(menuBookId, "导入菜谱", "", "", "", "", "", new Guid(DepartmentId), "zh-cn", 1), () => menuBook.ErrorMessage);
+            if (invokeResult.Result)
             {
-                Guid menuBookId = Guid.NewGuid();
-                telveDor.MenuBook menuBook = new telveDor.MenuBook() { ConnectString = Common.DbConnectString };
-                if (menuBook.Add(menuBookId, "导入菜谱", "", "", "", "", "", new Guid(DepartmentId), "zh-cn", 1))
-                {
-                    logger.AddLineSuccess();
-                    invokeResult.Result = true;
-                    invokeResult.Message = menuBookId.ToString();
-                }
-                else
-                {
-                    logger.AddLineFailure(menuBook.ErrorMessage);
-                    invokeResult.Result = false;
-                    invokeResult.Message = menuBook.ErrorMessage;
-                }
-                return invokeResult;
+                invokeResult.Message = menuBookId.ToString();
             }
-            catch (Exception ex)
-            {
-                logger.AddLineFailure(ex.ToString());
-                invokeResult.Result = false;
-                invokeResult.Message = ex.Message;
-                return invokeResult;
-            }
-            finally
-            {
-                logger.Save();
-            }
+            return invokeResult;
         }
 
         /// <summary>
