@@ -53,10 +53,7 @@ namespace BackEnd.Tests
             config = Regex.Replace(config, "Data Source=127\\.0\\.0\\.1,\\d+", "Data Source=127.0.0.1," + Sql.Port);
             File.WriteAllText(Path.Combine(SiteFolder, "web.config"), config);
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/";
             var start = new ProcessStartInfo("bash", Quote(Path.Combine(root, "serve-aspnet.sh")) + " " + Quote(SiteFolder) + " " + port + " " + Quote(Path.Combine(runFolder, "run")))
             {
@@ -79,6 +76,16 @@ namespace BackEnd.Tests
                 }
                 Thread.Sleep(500);
             }
+        }
+
+        /// <summary>A port of 127.0.0.1 that is free now.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         /// <summary>A browser with no session yet.</summary>

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -24,15 +23,6 @@ namespace BackEnd.Tests.WcfService
         readonly string folder = Path.Combine(Path.GetTempPath(), "imenu-web-" + Guid.NewGuid().ToString("N"));
         public string Url { get; private set; }
 
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         public RunningService()
         {
             string root = TestSqlServer.RepositoryRoot, source = Path.Combine(root, "006_iMenuWcfService"), app = Path.Combine(folder, "app");
@@ -47,7 +37,7 @@ namespace BackEnd.Tests.WcfService
                 .Replace("127.0.0.1,14330", "127.0.0.1," + listening.Substring("listening 127.0.0.1:".Length).Trim()));
             File.Copy(Path.Combine(source, "iMenuService.svc"), Path.Combine(app, "iMenuService.svc"));
             Process.Start("ln", "-s \"" + Path.Combine(source, "bin") + "\" \"" + Path.Combine(app, "bin") + "\"").WaitForExit();
-            int port = FreePort();
+            int port = WebSite.FreePort();
             Url = "http://127.0.0.1:" + port + "/iMenuService.svc";
             web = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" {2} \"{3}\"",
                 Path.Combine(root, "serve-aspnet.sh"), app, port, Path.Combine(folder, "run"))) { UseShellExecute = false });
