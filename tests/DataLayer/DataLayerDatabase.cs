@@ -23,7 +23,7 @@ namespace BackEnd.Tests.DataLayer
         public static string Error(telveDor.Base b)
         {
             var f = typeof(telveDor.Base).GetField("lastError", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            return b.ErrorMessage + " " + (f == null ? "" : Convert.ToString(f.GetValue(b)));
+            return b.ErrorMessage + " " + Convert.ToString(f.GetValue(b));
         }
     }
 
