@@ -424,9 +424,6 @@ namespace telveDor
         }
 
         /// <summary>
-        /// As with NameIsExist, any error reports the code as taken.
-        /// </summary>
-        /// <summary>
         /// Whether an active product type of departmentId already has this category code.
         /// </summary>
         public bool CodeIsExist(string code, Guid departmentId)
@@ -444,6 +441,9 @@ namespace telveDor
             }
         }
 
+        /// <summary>
+        /// As with NameIsExist, any error reports the code as taken.
+        /// </summary>
         public bool CodeIsExist(string code)
         {
             try
