@@ -17,9 +17,6 @@ namespace Demo_Migrant
     {
         private static readonly ILog _Log = LogManager.GetLogger("Demo");
 
-        private readonly bool _isDebug;
-        private readonly Block _block;
-        private readonly RuntimeData _runtime;
         private readonly DemoInvoker _invoker = new DemoInvoker();
         private readonly Download _task;
         private readonly List<Accessor> _accessors = new List<Accessor>();
@@ -40,9 +37,6 @@ namespace Demo_Migrant
 
         public FormDemo(bool isDebug, Block block, RuntimeData runtime)
         {
-            _isDebug = isDebug;
-            _block = block;
-            _runtime = runtime;
             _task = new Download(block.DownloadItems);
             InitializeComponent();
 
@@ -68,7 +62,7 @@ namespace Demo_Migrant
             _interceptors.Add(new LogEventInterceptor(_task, this, ShowLog));
 
             var widget = TabPageTools.AddPage<WidgetDownload>(tab_Pages, "page_Download", "下载");
-            widget.Initialize(isDebug, _task, _task, ShowError, _accessors.ToArray());
+            widget.Initialize(isDebug, _task, _task, ShowLog, _accessors.ToArray());
 
             foreach (var parser in block.CommandItems)
             {
@@ -186,11 +180,6 @@ namespace Demo_Migrant
                 if (text_Log.TextLength > 60000) text_Log.Clear();
                 text_Log.AppendText(message + "\r\n");
             });
-        }
-
-        private void ShowError(string message)
-        {
-            ShowLog(message);
         }
 
         private void OnRequseted(ICommandExample example, string text)
