@@ -232,10 +232,11 @@ namespace BackEnd.Tests
                 html = reader.ReadToEnd();
             var page = new WebPage(this, uri, status, html);
             if (page.Status >= 500)
+            {
                 File.WriteAllText(Path.Combine(Path.GetTempPath(), "website-last-error.html"), html);
-            if (page.Status >= 500)
                 throw new InvalidOperationException("HTTP " + page.Status + " from " + page.Url + ": "
                     + string.Join("\n", page.Text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).SkipWhile(l => !l.StartsWith("Error")).Take(24)));
+            }
             return page;
         }
     }
