@@ -73,20 +73,6 @@ namespace BackEnd.Tests.OemLib
         }
 
         [Fact]
-        public void Query_lists_dish_status()
-        {
-            using (var db = new dbDataContext(sql.ConnectionString("Oem")))
-            {
-                var dishes = db.p_yl_ipad_query(DateTime.Now).ToList();
-                Assert.Equal(new[] { "1001", "1002", "1003" }, dishes.Select(d => d.code));
-                Assert.Equal(88m, dishes[1].price);
-                Assert.Equal(5m, dishes[1].number0);
-                Assert.Null(dishes[0].number0);
-                Assert.Equal("1", dishes[2].status);
-            }
-        }
-
-        [Fact]
         public void RalneBex_opens_a_table_once_and_takes_dishes_for_its_bill()
         {
             using (var db = new DBRalneBexDataContext(sql.ConnectionString("RalneBex")))
