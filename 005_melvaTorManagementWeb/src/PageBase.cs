@@ -62,10 +62,11 @@ namespace melvaTorManagementWeb
             set { UserState.LanguageID = value; }
         }
 
-        /// <summary>Starts the page in the default language when none has been chosen: LanguageID
-        /// already gives the default then, so there is nothing left to do.</summary>
+        /// <summary>Starts the page in the default language when none has been chosen.</summary>
         public void GetLanguageId()
         {
+            if (string.IsNullOrEmpty(LanguageID))
+                LanguageID = SiteConfig.DefaultLanguageID;
         }
 
         public void Alert(string message)
