@@ -65,7 +65,7 @@ namespace melvaTorManagementWeb
         /// <summary>Starts the page in the default language when none has been chosen.</summary>
         public void GetLanguageId()
         {
-            if (string.IsNullOrEmpty(LanguageID))
+            if (string.IsNullOrEmpty(UserState.LanguageID))
                 LanguageID = SiteConfig.DefaultLanguageID;
         }
 
