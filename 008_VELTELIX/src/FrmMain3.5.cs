@@ -71,7 +71,7 @@ namespace VELTELIX
         /// <summary>
         /// Simple mode: sends each order the service lists as unsent to the POS program, with a
         /// login (DL) and, when the settings ask for it, an open table (KT) first, then marks it
-        /// sent ("1") or failed ("2") with the POS program's reply.
+        /// sent ("2") or refused ("3") with the POS program's reply, as PdaTaskSetStatus answers a task.
         /// </summary>
         private void ProcessSendOrder(IiMenuServiceClient proxy)
         {
@@ -92,7 +92,7 @@ namespace VELTELIX
                     {
                         string xPdaNo = string.IsNullOrEmpty(order.iPadNo) ? sMachineNo : order.iPadNo;
                         string xPdaDeviceNo = string.IsNullOrEmpty(order.iPadDeviceNo) ? sMachineDeviceNo : order.iPadDeviceNo;
-                        string xStatus = "2";
+                        string xStatus = "3";
 
                         //登录
                         StringBuilder xsb = new StringBuilder();
@@ -140,18 +140,18 @@ namespace VELTELIX
                             SendAndWait(xsb.ToString(), Log);
                             if (_autoSendOrderFlag == EnumRunStatus.Success)
                             {
-                                xStatus = "1";
+                                xStatus = "2";
                                 _autoSendSuccessOrderNum++;
                             }
                         }
 
-                        Log.AppendLine(xStatus == "1" ? "    送单成功！" : "    送单失败！");
+                        Log.AppendLine(xStatus == "2" ? "    送单成功！" : "    送单失败！");
                         proxy.SetUnsendOrderSentStatus(order.BillNo, xStatus, _autoPdaProcessReply);
                     }
                     catch (Exception ex)
                     {
                         Log.AppendLine("Error:" + ex);
-                        proxy.SetUnsendOrderSentStatus(order.BillNo, "2", ex.Message);
+                        proxy.SetUnsendOrderSentStatus(order.BillNo, "3", ex.Message);
                     }
                     finally
                     {

@@ -1,0 +1,122 @@
+using System;
+using BackEnd.Tests.WcfService;
+using iMenuWcfService;
+using iMenuWcfService.Interface;
+using Xunit;
+
+namespace BackEnd.Tests.VELTELIX
+{
+    /// <summary>
+    /// 008's jobs end to end: a tablet's task queued through the service is picked up by 008 in
+    /// auto mode (complex mode), sent to the POS program's stand-in as a command file and message
+    /// 0x500, answered, and its status read back from the service. Needs an X display (test.sh
+    /// starts Xvfb where there is none).
+    /// </summary>
+    [Collection("WcfService")]
+    public class BridgeJobTests : IClassFixture<BridgePair>
+    {
+        private readonly IiMenuService _service = new iMenuService();
+        private readonly BridgePair _pair;
+
+        public BridgeJobTests(ServiceHost host, BridgePair pair)
+        {
+            _pair = pair;
+        }
+
+        private static string Dish(string no, string id, string name, decimal num, decimal price, string type)
+        {
+            return "{\"DishType\":\"" + type + "\",\"DishNo\":\"" + no + "\",\"DishId\":\"" + id + "\",\"Name\":\"" + name + "\",\"Unit\":\"份\",\"Num\":" + num +
+                   ",\"UnitPrice\":" + price + ",\"Price\":" + num * price + ",\"BatchNo\":1,\"Spec\":\"[]\"}";
+        }
+
+        /// <summary>The tablet's task content for its table: the order's, the device's and the table's fields, then extra ones.</summary>
+        private static string OnTable(PosImport m, string orderId, string extra)
+        {
+            return "{\"OrderId\":\"" + orderId + "\",\"DeviceUdid\":\"" + m.Udid + "\",\"TableNo\":\"" + m.Table1 + "\",\"TableId\":\"" + m.Table1Id +
+                   "\",\"EmployeeId\":\"" + m.EmployeeId + "\"" + extra + "}";
+        }
+
+        /// <summary>
+        /// Orders dish 1 twice and a temporary dish on table 1 (mode 8); returns the order id. The
+        /// temporary dish is typed in at the tablet under the number 9001 and stored by the service
+        /// against a product of the menu (dish 2 here).
+        /// </summary>
+        private string Order(PosImport m)
+        {
+            var orderId = Guid.NewGuid().ToString();
+            var dishes = Dish(m.Dish1, m.Dish1Id, "宫保鸡丁", 2, 28.5m, "0") + "," + Dish("9001", m.Dish2Id, "时价海鲜", 1, 88, "1");
+            var order = _pair.Task("8", OnTable(m, orderId, ",\"Comment\":\"[]\",\"PeopleNum\":3,\"Dishes\":[" + dishes + "]"));
+            Assert.True(order.Result, order.Message + " " + order.Content + "\n" + _pair.Output);
+            return orderId;
+        }
+
+        [Fact]
+        public void AnOrderWithATemporaryDish_GoesToThePos_AndIsStoredInTheService()
+        {
+            var m = PosImport.Run(_service, "v1");
+            var orderId = Order(m);
+
+            Assert.Matches(@"T1: DC   001 / " + m.Table1 + @" .*/ " + m.Table1 + @" +" + m.Dish1 + " +2 ", _pair.Output);
+            Assert.Matches(@"T1: JC   001 / " + m.Table1 + @" +9001 份 +时价海鲜 +1 +88 ", _pair.Output);
+            var stored = _service.GetTableLastOrder(m.Table1Id, m.Udid);
+            Assert.True(stored.Result, stored.Message);
+            Assert.Equal(orderId, stored.TheOrder.OrderId);
+        }
+
+        [Fact]
+        public void TableJobs_AnswerFromWhatThePosWasSent()
+        {
+            var m = PosImport.Run(_service, "v2");
+            var orderId = Order(m);
+
+            var status = _pair.Task("12", OnTable(m, orderId, ""));
+            Assert.True(status.Result, status.Message);
+            Assert.Contains(m.Table1 + " 2 0人 2个菜", status.Content);
+
+            var hurry = _pair.Task("10", OnTable(m, orderId, ""));
+            Assert.True(hurry.Result, hurry.Message + hurry.Content);
+
+            var serve = OnTable(m, orderId, ",\"DishNo\":\"" + m.Dish1 + "\",\"OrderDishId\":\"\"");
+            Assert.True(_pair.Task("11", serve).Result);
+            Assert.False(_pair.Task("11", serve).Result);
+            Assert.Equal("划菜失败", _pair.Operation.ErrorMessage);
+            Assert.Contains("R1: GT   001 / 划菜失败：该台没有未上的此菜", _pair.Output);
+
+            var idle = _pair.Task("13", OnTable(m, orderId, ""));
+            Assert.True(idle.Result, idle.Message);
+            Assert.DoesNotContain(m.Table1, idle.Content);
+
+            var bill = _pair.Task("14", OnTable(m, orderId, ""));
+            Assert.True(bill.Result, bill.Message + " " + bill.Content + "\n" + _pair.Output);
+        }
+
+        [Fact]
+        public void ReturningADish_TakesItOffTheTable_AndFailsWhenThePosHasNoneLeft()
+        {
+            var m = PosImport.Run(_service, "v3");
+            var orderId = Order(m);
+            var back = OnTable(m, orderId, ",\"DishNo\":\"" + m.Dish1 + "\",\"DishId\":\"" + m.Dish1Id +
+                                           "\",\"Num\":-2,\"Unit\":\"份\",\"BatchNo\":1,\"Price\":57,\"UnitPrice\":28.5,\"BackRemark\":\"[{\\\"Title\\\":\\\"点错了\\\"}]\"");
+
+            var returned = _pair.Task("9", back);
+            Assert.True(returned.Result, returned.Message + " " + returned.Content + "\n" + _pair.Output);
+            Assert.Matches(@"T1: TC   001 / " + m.Table1 + " +" + m.Dish1 + " +2.0 +份 +点错了", _pair.Output);
+
+            Assert.False(_pair.Task("9", back).Result);
+            Assert.Equal(3, _pair.Operation.Status);
+            Assert.Equal("退菜失败", _pair.Operation.ErrorMessage);
+            Assert.Contains("R1: TC   001 / 退菜失败：该台没有点此菜", _pair.Output);
+        }
+
+        [Fact]
+        public void AllTableStatus_ReachesTheService()
+        {
+            var m = PosImport.Run(_service, "v4");
+            Order(m);
+
+            var all = _pair.Task("116", "{\"AreaId\":\"" + m.AreaId + "\",\"DeviceUdid\":\"" + m.Udid + "\"}");
+            Assert.True(all.Result, all.Message + " " + all.Content + "\n" + _pair.Output);
+            Assert.Contains("T1: ZTCX 001", _pair.Output);
+        }
+    }
+}
