@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using iMenuWcfService;
 using iMenuWcfService.Interface;
 using Xunit;
@@ -22,6 +24,41 @@ namespace BackEnd.Tests.WcfService
             ServiceHost.Set("NoOEM", "1");
             try { test(); }
             finally { ServiceHost.Set("OEM", "简单模式"); ServiceHost.Set("NoOEM", "0"); }
+        }
+
+        /// <summary>The bridge 008: waits for the task in the queue and writes its answer.</summary>
+        void Answer(string taskId, string content, string status, string message, string reply)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var queued = service.ListUnprocessOperations();
+                Assert.True(queued.Result, queued.Message);
+                var op = queued.Operations.FirstOrDefault(o => o.OperationId == new Guid(taskId));
+                if (op != null)
+                {
+                    Assert.Equal(content, op.Content);
+                    Assert.True(service.PdaTaskSetStatus(taskId, status, message, reply).Result);
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.True(false, "task " + taskId + " never queued");
+        }
+
+        [Fact]
+        public void Tablet_tasks_wait_for_the_bridge_and_get_its_answer()
+        {
+            string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            var done = Task.Run(() => service.PdaTask(first, "7", new OrderTask { Content = "{\"TableNo\":\"A1\",\"GuestNum\":\"4\"}" }));
+            Answer(first, "{\"TableNo\":\"A1\",\"GuestNum\":\"4\"}", "2", "", "人数已改");
+            Assert.True(done.Result.Result, done.Result.Message);
+            Assert.Equal("人数已改", done.Result.Content);
+
+            var failed = Task.Run(() => service.PdaTask(second, "7", new OrderTask { Content = "{\"TableNo\":\"Z9\"}" }));
+            Answer(second, "{\"TableNo\":\"Z9\"}", "3", "桌台不存在", "桌台不存在");
+            Assert.False(failed.Result.Result);
+            Assert.Equal("桌台不存在", failed.Result.Message);
+            Assert.False(service.PdaTaskSetStatus(Guid.NewGuid().ToString(), "2", "", "").Result);
         }
 
         [Fact]
@@ -67,25 +104,26 @@ namespace BackEnd.Tests.WcfService
             Assert.False(service.SetUnsendOrderSentStatus("no-such-bill", "2", "").Result);
         }
 
-        [Fact(Skip = EmptyDishId)]
+        [Fact]
         public void Orders_wait_in_the_print_queue_until_printed()
         {
             var m = PosImport.Run(service, "prt");
-            string orderId = null, other = null;
+            string orderId = service.TableOrderCreate(m.NewOrder(m.Table1Id, 2)).Message;
+            Assert.True(service.OrderDishListAdd(new List<OrderDish> { m.NewDish(orderId, m.Dish1Id, m.Dish1, 1, 28.5m), m.NewDish(orderId, m.Dish2Id, m.Dish2, 2, 22) }, orderId).Result);
             WithoutPos("引力网络", () =>
             {
-                var sent = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 28.5m)));
+                // The order's dishes are already stored: sent with no new ones, they go to the printer.
+                var detail = m.NewDetail(m.Table1Id);
+                detail.OrderId = orderId;
+                var sent = service.SimpleOrderAddOnceV2(detail);
                 Assert.True(sent.Result, sent.Message);
-                orderId = sent.Message;
-                other = service.SimpleOrderAddOnceV2(m.NewDetail(m.Table2Id, m.NewDish("", m.Dish2Id, m.Dish2, 2, 22))).Message;
             });
             var orders = service.ListUnprintOrders();
             Assert.True(orders.Result, orders.Message);
             Assert.Contains(orders.Orders, o => o.OrderId == new Guid(orderId));
-            Assert.Contains(orders.Orders, o => o.OrderId == new Guid(other));
             var items = service.ListUnprintOrder(orderId);
             Assert.True(items.Result, items.Message);
-            Assert.Equal(m.Dish1, Assert.Single(items.OrderItems).Name);
+            Assert.Equal(new[] { 1m, 2m }, items.OrderItems.Select(i => i.Num).OrderBy(n => n).ToArray());
             Assert.True(service.SetOrderPrinted(orderId).Result);
             Assert.DoesNotContain(service.ListUnprintOrders().Orders ?? new List<iMenuWcfService.Business.OrderForPrint>(), o => o.OrderId == new Guid(orderId));
             Assert.False(service.ListUnprintOrder("not a guid").Result);
