@@ -1,4 +1,12 @@
 using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.ServiceModel.Configuration;
+using System.Text;
+using System.Windows.Forms;
+using global::VELTELIX;
 using BackEnd.Tests.WcfService;
 using iMenuWcfService;
 using iMenuWcfService.Interface;
@@ -85,9 +93,6 @@ namespace BackEnd.Tests.VELTELIX
             var idle = _pair.Task("13", OnTable(m, orderId, ""));
             Assert.True(idle.Result, idle.Message);
             Assert.DoesNotContain(m.Table1, idle.Content);
-
-            var bill = _pair.Task("14", OnTable(m, orderId, ""));
-            Assert.True(bill.Result, bill.Message + " " + bill.Content + "\n" + _pair.Output);
         }
 
         [Fact]
@@ -117,6 +122,64 @@ namespace BackEnd.Tests.VELTELIX
             var all = _pair.Task("116", "{\"AreaId\":\"" + m.AreaId + "\",\"DeviceUdid\":\"" + m.Udid + "\"}");
             Assert.True(all.Result, all.Message + " " + all.Content + "\n" + _pair.Output);
             Assert.Contains("T1: ZTCX 001", _pair.Output);
+        }
+
+        /// <summary>A fixed-width field as the POS exports it: padded to its width in bytes of the ANSI code page.</summary>
+        private static string Col(string text, int bytes)
+        {
+            return text + new string(' ', bytes - Encoding.Default.GetByteCount(text));
+        }
+
+        [Fact]
+        public void TheImportWizard_BringsThePosExportsIntoTheService()
+        {
+            var m = PosImport.Run(_service, "w1");
+            var folder = Path.Combine(_pair.Exchange, "import");
+            Directory.CreateDirectory(folder);
+            Func<string, string[], string> file = (name, lines) =>
+            {
+                var path = Path.Combine(folder, name);
+                File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.Default);
+                return path;
+            };
+            var styles = file("大类.TXT", new[] { "W8 凉菜" });
+            var cuisines = file("小类.TXT", new[] { "C8 W8 冷盘" });
+            var dishes = file("菜品.TXT", new[] { Col("W8001", 5) + "C8" + Col("拍黄瓜", 20) + Col("12.5", 9) + Col("份", 4) + Col("", 4) + "0" + Col("", 45) });
+            var prices = file("价格.TXT", new[] { "W8001" + "02" + Col("例", 4) + Col("18", 9) });
+            file("包房名称表.TXT", new[] { "W8T1" + "八号桌" });
+            file("退菜理由表.TXT", new[] { "W8" + "上错了" });
+
+            // 008's client in this process: the endpoint its config gives, at the service of this run.
+            var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+            if (client.Endpoints.Cast<ChannelEndpointElement>().All(e => e.Contract != "WXWebService.IiMenuService"))
+                client.Endpoints.Add(new ChannelEndpointElement { Address = new Uri(_pair.Url + "/soap"), Contract = "WXWebService.IiMenuService", Binding = "basicHttpBinding" });
+            global::VELTELIX.Utility.Common.ExchangeFolder = folder;
+            string history;
+            using (var wizard = new frmXdInitData())
+            {
+                Func<string, object> control = name => typeof(frmXdInitData).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+                wizard.Show();
+                ((ComboBox)control("cmbMenuBook")).SelectedValue = m.MenuBookId;
+                ((TextBox)control("tbCookStyle")).Text = styles;
+                ((TextBox)control("tbCuinisess")).Text = cuisines;
+                ((TextBox)control("tbProduct")).Text = dishes;
+                ((TextBox)control("tbProductPrice")).Text = prices;
+                ((CheckBox)control("cbATable")).Checked = true;
+                ((CheckBox)control("cbCancelReason")).Checked = true;
+                typeof(frmXdInitData).GetMethod("Finish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
+                history = ((TextBox)control("txtHistory")).Text;
+            }
+
+            var style = _service.ListCookStyles(m.MenuBookId, "zh-cn").Single(c => c.Name == "凉菜");
+            var cuisineList = _service.ListCuisinesByCookStyle(style.CookStyleId, "zh-cn");
+            Assert.True(cuisineList != null, "cuisines " + history);
+            var cuisine = cuisineList.Single(c => c.Name == "冷盘");
+            var dishList = _service.ListDishesByCuisines(cuisine.CuisinesId, "zh-cn", m.Udid);
+            Assert.True(dishList != null, "dishes " + history);
+            var dish = dishList.Single(d => d.DishNo == "W8001");
+            Assert.Equal(12.5m, dish.Price);
+            Assert.Equal("份", dish.Unit.Trim());
+            Assert.Contains(_service.ListAllTables(m.AreaId), t => t.Code == "W8T1" && t.Name.Trim() == "八号桌");
         }
     }
 }

@@ -30,6 +30,9 @@ namespace BackEnd.Tests.VELTELIX
 
         public string Exchange { get; private set; }
 
+        /// <summary>The service's address, as 008's config names it (…/iMenuService.svc).</summary>
+        public string Url { get; private set; }
+
         /// <summary>008 in complex mode: it takes the tablets' tasks (the operations) from the service.</summary>
         public BridgePair() : this("1")
         {
@@ -47,6 +50,7 @@ namespace BackEnd.Tests.VELTELIX
             listener.Start();
             var url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/iMenuService.svc";
             listener.Stop();
+            Url = url;
             _soap = new System.ServiceModel.ServiceHost(typeof(iMenuService), new Uri(url));
             // The endpoints are those of 006's Web.config, which ServiceHost (WcfService) put in place: SOAP at "soap".
             // Opened on a thread of its own: on Mono, opening leaves an ambient transaction on the
