@@ -53,11 +53,7 @@ namespace BackEnd.Tests.VELTELIX
             Url = url;
             _soap = new System.ServiceModel.ServiceHost(typeof(iMenuService), new Uri(url));
             // The endpoints are those of 006's Web.config, which ServiceHost (WcfService) put in place: SOAP at "soap".
-            // Opened on a thread of its own: on Mono, opening leaves an ambient transaction on the
-            // opening thread, which the data layer's connections of the tests would then enlist in.
-            var open = new Thread(() => _soap.Open());
-            open.Start();
-            open.Join();
+            _soap.Open();
 
             _root = Path.Combine(Path.GetTempPath(), "veltelix-pair-" + Guid.NewGuid().ToString("N"));
             var bin = Path.Combine(_root, "bin");
