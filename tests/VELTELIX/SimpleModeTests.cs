@@ -22,7 +22,7 @@ namespace BackEnd.Tests.VELTELIX
             _pair = pair;
         }
 
-        [Fact(Skip = "schema (issue 5): OrderDishAdd stores the empty OrderDishId that the service's order passes, so only one such dish can exist in a run; passes alone")]
+        [Fact]
         public void AnUnsentOrder_IsSentAfterALogin_AndLeavesTheUnsentList()
         {
             var m = PosImport.Run(_service, "s1");
