@@ -7,12 +7,12 @@
     <p><a href="Default.aspx">首页</a> &gt; 区域管理</p>
     <div id="SearchBarStatus" runat="server">
         关键字：<asp:TextBox ID="txtKeywords" runat="server" />
-        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" ImageUrl="~/images/preview.gif" OnClick="ibtnSearch_Click" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" OnClick="ibtnSearch_Click" />
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
             <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
     </div>
-    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" ImageUrl="~/images/preview.gif" Enabled="false" OnClick="ibtnAdd_Click" />
+    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
     <div id="ListPanel" runat="server">
         <asp:GridView ID="gvList" runat="server" AutoGenerateColumns="false" DataKeyNames="AreaId" AllowSorting="true"
             OnRowCommand="gvList_RowCommand" OnRowCreated="gvList_RowCreated" OnSorting="gvList_Sorting" OnRowEditing="gvList_RowEditing">

@@ -13,7 +13,7 @@
         <tr><td>密码：</td><td><input type="password" id="txtPwd" runat="server" /></td></tr>
         <tr><td>验证码：</td><td><input type="text" id="txtYz" runat="server" size="6" />
             <img src="ValidateCode.aspx" alt="验证码" onclick="this.src='ValidateCode.aspx?'+Math.random()" /></td></tr>
-        <tr><td></td><td><asp:ImageButton ID="imgBtnLogin" runat="server" AlternateText="登录" ImageUrl="~/images/preview.gif" OnClick="imgBtnLogin_Click" /></td></tr>
+        <tr><td></td><td><asp:ImageButton ID="imgBtnLogin" runat="server" AlternateText="登录" OnClick="imgBtnLogin_Click" /></td></tr>
     </table>
     <h3>最新加入的餐厅</h3>
     <ul>

@@ -7,13 +7,13 @@
     <p><a href="Default.aspx">首页</a> &gt; 语言管理</p>
     <div id="SearchBarStatus" runat="server">
         关键字：<asp:TextBox ID="txtKeywords" runat="server" />
-        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" ImageUrl="~/images/preview.gif" OnClick="ibtnSearch_Click" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" OnClick="ibtnSearch_Click" />
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
             <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
     </div>
-    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" ImageUrl="~/images/preview.gif" Enabled="false" OnClick="ibtnAdd_Click" />
-    <asp:ImageButton ID="ibtnDelete" runat="server" AlternateText="删除" ImageUrl="~/images/preview.gif" Enabled="false" OnClick="ibtnDelete_Click" OnClientClick="return confirm('确定删除选中的项吗？');" />
+    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
+    <asp:ImageButton ID="ibtnDelete" runat="server" AlternateText="删除" Enabled="false" OnClick="ibtnDelete_Click" OnClientClick="return confirm('确定删除选中的项吗？');" />
     <div id="ListPanel" runat="server">
         <asp:GridView ID="gvList" runat="server" AutoGenerateColumns="false" DataKeyNames="ID" AllowSorting="true"
             OnRowCommand="gvList_RowCommand" OnRowCreated="gvList_RowCreated" OnSorting="gvList_Sorting">

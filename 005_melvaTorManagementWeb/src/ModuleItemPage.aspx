@@ -12,12 +12,12 @@
     <div id="SearchBarStatus" runat="server">
         模块：<asp:DropDownList ID="ddlModuleItem" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlModuleItem_SelectedIndexChanged" />
         关键字：<asp:TextBox ID="txtKeywords" runat="server" />
-        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" ImageUrl="~/images/preview.gif" OnClick="ibtnSearch_Click" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" OnClick="ibtnSearch_Click" />
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
             <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
     </div>
-    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" ImageUrl="~/images/preview.gif" Enabled="false" OnClick="ibtnAdd_Click" />
+    <asp:ImageButton ID="ibtnAdd" runat="server" AlternateText="添加" Enabled="false" OnClick="ibtnAdd_Click" />
     <div id="ListPanel" runat="server">
         <asp:GridView ID="gvDataList" runat="server" AutoGenerateColumns="false" DataKeyNames="ModuleItemID" AllowSorting="true"
             OnRowCommand="gvDataList_RowCommand" OnRowCreated="gvDataList_RowCreated" OnRowDataBound="gvDataList_RowDataBound" OnSorting="gvDataList_Sorting">

@@ -11,11 +11,11 @@
     <p><a href="Default.aspx">首页</a> &gt; 角色管理</p>
     <div id="SearchBarStatus" runat="server">
         关键字：<asp:TextBox ID="txtKeywords" runat="server" />
-        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" ImageUrl="~/images/preview.gif" OnClick="ibtnSearch_Click" />
+        <asp:ImageButton ID="ibtnSearch" runat="server" AlternateText="搜索" OnClick="ibtnSearch_Click" />
         每页：<asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged">
             <asp:ListItem>10</asp:ListItem><asp:ListItem>20</asp:ListItem><asp:ListItem>50</asp:ListItem>
         </asp:DropDownList>
-        <asp:ImageButton ID="imgBtnNew" runat="server" AlternateText="添加" ImageUrl="~/images/preview.gif" OnClick="imgBtnNew_Click" />
+        <asp:ImageButton ID="imgBtnNew" runat="server" AlternateText="添加" OnClick="imgBtnNew_Click" />
     </div>
     <div id="ListPanel" runat="server">
         <asp:ListView ID="lvDataList" runat="server" OnItemCommand="lvDataList_ItemCommand" OnItemDataBound="lvDataList_ItemDataBound">
