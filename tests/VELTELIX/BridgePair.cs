@@ -53,7 +53,13 @@ namespace BackEnd.Tests.VELTELIX
             Url = url;
             _soap = new System.ServiceModel.ServiceHost(typeof(iMenuService), new Uri(url));
             // The endpoints are those of 006's Web.config, which ServiceHost (WcfService) put in place: SOAP at "soap".
-            _soap.Open();
+            // Opened without a synchronization context: the host runs its calls through the one current
+            // at Open, and this thread's (xunit's, or WinForms' once a test made a form on it) is taken by
+            // tests that wait, so calls of 008 and of the wizard would wait until their client timed out.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { _soap.Open(); }
+            finally { SynchronizationContext.SetSynchronizationContext(context); }
 
             _root = Path.Combine(Path.GetTempPath(), "veltelix-pair-" + Guid.NewGuid().ToString("N"));
             var bin = Path.Combine(_root, "bin");
