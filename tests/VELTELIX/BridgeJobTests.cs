@@ -93,6 +93,18 @@ namespace BackEnd.Tests.VELTELIX
             var idle = _pair.Task("13", OnTable(m, orderId, ""));
             Assert.True(idle.Result, idle.Message);
             Assert.DoesNotContain(m.Table1, idle.Content);
+
+            // The POS terminal 001 (008's machine number) registered in the store, as the bill's
+            // dishes are looked up through the store of the device the bill names.
+            var connect = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
+            Guid? terminal = Guid.Empty;
+            Assert.True(new telveDor.Device(connect).Add(ref terminal, "iPad", "001", "", "", m.Udid + "-001", 1, "pad 001", "", "", new Guid(PosImport.Department), "001", ""));
+            Func<int> dishes = () => new telveDor.dbDataContext(connect).OrderDish.Count(d => d.OrderId == new Guid(orderId));
+            var before = dishes();
+            var bill = _pair.Task("14", OnTable(m, orderId, ""));
+            Assert.True(bill.Result, bill.Message + " " + bill.Content + "\n" + _pair.Output);
+            Assert.Matches(@"R1: ZDCX 001 / " + m.Table1 + " ", _pair.Output);
+            Assert.True(dishes() > before, "the bill's dishes did not reach the order\n" + _pair.Output);
         }
 
         [Fact]
