@@ -1945,7 +1945,7 @@ namespace VELTELIX
                                 {
                                     try
                                     {
-                                        string line = split[i];
+                                        string line = split[i].TrimEnd('\r');
                                         if (line.Trim() != "")
                                         {
                                             // Guest request lines are a 3-character code followed
@@ -2004,7 +2004,7 @@ namespace VELTELIX
                                 {
                                     try
                                     {
-                                        string line = split[i];
+                                        string line = split[i].TrimEnd('\r');
                                         if (line.Trim() != "")
                                         {
                                             // Private room lines are a 4-character code followed
@@ -2058,7 +2058,7 @@ namespace VELTELIX
                                 {
                                     try
                                     {
-                                        string line = split[i];
+                                        string line = split[i].TrimEnd('\r');
                                         if (line.Trim() != "")
                                         {
                                             // Return reason lines are a 2-character code followed

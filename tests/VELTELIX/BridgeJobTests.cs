@@ -160,6 +160,10 @@ namespace BackEnd.Tests.VELTELIX
             var prices = file("价格.TXT", new[] { "W8001" + "02" + Col("例", 4) + Col("18", 9) });
             file("包房名称表.TXT", new[] { "W8T1" + "八号桌" });
             file("退菜理由表.TXT", new[] { "W8" + "上错了" });
+            file("客户要求表.TXT", new[] { "908" + "少放盐" });
+            file("推荐菜品表.TXT", new[] { Col("W8001", 5) + Col("拍黄瓜", 30) });
+            var evaluations = file("评价项目.TXT", new[] { Col("W8P", 4) + " " + Col("菜品口味", 20) });
+            var levels = file("评价等级.TXT", new[] { Col("W8L1", 6) + Col("很满意", 20) + "  " + Col("W8P", 4) });
 
             // 008's client in this process: the endpoint its config gives, at the service of this run.
             var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
@@ -178,6 +182,10 @@ namespace BackEnd.Tests.VELTELIX
                 ((TextBox)control("tbProductPrice")).Text = prices;
                 ((CheckBox)control("cbATable")).Checked = true;
                 ((CheckBox)control("cbCancelReason")).Checked = true;
+                ((CheckBox)control("cbGuestRequest")).Checked = true;
+                ((CheckBox)control("cbRecommand")).Checked = true;
+                ((TextBox)control("textBox1")).Text = evaluations;
+                ((TextBox)control("textBox2")).Text = levels;
                 typeof(frmXdInitData).GetMethod("Finish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
                 history = ((TextBox)control("txtHistory")).Text;
             }
@@ -191,7 +199,15 @@ namespace BackEnd.Tests.VELTELIX
             var dish = dishList.Single(d => d.DishNo == "W8001");
             Assert.Equal(12.5m, dish.Price);
             Assert.Equal("份", dish.Unit.Trim());
-            Assert.Contains(_service.ListAllTables(m.AreaId), t => t.Code == "W8T1" && t.Name.Trim() == "八号桌");
+            Assert.Contains(_service.ListAllTables(m.AreaId), t => t.Code == "W8T1" && t.Name == "八号桌");
+            var connect = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
+            // A code of 900 and above is a request of type 2.
+            Assert.Contains(new telveDor.dbDataContext(connect).GuestRequest, r => r.Code == "908" && r.Name == "少放盐" && r.Type == 2);
+            Assert.Contains(_service.ListRecommendDishes(m.MenuBookId, m.Udid), d => d.DishNo == "W8001");
+            // Evaluations keep their fixed-width fields as the file has them.
+            var evaluation = _service.ListEvaluation().Evaluations.Single(e => e.Code.Trim() == "W8P");
+            Assert.Equal("菜品口味", evaluation.Name.Trim());
+            Assert.Contains(evaluation.Levels, l => l.LevelCode.Trim() == "W8L1" && l.Name.Trim() == "很满意");
         }
     }
 }
