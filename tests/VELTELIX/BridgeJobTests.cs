@@ -93,6 +93,18 @@ namespace BackEnd.Tests.VELTELIX
             var idle = _pair.Task("13", OnTable(m, orderId, ""));
             Assert.True(idle.Result, idle.Message);
             Assert.DoesNotContain(m.Table1, idle.Content);
+
+            // The POS terminal 001 (008's machine number) registered in the store, as the bill's
+            // dishes are looked up through the store of the device the bill names.
+            var connect = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
+            Guid? terminal = Guid.Empty;
+            Assert.True(new telveDor.Device(connect).Add(ref terminal, "iPad", "001", "", "", m.Udid + "-001", 1, "pad 001", "", "", new Guid(PosImport.Department), "001", ""));
+            Func<int> dishes = () => new telveDor.dbDataContext(connect).OrderDish.Count(d => d.OrderId == new Guid(orderId));
+            var before = dishes();
+            var bill = _pair.Task("14", OnTable(m, orderId, ""));
+            Assert.True(bill.Result, bill.Message + " " + bill.Content + "\n" + _pair.Output);
+            Assert.Matches(@"R1: ZDCX 001 / " + m.Table1 + " ", _pair.Output);
+            Assert.True(dishes() > before, "the bill's dishes did not reach the order\n" + _pair.Output);
         }
 
         [Fact]
@@ -148,6 +160,10 @@ namespace BackEnd.Tests.VELTELIX
             var prices = file("价格.TXT", new[] { "W8001" + "02" + Col("例", 4) + Col("18", 9) });
             file("包房名称表.TXT", new[] { "W8T1" + "八号桌" });
             file("退菜理由表.TXT", new[] { "W8" + "上错了" });
+            file("客户要求表.TXT", new[] { "908" + "少放盐" });
+            file("推荐菜品表.TXT", new[] { Col("W8001", 5) + Col("拍黄瓜", 30) });
+            var evaluations = file("评价项目.TXT", new[] { Col("W8P", 4) + " " + Col("菜品口味", 20) });
+            var levels = file("评价等级.TXT", new[] { Col("W8L1", 6) + Col("很满意", 20) + "  " + Col("W8P", 4) });
 
             // 008's client in this process: the endpoint its config gives, at the service of this run.
             var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
@@ -166,6 +182,10 @@ namespace BackEnd.Tests.VELTELIX
                 ((TextBox)control("tbProductPrice")).Text = prices;
                 ((CheckBox)control("cbATable")).Checked = true;
                 ((CheckBox)control("cbCancelReason")).Checked = true;
+                ((CheckBox)control("cbGuestRequest")).Checked = true;
+                ((CheckBox)control("cbRecommand")).Checked = true;
+                ((TextBox)control("textBox1")).Text = evaluations;
+                ((TextBox)control("textBox2")).Text = levels;
                 typeof(frmXdInitData).GetMethod("Finish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
                 history = ((TextBox)control("txtHistory")).Text;
             }
@@ -179,7 +199,15 @@ namespace BackEnd.Tests.VELTELIX
             var dish = dishList.Single(d => d.DishNo == "W8001");
             Assert.Equal(12.5m, dish.Price);
             Assert.Equal("份", dish.Unit.Trim());
-            Assert.Contains(_service.ListAllTables(m.AreaId), t => t.Code == "W8T1" && t.Name.Trim() == "八号桌");
+            Assert.Contains(_service.ListAllTables(m.AreaId), t => t.Code == "W8T1" && t.Name == "八号桌");
+            var connect = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
+            // A code of 900 and above is a request of type 2.
+            Assert.Contains(new telveDor.dbDataContext(connect).GuestRequest, r => r.Code == "908" && r.Name == "少放盐" && r.Type == 2);
+            Assert.Contains(_service.ListRecommendDishes(m.MenuBookId, m.Udid), d => d.DishNo == "W8001");
+            // Evaluations keep their fixed-width fields as the file has them.
+            var evaluation = _service.ListEvaluation().Evaluations.Single(e => e.Code.Trim() == "W8P");
+            Assert.Equal("菜品口味", evaluation.Name.Trim());
+            Assert.Contains(evaluation.Levels, l => l.LevelCode.Trim() == "W8L1" && l.Name.Trim() == "很满意");
         }
     }
 }
