@@ -12,6 +12,10 @@ namespace VELTELIX
         [STAThread]
         static void Main()
         {
+            // Mono's WCF client, called on the window thread (the window procedure, the import wizard),
+            // can leave part of a call to that thread's synchronization context while it waits, until
+            // the call times out: the window thread has none.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Log writes into Logs beside the program but never creates the folder.

@@ -171,6 +171,9 @@ namespace BackEnd.Tests.VELTELIX
                 client.Endpoints.Add(new ChannelEndpointElement { Address = new Uri(_pair.Url + "/soap"), Contract = "WXWebService.IiMenuService", Binding = "basicHttpBinding" });
             global::VELTELIX.Utility.Common.ExchangeFolder = folder;
             string history;
+            // No synchronization context on the wizard's thread, as 008's Program.Main has it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             using (var wizard = new frmXdInitData())
             {
                 Func<string, object> control = name => typeof(frmXdInitData).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
