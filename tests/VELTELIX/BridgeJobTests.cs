@@ -206,6 +206,7 @@ namespace BackEnd.Tests.VELTELIX
             var connect = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
             // A code of 900 and above is a request of type 2.
             Assert.Contains(new telveDor.dbDataContext(connect).GuestRequest, r => r.Code == "908" && r.Name == "少放盐" && r.Type == 2);
+            Assert.Contains(new telveDor.dbDataContext(connect).CancelReason, r => r.Code == "W8" && r.Title == "上错了");
             Assert.Contains(_service.ListRecommendDishes(m.MenuBookId, m.Udid), d => d.DishNo == "W8001");
             // Evaluations keep their fixed-width fields as the file has them.
             var evaluation = _service.ListEvaluation().Evaluations.Single(e => e.Code.Trim() == "W8P");
