@@ -33,9 +33,6 @@ namespace iMenuWcfService
         List<Cuisines> ListCuisinesByCookStyle(string cookStyleId,string language);
 
         [OperationContract]
-        [WebGet(UriTemplate = "Dishes/{cuisinesId}/{language}/{udid}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        List<Dish> ListDishesByCuisines(string cuisinesId, string language, string udid);
-        [OperationContract]
         [WebGet(UriTemplate = "DishesAll/{cuisinesId}/{udid}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         List<Dish> ListDishesByCuisinesAllLanguage(string cuisinesId, string udid);
         [OperationContract]
@@ -59,6 +56,9 @@ namespace iMenuWcfService
         [OperationContract]
         [WebGet(UriTemplate = "Dishes/3/{cuisinesId}/{udid}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         List<Dish> ListDishesByCatalogAllLanguage(string cuisinesId, string udid);
+        [OperationContract]
+        [WebGet(UriTemplate = "Dishes/{cuisinesId}/{language}/{udid}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        List<Dish> ListDishesByCuisines(string cuisinesId, string language, string udid);
 
         [OperationContract]
         [WebGet(UriTemplate = "Products/Status/{uuid}", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
