@@ -9,7 +9,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
     loads=(--load iMenuDeveloper="$root/004_telveDor/sql/iMenuDeveloper.sql"
            --load iMenuDeveloper="$root/006_iMenuWcfService/sql/defaults.sql"
            --load iMenuDeveloper="$root/004_telveDor/sql/seed.sql"
-           --load Oem="$root/stubs/PosDatabases/Oem.sql")
+           --load Oem="$root/stubs/PosDatabases/Oem.sql"
+           --load Oem="$root/stubs/PosDatabases/RalneBex.sql")
   fi
   mono "$root/stubs/SqlServer/bin/Release/net48/SqlServer.exe" --port 14330 --data "$data" "${loads[@]}" >"$data/sqlserver.log" 2>&1 &
   sql_pid=$!
