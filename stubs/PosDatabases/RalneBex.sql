@@ -73,8 +73,8 @@ BEGIN
 END
 GO
 
--- Sends @numb of dish @list (name @cord, unit @lo) to the open bill @scode of table @table.
--- Answers 送菜成功 or a failure text.
+-- Sends @numb of dish @list (name @cord, unit @lo) for the amount @nowfor to the open bill of
+-- table @table, whatever sale number @scode the caller built. Answers 送菜成功 or a failure text.
 CREATE PROCEDURE DLL_POS_INPU
     @table varchar(4),
     @scode varchar(10),
@@ -88,6 +88,7 @@ CREATE PROCEDURE DLL_POS_INPU
 AS
 BEGIN
     SET NOCOUNT ON
+    SELECT @scode = POSCODE FROM pos_detail WHERE PTABLE = @table AND STATE = 'OPEN'
     IF NOT EXISTS (SELECT * FROM pos_detail WHERE PTABLE = @table AND POSCODE = @scode AND STATE = 'OPEN')
     BEGIN
         SELECT CONVERT(varchar(21), N'送菜失败:台位未开台')
@@ -100,7 +101,7 @@ BEGIN
     END
     INSERT INTO pos_dish (POSCODE, PTABLE, list, cord, lo, numb, payfor, nowfor, oper)
     VALUES (@scode, @table, @list, @cord, @lo, @numb, @payfor, @nowfor, @oper)
-    UPDATE pos_detail SET out_payfor = ISNULL(out_payfor, 0) + @numb * @nowfor, out_oper = @oper
+    UPDATE pos_detail SET out_payfor = ISNULL(out_payfor, 0) + @nowfor, out_oper = @oper
     WHERE PTABLE = @table AND POSCODE = @scode AND STATE = 'OPEN'
     SELECT CONVERT(varchar(21), N'送菜成功')
 END

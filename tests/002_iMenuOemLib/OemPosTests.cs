@@ -79,7 +79,7 @@ namespace BackEnd.Tests.OemLib
             {
                 Assert.Equal("开台成功", db.DLL_POS_CREA("A01", "P000001", "4", "001", "").SingleOrDefault().Column1);
                 Assert.Equal("重复开台", db.DLL_POS_CREA("A01", "P000002", "4", "001", "").SingleOrDefault().Column1);
-                Assert.Equal("送菜成功", db.DLL_POS_INPU("A01", "P000001", "001", "1001", "宫保鸡丁", "份", 2, 38, 38).SingleOrDefault().Column1);
+                Assert.Equal("送菜成功", db.DLL_POS_INPU("A01", "P000001", "001", "1001", "宫保鸡丁", "份", 2, 76, 76).SingleOrDefault().Column1);
                 Assert.StartsWith("送菜失败", db.DLL_POS_INPU("A09", "P000001", "001", "1001", "宫保鸡丁", "份", 2, 38, 38).SingleOrDefault().Column1);
             }
             using (var db = new dbDataContext(sql.ConnectionString("RalneBex")))
