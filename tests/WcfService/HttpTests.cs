@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using iMenuWcfService;
 using Newtonsoft.Json.Linq;
@@ -15,11 +16,13 @@ namespace BackEnd.Tests.WcfService
     /// <summary>
     /// The service as README starts it: the SQL Server stand-in as its own program with the
     /// databases of start.sh, and serve-aspnet.sh (fastcgi-mono-server4 behind nginx on 127.0.0.1)
-    /// serving 006_iMenuWcfService with its Web.config pointed at that stand-in.
+    /// serving 006_iMenuWcfService with its Web.config pointed at that stand-in and OEM 正威
+    /// (the Oem database; its login is that of 简单模式).
     /// </summary>
     public sealed class RunningService : IDisposable
     {
         readonly Process sql, web;
+        readonly string sqlPort;
         readonly string folder = Path.Combine(Path.GetTempPath(), "imenu-web-" + Guid.NewGuid().ToString("N"));
         public string Url { get; private set; }
 
@@ -27,14 +30,17 @@ namespace BackEnd.Tests.WcfService
         {
             string root = TestSqlServer.RepositoryRoot, source = Path.Combine(root, "006_iMenuWcfService"), app = Path.Combine(folder, "app");
             Directory.CreateDirectory(app);
-            sql = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port 0 --data \"{1}\" --load iMenuDeveloper=\"{2}\" --load iMenuDeveloper=\"{3}\" --load iMenuDeveloper=\"{4}\"",
-                Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net48", "SqlServer.exe"), Path.Combine(folder, "data"),
-                Path.Combine(root, "004_telveDor", "sql", "iMenuDeveloper.sql"), Path.Combine(source, "sql", "defaults.sql"), Path.Combine(root, "004_telveDor", "sql", "seed.sql")))
+            // The scripts that start-database.sh loads on the first start (its --load lines).
+            string loads = string.Join(" ", Regex.Matches(File.ReadAllText(Path.Combine(root, "start-database.sh")), "--load (\\w+)=\"\\$root/([^\"]+)\"").Cast<Match>()
+                .Select(l => string.Format("--load {0}=\"{1}\"", l.Groups[1].Value, Path.Combine(root, l.Groups[2].Value))));
+            sql = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port 0 --data \"{1}\" {2}",
+                Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net48", "SqlServer.exe"), Path.Combine(folder, "data"), loads))
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string listening = sql.StandardOutput.ReadLine() ?? "";
             Assert.StartsWith("listening 127.0.0.1:", listening);
+            sqlPort = listening.Substring("listening 127.0.0.1:".Length).Trim();
             File.WriteAllText(Path.Combine(app, "Web.config"), File.ReadAllText(Path.Combine(source, "Web.config"))
-                .Replace("127.0.0.1,14330", "127.0.0.1," + listening.Substring("listening 127.0.0.1:".Length).Trim()));
+                .Replace("127.0.0.1,14330", "127.0.0.1," + sqlPort).Replace("\"OEM\" value=\"简单模式\"", "\"OEM\" value=\"正威\""));
             File.Copy(Path.Combine(source, "iMenuService.svc"), Path.Combine(app, "iMenuService.svc"));
             Process.Start("ln", "-s \"" + Path.Combine(source, "bin") + "\" \"" + Path.Combine(app, "bin") + "\"").WaitForExit();
             int port = WebSite.FreePort();
@@ -48,6 +54,17 @@ namespace BackEnd.Tests.WcfService
                 Thread.Sleep(500);
             }
             throw new InvalidOperationException("the service did not start at " + Url);
+        }
+
+        public string ConnectionString(string catalog)
+        {
+            return "Data Source=127.0.0.1," + sqlPort + ";Initial Catalog=" + catalog + ";User ID=sa;Password=standin;Encrypt=False";
+        }
+
+        /// <summary>A SOAP client of the service, as the bridge 008 calls it.</summary>
+        public IiMenuService Soap()
+        {
+            return new ChannelFactory<IiMenuService>(new BasicHttpBinding(), new EndpointAddress(Url + "/soap")).CreateChannel();
         }
 
         public string Get(string path)
@@ -107,6 +124,42 @@ namespace BackEnd.Tests.WcfService
             var last = JObject.Parse(web.Get("/Table/LastOrder/" + tableId + "/udid-post"));
             Assert.Equal((string)opened["Message"], (string)last["TheOrder"]["OrderId"]);
             Assert.False((bool)JObject.Parse(web.Post("/OrderDishes/TableOrder/Create", new JObject { ["OrderId"] = "", ["TableId"] = "x" }.ToString()))["Result"]);
+        }
+
+        [Fact]
+        public void REST_GET_lists_the_recommended_dishes_and_the_seasonal_dishes_of_a_catalogue()
+        {
+            var client = web.Soap();
+            var m = PosImport.Run(client, "rc");
+            PosImport.Ok(client.WxProductRecommendAdd(m.Dish1, ""));
+            Assert.Equal(m.Dish1, (string)JArray.Parse(web.Get("/Dishes/Recommend/" + m.MenuBookId + "/" + m.Udid)).Single()["DishNo"]);
+            // A catalogue (cuisines of type 2) with a seasonal dish, as the back office sets them up.
+            string conn = web.ConnectionString("iMenuDeveloper");
+            Guid department = new Guid(Department), catalogue = Guid.NewGuid();
+            var season = new telveDor.SeasonDish(conn);
+            Assert.True(season.Add(false, 4, 88m, "rcS1", Guid.Empty, department, 1, 88m, false, 1, "zh-cn", "石斑鱼", "清蒸", "斤", 0, "000000", 1, "", true));
+            Assert.True(new telveDor.Cuisines(conn).Add(catalogue, 2, new Guid(client.ListCookStyles(m.MenuBookId, "zh-cn")[0].CookStyleId), null, 1, "",
+                new Guid(m.MenuBookId), "时价", "", "", "zh-cn", 2, "rcC2", 0));
+            Assert.True(new telveDor.CuisinesProduct(conn).Add(catalogue, department, season.ProductId, 1, 0));
+            Assert.Equal("rcS1", (string)JArray.Parse(web.Get("/Dishes/3/" + catalogue + "/" + m.Udid)).Single()["DishNo"]);
+        }
+
+        [Fact]
+        public void Two_orders_sent_to_the_RalneBex_POS_reach_the_open_bill_of_their_table()
+        {
+            var client = web.Soap();
+            var m = PosImport.Run(client, "zw");
+            var first = client.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 26)));
+            Assert.True(first.Result, first.Message);
+            var second = client.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish2Id, m.Dish2, 2, 18)));
+            Assert.True(second.Result, second.Message);
+            using (var db = new iMenuOemLib.dbDataContext(web.ConnectionString("Oem")))
+            {
+                var bill = db.pos_detail.Single(x => x.PTABLE == m.Table1);
+                Assert.Equal(62.0, bill.out_payfor);
+                Assert.Equal(new[] { m.Dish1, m.Dish2 }, db.ExecuteQuery<string>("SELECT list FROM pos_dish WHERE POSCODE = {0} ORDER BY id", bill.POSCODE).ToArray());
+                Assert.Equal(new[] { 1.0, 2.0 }, db.ExecuteQuery<double>("SELECT numb FROM pos_dish WHERE POSCODE = {0} ORDER BY id", bill.POSCODE).ToArray());
+            }
         }
 
         [Fact]
