@@ -45,7 +45,7 @@ namespace Migrant.Blocks._7_1_0_1
     }
 
     /// <summary>
-    /// 查房结束:包房号、工号与时间
+    /// 查房结束:包房号与工号,时间取本机的
     /// </summary>
     public class Bits查房结束
     {
@@ -55,8 +55,8 @@ namespace Migrant.Blocks._7_1_0_1
         [BCDCode(2)]
         public Code 工号 { get; set; }
 
-        [BCDDateTime7]
-        public DateTime 时间 { get; set; }
+        // 本机的时间:点菜机不发送时间,没有ItemAttribute所以不从数据中读取
+        public DateTime 时间 { get { return DateTime.Now; } }
     }
 
     public class Text查房
@@ -82,8 +82,8 @@ namespace Migrant.Blocks._7_1_0_1
         [BCDCode(2)]
         public Code 工号 { get; set; }
 
-        [BCDDateTime7]
-        public DateTime 时间 { get; set; }
+        // 本机的时间:点菜机不发送时间,没有ItemAttribute所以不从数据中读取
+        public DateTime 时间 { get { return DateTime.Now; } }
 
         [DynamicArray(typeof(Bits查房开始Item), 20)]
         public Bits查房开始Item[] 明细项 { get; set; }
