@@ -211,6 +211,7 @@ namespace Migrant
                 {
                     _Log.Info(ex.Message);
                 }
+                _isLinked = false;
                 _openRecord = _accessor.IsOpen;
                 RaisePortStateChanged(_openRecord);
             }
