@@ -125,6 +125,51 @@ namespace BackEnd.Tests.Migrant
         }
 
         [Fact]
+        public void StopAndStartLinkTheReceiverAgain()
+        {
+            using (var device = Linked(Block.GetBlock("7.1.0.1")))
+            {
+                var linked = new ManualResetEvent(false);
+                device.Accessor.OnLink += result => { if (!result.HasError) linked.Set(); };
+                device.Accessor.Stop();
+                device.Accessor.Start();
+                Assert.Equal("link 1 1,2", device.WaitFor("link"));
+                Assert.True(linked.WaitOne(10000), "not linked again");
+            }
+        }
+
+        [Fact]
+        public void RoomInspectionReachesTheHostWithThisMachinesTime()
+        {
+            var block = Block.GetBlock("7.1.0.1");
+            using (var device = Linked(block))
+            {
+                string request = null;
+                device.Invoker.OnRequseted += (example, text) => request = text;
+                Answer(block, "查房开始", "1 0 已开始");
+                device.Control("send 1 12 " + Hex(new global::Migrant.Blocks._7_1_0_1.Bits查房开始
+                {
+                    包房号 = new Code("101"), 工号 = new Code("5"),
+                    明细项 = new[] { new global::Migrant.Blocks._7_1_0_1.Bits查房开始Item { 内容编号 = new Code("1") }, new global::Migrant.Blocks._7_1_0_1.Bits查房开始Item { 内容编号 = new Code("2") } }
+                }));
+                Assert.Equal("已开始", Text(Response(device).Item2, 0));
+                var lines = request.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(new[] { "1201   1", "2" }, new[] { lines[0], lines[3].Trim() });
+                Assert.Contains("101", lines[1]);
+                // The time at the header's end is this machine's, not one the terminal sends.
+                Action<string> now = line => Assert.InRange((DateTime.Now.TimeOfDay - TimeSpan.Parse(line.Substring(line.Length - 8))).Duration(), TimeSpan.Zero, TimeSpan.FromSeconds(30));
+                now(lines[1]);
+
+                Answer(block, "查房结束", "1 0 已结束");
+                device.Control("send 1 13 " + Hex(new global::Migrant.Blocks._7_1_0_1.Bits查房结束 { 包房号 = new Code("101"), 工号 = new Code("5") }));
+                Assert.Equal("已结束", Text(Response(device).Item2, 0));
+                lines = request.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal("1301   1", lines[0]);
+                now(lines[1]);
+            }
+        }
+
+        [Fact]
         public void CommandTheBlockLacksIsAnsweredWithAnError()
         {
             using (var device = Linked(Block.GetBlock("3.0")))
