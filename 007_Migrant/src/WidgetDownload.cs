@@ -256,18 +256,19 @@ namespace Migrant
         }
 
         /// <summary>
-        /// This runs on the worker thread, not the UI thread.
+        /// This runs on the worker thread, not the UI thread, so the label and the message are
+        /// marshalled to the UI thread.
         /// </summary>
         private void EndDownload(IAsyncResult result)
         {
             lock (this._downloadLock)
             {
                 this._downloading = false;
-                this.label_Action.Text = "开始下载";
+                base.BeginInvoke(new Action(() => this.label_Action.Text = "开始下载"));
             }
             // Shown only when Download caught an exception; a cancel with no error shows nothing.
             if (_errorMessage != null)
-                MessageBox.Show(_errorMessage);
+                base.BeginInvoke(new Func<string, DialogResult>(MessageBox.Show), new object[] { _errorMessage });
         }
 
         private void SetCount()
