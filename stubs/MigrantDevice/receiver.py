@@ -6,7 +6,7 @@ link (0x81), poll (0x82), download begin (0x95), data write (0x93), download end
 passes terminal commands to the PC when polled. The memory the download writes is kept so it
 can be read back.
 
-    python3 receiver.py PATH [--monitor N] [--codes-answer]
+    python3 receiver.py PATH [--monitor N]
 
 PATH becomes a symlink to the pty's slave (e.g. COM3 in the program's folder; Mono opens a port
 name as a path). The process that opens it needs LD_PRELOAD=libmodemlines.so (modemlines.c).

@@ -427,12 +427,7 @@ namespace SqlServerStandIn
                     {
                         case "@@ROWCOUNT": return "@__rowcount";
                         case "@@IDENTITY": return "last_insert_rowid()";
-                        case "@@ERROR": return "0";
                         case "@@TRANCOUNT": return "@__trancount";
-                        case "@@SPID": return "51";
-                        case "@@DATEFIRST": return "7";
-                        case "@@FETCH_STATUS": return "-1";
-                        case "@@VERSION": return "'Microsoft SQL Server stand-in'";
                     }
                     return k.Text;
                 case K.Word:
@@ -558,9 +553,9 @@ namespace SqlServerStandIn
                         if (asAt < 0) throw new TSqlError(102, "Incorrect syntax near 'CAST'.");
                         return "tsql_convert(" + Lit(Raw(t, asAt + 1, close)) + ", " + Emit(t, a, asAt) + ")";
                     }
-                case "DATEADD": case "DATEDIFF": case "DATEPART": case "DATENAME":
+                case "DATEADD": case "DATEDIFF": case "DATEPART":
                     {
-                        var sb = new StringBuilder("tsql_" + (u == "DATENAME" ? "datepart" : u.ToLowerInvariant()) + "(").Append(Lit(Raw(t, args[0][0], args[0][1])));
+                        var sb = new StringBuilder("tsql_" + u.ToLowerInvariant() + "(").Append(Lit(Raw(t, args[0][0], args[0][1])));
                         for (int j = 1; j < args.Count; j++) sb.Append(", ").Append(Emit(t, args[j][0], args[j][1]));
                         return sb.Append(")").ToString();
                     }
