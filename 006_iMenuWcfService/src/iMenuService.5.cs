@@ -523,9 +523,7 @@ namespace iMenuWcfService
         }
 
         /// <summary>
-        /// Unlike PdaTaskSetStatus, this passes content as well, through SetOperationStatus. Note
-        /// that content comes before reply in the call, while the method signature lists them the
-        /// other way round.
+        /// Unlike PdaTaskSetStatus, this passes content as well, through SetOperationStatus.
         /// </summary>
         Interface.InvokeResult IiMenuService.PodTaskSetStatus(string taskId, string status, string message, string content, string reply)
         {
