@@ -913,10 +913,6 @@ SELECT c.CookStyleId, c.ID, c.CheckInTime, c.Status, c.Comment, c.OrderNo, c.Cod
 FROM dbo.CookStyle c INNER JOIN dbo.CookStyleEx e ON e.CookStyleId = c.CookStyleId
 GO
 
-CREATE VIEW [dbo].[viewCookStyleJustChinese] AS
-SELECT * FROM dbo.viewCookStyle WHERE LanguageId = 'zh-cn'
-GO
-
 CREATE VIEW [dbo].[viewCuisines] AS
 SELECT c.CuisinesId, c.ID, c.Code, c.CheckInTime, c.Type, c.DishNum, c.Status, c.CookStyleId, c.ParentId, c.Depth, c.GlobalPath,
        c.ChildrenNum, c.MenuBookId, c.OrderNo, c.DisplayMode, e.LanguageId, e.Name, e.MenuImage, e.MenuSelectedImage,
@@ -967,15 +963,6 @@ SELECT p.ProductId, p.ID, p.CheckInTime, p.Status, p.IsRecommend, p.Type, p.Sale
        p.ProductTypeId, p.PriceDisplayPosition, p.PriceDisplayColor, p.GuestRequest, p.IsByWeight, p.Unit AS DefaulUnit,
        d.LanguageId, d.Name, d.Brief, d.Material, d.Recipes, d.DishVoiceFile, d.Calorie, d.Unit, d.Comment
 FROM dbo.Product p INNER JOIN dbo.Dish d ON d.ProductId = p.ProductId
-GO
-
-CREATE VIEW [dbo].[viewDishChinese] AS
-SELECT * FROM dbo.viewDish WHERE LanguageId = 'zh-cn'
-GO
-
-CREATE VIEW [dbo].[viewDishExtend] AS
-SELECT v.*, t.Name AS ProductTypeName
-FROM dbo.viewDish v LEFT JOIN dbo.ProductType t ON t.ProductTypeId = v.ProductTypeId
 GO
 
 CREATE VIEW [dbo].[viewSeasonDish] AS
@@ -1096,12 +1083,6 @@ INNER JOIN dbo.FoodMode f ON f.FoodModeId = fl.FoodModeId
 INNER JOIN dbo.ModeList m ON m.ModeListId = fl.ModeListId
 GO
 
-CREATE VIEW [dbo].[viewDevice] AS
-SELECT v.DeviceId, v.ID, v.Model, v.Code, v.SN, v.Version, v.UUID, v.Type, v.Name, v.Mac, v.IpAddress, v.DepartmentID, v.DeviceNo,
-       v.DepartmentCode, v.TouchUdid, v.Status, v.CheckInTime, d.Code AS DepartmentNo
-FROM dbo.Device v INNER JOIN dbo.Department d ON d.DepartmentID = v.DepartmentID
-GO
-
 CREATE VIEW [dbo].[viewDeviceOnline] AS
 SELECT o.ID, o.CheckInTime, o.Status, o.DeviceId, o.LastActiveTime, o.Ip, o.EmployeeId, o.TableId, d.UUID, d.Code, d.Name, d.DepartmentID
 FROM dbo.DeviceOnline o INNER JOIN dbo.Device d ON d.DeviceId = o.DeviceId
@@ -1160,24 +1141,10 @@ LEFT JOIN dbo.Evaluation e ON e.EvaluationCode = oe.EvaluationCode AND e.Status 
 LEFT JOIN dbo.EvaluationLevel l ON l.EvaluationLevelCode = oe.EvaluationLevelCode AND l.EvaluationId = e.EvaluationId
 GO
 
-CREATE VIEW [dbo].[viewUserRole] AS
-SELECT u.ID, u.UserId, u.UserId AS EmployeeId, u.RoleID, r.Name AS RoleName, e.WorkNo, e.Name, e.DepartmentID
-FROM dbo.UserRole u
-INNER JOIN dbo.Role r ON r.RoleID = u.RoleID
-INNER JOIN dbo.Employee e ON e.EmployeeId = u.UserId
-GO
-
 CREATE VIEW [dbo].[viewModuleItem] AS
 SELECT i.ModuleItemID, i.ID, i.ModuleID, i.Name, i.PageUrl, i.OrderFlag, i.ImageUrl, i.Status, i.CheckInTime,
        m.Name AS ModuleName, m.OrderFlag AS ModuleOrderFlag
 FROM dbo.ModuleItem i INNER JOIN dbo.Module m ON m.ModuleID = i.ModuleID
-GO
-
-CREATE VIEW [dbo].[viewModuleItemPrivilege] AS
-SELECT mp.ID, mp.ModuleItemID, mp.PrivilegeID, i.ModuleID, i.Name AS ModuleItemName, i.PageUrl, p.Name, p.Code
-FROM dbo.ModuleItemPrivilege mp
-INNER JOIN dbo.ModuleItem i ON i.ModuleItemID = mp.ModuleItemID
-INNER JOIN dbo.Privilege p ON p.PrivilegeID = mp.PrivilegeID
 GO
 
 
