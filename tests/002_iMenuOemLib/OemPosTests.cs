@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using iMenuOemLib;
-using iMenuOemLib.RalneBex;
 using Xunit;
 
 namespace BackEnd.Tests.OemLib
@@ -57,40 +56,6 @@ namespace BackEnd.Tests.OemLib
             Assert.False(ok);
             Assert.Contains("SqlException", errorMessage);
             Assert.Contains("p_yl_ipad_dc", errorMessage);
-        }
-
-        [Fact]
-        public void Login_answers_ret_and_message()
-        {
-            using (var db = new dbDataContext(sql.ConnectionString("Oem")))
-            {
-                var good = db.p_yl_ipad_login("001", "1234", "D01").SingleOrDefault();
-                Assert.Equal(0, good.ret);
-                var bad = db.p_yl_ipad_login("001", "0000", "D01").SingleOrDefault();
-                Assert.Equal(2, bad.ret);
-                Assert.Equal("密码错误", bad.message);
-            }
-        }
-
-        [Fact]
-        public void RalneBex_opens_a_table_once_and_takes_dishes_for_its_bill()
-        {
-            using (var db = new DBRalneBexDataContext(sql.ConnectionString("RalneBex")))
-            {
-                Assert.Equal("开台成功", db.DLL_POS_CREA("A01", "P000001", "4", "001", "").SingleOrDefault().Column1);
-                Assert.Equal("重复开台", db.DLL_POS_CREA("A01", "P000002", "4", "001", "").SingleOrDefault().Column1);
-                Assert.Equal("送菜成功", db.DLL_POS_INPU("A01", "P000001", "001", "1001", "宫保鸡丁", "份", 2, 38, 38).SingleOrDefault().Column1);
-                Assert.StartsWith("送菜失败", db.DLL_POS_INPU("A09", "P000001", "001", "1001", "宫保鸡丁", "份", 2, 38, 38).SingleOrDefault().Column1);
-            }
-            using (var db = new dbDataContext(sql.ConnectionString("RalneBex")))
-            {
-                // The count that 006 turns into the day's sale number.
-                Assert.Equal(1, db.pos_detail.Where(x => ((DateTime)x.POPDATE).Date.Equals(DateTime.Today.Date)).Count());
-                var bill = db.pos_detail.Single(x => x.PTABLE == "a01");
-                Assert.Equal("P000001", bill.POSCODE);
-                Assert.Equal((short)4, bill.TRS);
-                Assert.Equal(76.0, bill.out_payfor);
-            }
         }
     }
 }

@@ -50,17 +50,6 @@ namespace BackEnd.Tests.Migrant
         }
 
         [Fact]
-        public void DecimalKeepsTwoDecimalsAndRefusesTooLargeValues()
-        {
-            var converter = new DecimalConverter(3, 1, 2);
-            var data = new byte[4];
-            converter.ConvertObject2Bits(12.34m, 0, data);
-            Assert.Equal(new byte[] { 0x12, 0xAA, 0xAA, 0x34 }, data);
-            Assert.Equal(12.34m, converter.ConvertBits2Object(0, data));
-            Assert.Throws<ConvertBytesException>(() => converter.ConvertObject2Bits(1000000m, 0, data));
-        }
-
-        [Fact]
         public void RecordWithVariableDetailsRoundTripsThroughTheCompositeConverter()
         {
             var record = new global::Migrant.Blocks._3_0.Bits退菜

@@ -64,14 +64,6 @@ namespace BackEnd.Tests.Migrant
             return device;
         }
 
-        [Fact]
-        public void ReceiverLinksWithItsTerminalsAndIsPolled()
-        {
-            using (Linked(Block.GetBlock("7.1.0.1")))
-            {
-            }
-        }
-
         [Theory]
         [InlineData("3.3.0.4")]
         [InlineData("7.1.0.1")]

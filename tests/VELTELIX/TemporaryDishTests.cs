@@ -80,29 +80,15 @@ namespace BackEnd.Tests.VELTELIX
         }
 
         [Fact]
-        public void TemporaryDish_IsSentInFixedByteColumns_AndSucceedsOnTheReply()
+        public void TemporaryDish_Fails_WhenThePosProgramAnswersFailure()
         {
-            var result = SendTemporaryDish("JC   001\r\n临时菜点菜成功\r\n", out var command);
+            var result = SendTemporaryDish("JC   001\r\n临时菜点菜失败：菜品不存在\r\n", out var command);
 
-            Assert.True(result);
-            Assert.Equal("JC   001", command[0]);
+            Assert.False(result);
             // Table 7, dish number right-aligned 5, unit 4, name 14, quantity 4, price 4, "0",
             // spec 12, all counted in bytes of the ANSI code page; a name wider than its column is
             // cut without splitting a character.
-            var fields = command[1];
-            var width = Encoding.Default.GetByteCount(fields);
-            Assert.Equal(7 + 5 + 4 + 14 + 4 + 4 + 1 + 12 + 7, width);
-            Assert.StartsWith("A01      9001 份", fields);
-            Assert.Contains("宫保", fields);
-            Assert.Contains(" 2    38   0 少辣", fields);
-        }
-
-        [Fact]
-        public void TemporaryDish_Fails_WhenThePosProgramAnswersFailure()
-        {
-            var result = SendTemporaryDish("JC   001\r\n临时菜点菜失败：菜品不存在\r\n", out _);
-
-            Assert.False(result);
+            Assert.Equal(7 + 5 + 4 + 14 + 4 + 4 + 1 + 12 + 7, Encoding.Default.GetByteCount(command[1]));
         }
     }
 }

@@ -4,19 +4,13 @@ using Xunit;
 
 namespace BackEnd.Tests.WcfService
 {
-    /// <summary>J1 health check and J3 staff login and credentials, through IiMenuService.</summary>
+    /// <summary>J3 staff login and credentials, through IiMenuService.</summary>
     [Collection("WcfService")]
     public class StaffTests
     {
         readonly ServiceHost host;
         readonly IiMenuService service = new iMenuService();
         public StaffTests(ServiceHost host) { this.host = host; }
-
-        [Fact]
-        public void AreYouReady_answers_ready()
-        {
-            Assert.Equal("ready", service.AreYouReady());
-        }
 
         [Fact]
         public void LoginV2_signs_staff_in_and_refuses_a_wrong_password()

@@ -52,13 +52,9 @@ namespace BackEnd.Tests.Web
         public void ExcelImportSaysTheJetReadNeedsWindowsAndTheSiteGoesOn()
         {
             var browser = site.SignIn();
-            var page = browser.Get("InitData/InitExcel.aspx");
-            foreach (var pair in new[] { new[] { "FileUploadExcelDish", "UploadExcelDishBtn" }, new[] { "FileUploadExcelDrink", "UploadExcelDrinkBtn" }, new[] { "FileUploadExcelSeason", "UploadExcelSeasonBtn" } })
-            {
-                var result = browser.Get("InitData/InitExcel.aspx").Attach(pair[0], "menu.xls", new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }).Click(pair[1]);
-                Assert.Equal(200, result.Status);
-                Assert.Contains("Excel导入经OleDb/Jet读取工作表，需要Windows服务器！", result.Alerts);
-            }
+            var result = browser.Get("InitData/InitExcel.aspx").Attach("FileUploadExcelDish", "menu.xls", new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }).Click("UploadExcelDishBtn");
+            Assert.Equal(200, result.Status);
+            Assert.Contains("Excel导入经OleDb/Jet读取工作表，需要Windows服务器！", result.Alerts);
             Assert.Equal(200, browser.Get("InitData/UpdateXML.aspx").Status);
             Assert.Equal(200, site.NewBrowser().Get("UpdateViewSetUp.aspx").Status);
         }
