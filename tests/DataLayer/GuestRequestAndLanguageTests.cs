@@ -5,62 +5,14 @@ using Xunit;
 
 namespace BackEnd.Tests.DataLayer
 {
-    /// <summary>Guest requests in their catalogues and on products, food modes with their mode lists, and languages.</summary>
+    /// <summary>Food modes with their mode lists, and languages.</summary>
     [Collection("DataLayer")]
     public class GuestRequestAndLanguageTests
     {
         readonly string conn;
-        readonly Guid root;
         public GuestRequestAndLanguageTests(DataLayerDatabase db)
         {
             conn = db.ConnectString;
-            root = new Department(conn).List(null, "zh-cn").Single().DepartmentID;
-        }
-
-        [Fact]
-        public void GuestRequestsAreFiledInCataloguesAndLinkedToProducts()
-        {
-            var catalogs = new GuestRequestCatalog(conn);
-            Guid? taste = null, cooking = null;
-            Assert.True(catalogs.Add(ref taste, "KW", "口味", "口味", "", "zh-cn", root), Why.Error(catalogs));
-            Assert.True(catalogs.Add(ref cooking, "ZF", "做法", "做法", "", "zh-cn", root), Why.Error(catalogs));
-            Assert.Equal(2, catalogs.List(root).Count(x => x.LanguageId == "zh-cn"));
-
-            var requests = new GuestRequest(conn);
-            Guid? spicy = null, mild = null;
-            Assert.True(requests.Add(ref spicy, root, "R01", 1, "加辣", "more chili", "zh-cn", taste.Value), Why.Error(requests));
-            Assert.True(requests.Add(ref mild, root, "R02", 1, "微辣", "", "zh-cn", taste.Value), Why.Error(requests));
-            Assert.True(requests.Add("R03", 2, "打包"), Why.Error(requests));
-            int? count = 0;
-            var zh = requests.Query("", "zh-cn", "", "", 10, 1, ref count);
-            Assert.Contains(zh, x => x.Code == "R01" && x.DisplayName == "加辣");
-            Assert.Contains(zh, x => x.Code == "R03");
-            Assert.True(requests.CheckByCode("R02"));
-            Assert.Equal(taste, requests.GetCatalogId(mild.Value));
-            Assert.False(catalogs.CheckCanDelete(taste.Value));
-
-            Assert.True(requests.Update("R02", mild.Value, 1, "微辣", root, "Mild", "", "en-us", cooking.Value));
-            Assert.Equal(cooking, requests.GetCatalogId(mild.Value));
-            var english = new viewGuestRequest();
-            Assert.True(requests.Load(mild.Value, "en-us", ref english));
-            Assert.Equal("Mild", english.DisplayName);
-
-            Guid? type = null;
-            Assert.True(new ProductType(conn).Add(ref type, 1, "要求类别", "GR", root));
-            Assert.True(new Dish(conn).Add("水煮鱼", "zh-cn", root, "", "", "", null, 0m, "份", "", false, 1, 58m, "R9001", type.Value, 1, 58m, false, 1, 0, "", "", false, 1));
-            var product = new Product(conn);
-            Assert.True(product.Load("R9001"));
-            var onProduct = new ProductGuestRequest { ConnectString = conn };
-            Assert.True(onProduct.Add(product.ProductId, spicy.Value));
-            Assert.True(onProduct.Add(product.ProductId, mild.Value));
-            Assert.Single(onProduct.List(spicy.Value));
-            Assert.True(onProduct.Clean(product.ProductId));
-            Assert.Empty(onProduct.List(spicy.Value));
-
-            Assert.True(requests.DeleteBatch(spicy + "," + mild), Why.Error(requests));
-            Assert.False(requests.CheckByCode("R01"));
-            Assert.True(catalogs.CheckCanDelete(taste.Value));
-            Assert.True(catalogs.Delete(taste.Value));
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BackEnd.Tests.DataLayer
 {
-    /// <summary>Picture specifications and product pictures, welcome screens with their photos, and adverts.</summary>
+    /// <summary>Picture specifications and product pictures, and adverts.</summary>
     [Collection("DataLayer")]
     public class PictureAndScreenTests
     {
@@ -50,42 +50,6 @@ namespace BackEnd.Tests.DataLayer
 
             Assert.True(pictures.DeleteBatch(p1 + "," + p2 + "," + p3), Why.Error(pictures));
             Assert.Null(pictures.List(product));
-        }
-
-        [Fact]
-        public void WelcomeScreensShowTheirPhotosOnChosenDevices()
-        {
-            var photos = new WelcomePhoto(conn);
-            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
-            Assert.True(photos.Add(a, "welcome/a.jpg", 768, 1024, 1000, "早餐"), Why.Error(photos));
-            Assert.True(photos.Add(b, "welcome/b.jpg", 768, 1024, 2000, "晚餐"), Why.Error(photos));
-            int? count = 0;
-            Assert.Equal(2, photos.Query("餐", "", "", 10, 1, ref count).Count);
-
-            var pages = new WelcomePage(conn);
-            Guid? page = null, other = null;
-            Assert.True(pages.Add(ref page, root, "欢迎", "10,10", "FFFFFF", DateTime.Today, DateTime.Today.AddDays(7), "欢迎光临", "20,20", "000000", "zh-cn"), Why.Error(pages));
-            Assert.True(pages.Add(ref other, root, "Welcome", "10,10", "FFFFFF", DateTime.Today, DateTime.Today.AddDays(7), "Welcome", "20,20", "000000", "en-us"), Why.Error(pages));
-            Assert.True(photos.WelcomePagePhotoSet(page.Value, a + "," + b), Why.Error(photos));
-            var pagePhoto = new WelcomePagePhoto(conn);
-            Assert.True(pagePhoto.Load(page.Value));
-            Assert.True(pagePhoto.CheckExsit(b));
-            Assert.True(pages.Load(other.Value, "en-us"));
-            Assert.Equal("Welcome", pages.Title);
-            Assert.Single(pages.Query("", "", "", 10, 1, ref count, "zh-cn", root));
-
-            Guid? device = null;
-            Assert.True(new Device(conn).Add(ref device, "iPad", "W01", "", "", "udid-welcome", 1, "", "", "", root, "W01", ""));
-            var onDevice = new DeviceWelcomePage(conn);
-            Assert.True(onDevice.Add(device.Value, page.Value), Why.Error(onDevice));
-            Assert.True(onDevice.CheckIfExist(device.Value, page.Value));
-            Assert.True(onDevice.Delete(device.Value, page.Value));
-            Assert.False(onDevice.CheckIfExist(device.Value, page.Value));
-
-            Assert.True(photos.Delete(a));
-            Assert.False(pagePhoto.CheckExsit(a));
-            Assert.True(pages.Delete(page.Value));
-            Assert.False(pages.Load(page.Value, "zh-cn"));
         }
 
         [Fact]

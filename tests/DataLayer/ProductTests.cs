@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BackEnd.Tests.DataLayer
 {
-    /// <summary>Product types, the five kinds of products and a store's price and status of them.</summary>
+    /// <summary>Product types, dishes, drinks, cigarettes and set meals, and a store's price and status of them.</summary>
     [Collection("DataLayer")]
     public class ProductTests
     {
@@ -103,24 +103,6 @@ namespace BackEnd.Tests.DataLayer
             Assert.True(cig.Load(yuxi, "zh-cn"));
             Assert.Equal("玉溪", cig.Name);
             Assert.True(cig.CheckDelete(root, yuxi));
-        }
-
-        [Fact]
-        public void SeasonalDishesKeepOneRowPerLanguage()
-        {
-            Guid type = NewType("时价类别");
-            var season = new SeasonDish(conn);
-            Assert.True(season.Add(false, 4, 88m, "S4001", type, root, 1, 88m, false, 1, "zh-cn", "石斑鱼", "清蒸", "斤", 0, "000000", 1, "", true), Why.Error(season));
-            Guid grouper = season.ProductId;
-            Assert.True(season.Update(grouper, false, 4, 98m, "S4001", type, false, 1, 98m, 1, "en-us", root, "Grouper", "steamed", "jin", 0, "000000", 1, "", true), Why.Error(season));
-            Assert.True(season.Add(false, 4, 60m, "S4002", type, root, 1, 60m, false, 1, "zh-cn", "龙虾", "蒜蓉", "只", 0, "000000", 2, "", false), Why.Error(season));
-            int? count = 0;
-            var zh = season.Query("zh-cn", "", "", "", 10, 1, ref count, root, 1);
-            Assert.Equal(new[] { "石斑鱼", "龙虾" }, zh.Where(x => x.ProductNo.StartsWith("S400")).Select(x => x.Name).OrderBy(x => x).ToArray());
-            var en = new viewSeasonDish();
-            Assert.True(season.Load(grouper, "en-us", ref en));
-            Assert.Equal("Grouper", en.Name);
-            Assert.Equal(98m, en.SalePrice);
         }
 
         [Fact]

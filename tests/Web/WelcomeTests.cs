@@ -87,6 +87,9 @@ namespace BackEnd.Tests.Web
             screens = browser.Get("WelcomPages.aspx");
             screens = screens.Click(screens.InRow("欢迎光临", "btnDelete"));
             Assert.DoesNotContain("欢迎光临", screens.Text);
+            // No screen shows 春节 any more: the photo is deleted.
+            photos = browser.Get("WelcomePhoto.aspx");
+            Assert.DoesNotContain("春节", photos.Click(photos.InRow("春节", "btnDelete")).Text);
 
             Assert.EndsWith("/WelcomePhoto.aspx", browser.Get("DeviceWelcomePageInfo.aspx").Url);
         }
