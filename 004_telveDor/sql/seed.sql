@@ -1,7 +1,8 @@
 -- ===========================================================================
 -- Seed data of iMenuDeveloper (run after iMenuDeveloper.sql): languages,
 -- picture specifications (No = the web site's PageBase.PicMode values),
--- privileges, the back-office modules and pages (PageUrl = page file name),
+-- privileges, the back-office modules and their menu pages (PageUrl = path in
+-- the site; pages that need a query string open from their list pages),
 -- then p_native_InitDefaultAdmin: the root department, the administrator
 -- "admin" / password "admin" and the role with every right.
 -- ===========================================================================
@@ -34,26 +35,15 @@ INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, Im
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'模块项管理', 'ModuleItemPage.aspx', 7, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'模块项权限初始化', 'ModuleItemPrivilegeInit.aspx', 8, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'角色管理', 'Role.aspx', 9, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'角色权限', 'RoleInfo.aspx', 10, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'角色模块', 'UserRole.aspx', 11, '', 1, GETDATE())
 SET @ModuleID = NEWID()
 INSERT INTO dbo.Module (ModuleID, Name, Comment, OrderFlag, PageUrl, IsShow, ImageUrl, Status, CheckInTime) VALUES (@ModuleID, N'菜谱管理', N'Menu', 2, 'MenuBook.aspx', 1, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜谱', 'MenuBook.aspx', 1, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'门店菜谱', 'MenuBook_Children.aspx', 2, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'推荐菜排序', 'RecommendDishOrder.aspx', 3, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜系', 'CookStyle.aspx', 4, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜类', 'Cuisines.aspx', 5, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'子菜类', 'CuisinesTwo.aspx', 6, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜类商品', 'CuisinesProductPage.aspx', 7, '', 1, GETDATE())
 SET @ModuleID = NEWID()
 INSERT INTO dbo.Module (ModuleID, Name, Comment, OrderFlag, PageUrl, IsShow, ImageUrl, Status, CheckInTime) VALUES (@ModuleID, N'商品管理', N'Products', 3, 'Dish.aspx', 1, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜品', 'Dish.aspx', 1, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜品图片', 'DishPicture.aspx', 2, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜品预览', 'DishPreview.aspx', 3, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'菜品说明图片', 'Dish_ProductPicture.aspx', 4, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'时价菜图片', 'CurrentPriceDishPicture.aspx', 5, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'酒水', 'Drink.aspx', 6, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'酒水图片', 'Drink_Picture.aspx', 7, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'酒水初始化', 'DrinkInit.aspx', 8, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'香烟', 'CigarettePage.aspx', 9, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'时价菜', 'SeasonDish.aspx', 10, '', 1, GETDATE())
@@ -72,15 +62,13 @@ INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, Im
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'口味要求', 'FoodModePage.aspx', 3, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'欢迎页', 'WelcomPages.aspx', 4, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'欢迎图片', 'WelcomePhoto.aspx', 5, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'设备欢迎页', 'DeviceWelcomePageInfo.aspx', 6, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'广告', 'Ad.aspx', 7, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'客人界面设置', 'GuestViewSetUp.aspx', 8, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'界面设置', 'ViewSetUp.aspx', 9, '', 1, GETDATE())
 INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'界面设置修改', 'UpdateViewSetUp.aspx', 10, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'数据初始化', 'InitData.aspx', 11, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'Excel导入', 'InitExcel.aspx', 12, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'XML更新', 'UpdateXML.aspx', 13, '', 1, GETDATE())
-INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'缩略图', 'ThumbnailPage.aspx', 14, '', 1, GETDATE())
+INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'数据初始化', 'InitData/InitData.aspx', 11, '', 1, GETDATE())
+INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'Excel导入', 'InitData/InitExcel.aspx', 12, '', 1, GETDATE())
+INSERT INTO dbo.ModuleItem (ModuleItemID, ModuleID, Name, PageUrl, OrderFlag, ImageUrl, Status, CheckInTime) VALUES (NEWID(), @ModuleID, N'XML更新', 'InitData/UpdateXML.aspx', 13, '', 1, GETDATE())
 GO
 
 EXEC dbo.p_native_InitDefaultAdmin

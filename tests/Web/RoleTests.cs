@@ -92,6 +92,10 @@ namespace BackEnd.Tests.Web
             page = browser.Get("EmployeeManager.aspx").Click("ibtnAdd");
             page.Set("txtName", "赵六").Set("txtWorkNo", "e201").Set("txtPassword", "p201").Set("txtPassword2", "p201").Select("ddlRole", "领位").Click("lbtnSave");
             var host = site.SignIn("e201", "p201");
+            var home = host.Get("Default.aspx");
+            Assert.Single(Regex.Matches(home.Html, "<h3>").Cast<Match>());
+            Assert.DoesNotContain("TableBox.aspx", home.Html);
+            Assert.Contains("TableBox.aspx", browser.Get("Default.aspx").Html);
             page = host.Get("Area.aspx");
             Assert.Matches("<input[^>]*name=\"ibtnAdd\"", page.Html);
             Assert.DoesNotMatch("<input[^>]*name=\"ibtnAdd\"[^>]*disabled", page.Html);

@@ -20,6 +20,10 @@ namespace BackEnd.Tests.Web
             Assert.Contains("管理员", home.Text);
             Assert.Contains("href=\"Area.aspx\"", home.Html);
             Assert.Contains("href=\"Department.aspx\"", home.Html);
+            foreach (string module in new[] { "系统管理", "菜谱管理", "商品管理", "门店设置" })
+                Assert.Contains("<h3>" + module + "</h3>", home.Html);
+            Assert.DoesNotContain("href=\"Cuisines.aspx\"", home.Html);
+            Assert.DoesNotContain("href=\"CuisinesTwo.aspx\"", home.Html);
             Assert.EndsWith("/Cloud.aspx", browser.Get("Logout.aspx").Url);
             Assert.EndsWith("/Cloud.aspx", browser.Get("Default.aspx").Url);
         }
