@@ -176,7 +176,7 @@ namespace melvaTorManagementWeb
             {
                 CmsManageFramework.ModuleItem dpo = new CmsManageFramework.ModuleItem();
                 dpo.ConnectString = SiteConfig.ConnectString;
-                if (ddlModule.SelectedValue == "")
+                if (ddlModule.SelectedValue == Guid.Empty.ToString())
                 {
                     Alert("请选择所属模块");
                     return;

@@ -47,6 +47,7 @@ namespace BackEnd.Tests.Web
         {
             var browser = site.SignIn();
             var page = browser.Get("ModuleItemPage.aspx");
+            Assert.Contains("请选择所属模块", page.Click("ibtnAdd").Set("txtName", "孤页").Set("txtPageUrl", "Orphan.aspx").Click("lbtnSave").Alerts);
             page = page.Click("ibtnAdd").Select("ddlModule", "系统管理").Set("txtName", "测试页一").Set("txtPageUrl", "Test1.aspx").Click("lbtnSave");
             page = page.Click("ibtnAdd").Select("ddlModule", "系统管理").Set("txtName", "测试页二").Set("txtPageUrl", "Test2.aspx").Click("lbtnSave");
             page = page.Set("txtKeywords", "测试页").Click("ibtnSearch");
