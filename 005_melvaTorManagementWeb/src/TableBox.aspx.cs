@@ -273,6 +273,7 @@ namespace melvaTorManagementWeb
                     txtCode.Text = objTableBox.Code;
                     txtName.Text = objTableBox.Name;
                     txtSeatNum.Text = objTableBox.SeatNum.ToString();
+                    rptHall.Checked = rbtBox.Checked = rptCircle.Checked = rptSquare.Checked = rptIrregular.Checked = false;
                     if (objTableBox.Position == (int)Position.大厅餐位)
                     {
                         rptHall.Checked = true;

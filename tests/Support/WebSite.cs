@@ -293,6 +293,7 @@ namespace BackEnd.Tests
                 }
                 else if (type == "checkbox" || type == "radio")
                 {
+                    if (type == "radio" && a.ContainsKey("checked")) fields.RemoveAll(f => f.Key == name); // a browser keeps the last checked radio of a group
                     if (a.ContainsKey("checked")) fields.Add(Pair(name, a.ContainsKey("value") ? a["value"] : "on"));
                 }
                 else if (type != "submit" && type != "image" && type != "button" && type != "file" && type != "reset")

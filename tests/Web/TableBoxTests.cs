@@ -23,18 +23,24 @@ namespace BackEnd.Tests.Web
 
             var page = browser.Get("TableBox.aspx");
             page = page.Click("ibtnAdd").Set("txtName", "一号桌").Set("txtCode", "Z01").Set("txtSeatNum", "4")
-                .Select("ddlArea", "台位区一").Click("lbtnSave");
+                .Set("Shape", "rptSquare").Select("ddlArea", "台位区一").Click("lbtnSave");
             page = page.Click("ibtnAdd").Set("txtName", "二号桌").Set("txtCode", "Z02").Set("txtSeatNum", "8")
-                .Set("Position", "rbtBox").Set("Shape", "rptSquare").Select("ddlArea", "台位区二").Click("lbtnSave");
+                .Set("Position", "rbtBox").Set("Shape", "rptIrregular").Select("ddlArea", "台位区二").Click("lbtnSave");
             Assert.Contains("一号桌", page.Text);
             Assert.Contains("二号桌", page.Text);
             Assert.Contains("台位区二", page.Text);
 
+            // a table edited after another was added shows and keeps its own position and shape
+            page = page.Click(page.InRow("一号桌", "btnEdit"));
+            Assert.Equal("Z01", page.Value("txtCode"));
+            Assert.Equal("rptHall", page.Value("Position"));
+            Assert.Equal("rptSquare", page.Value("Shape"));
+            page = page.Set("txtSeatNum", "6").Click("lbtnSave");
             page = page.Click(page.InRow("二号桌", "btnEdit"));
-            Assert.Equal("Z02", page.Value("txtCode"));
             Assert.Equal("rbtBox", page.Value("Position"));
             page = page.Set("txtName", "二号包厢").Set("txtSeatNum", "10").Click("lbtnSave");
             Assert.Contains("二号包厢", page.Text);
+            Assert.Equal("rptSquare", page.Click(page.InRow("一号桌", "btnEdit")).Value("Shape"));
 
             page = page.Click("ibtnDelete");
             Assert.Contains("请选中要删除的项！", page.Alerts);
