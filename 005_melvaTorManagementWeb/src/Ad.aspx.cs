@@ -375,7 +375,16 @@ namespace melvaTorManagementWeb
                 string newpath = System.IO.Path.Combine(filefolder, newFileName).Replace("\\", "/");
                 if (System.IO.File.Exists(Server.MapPath(oldpath)))
                 {
-                    System.IO.File.Move(Server.MapPath(oldpath), Server.MapPath(newpath));
+                    foreach (string lang in SiteConfig.LanguageFlag2Languages(ad.LanguageFlag))
+                    {
+                        oldpath = Server.MapPath(System.IO.Path.Combine(DishUploadFilePath, lang, oldFileName));
+                        newpath = Server.MapPath(System.IO.Path.Combine(DishUploadFilePath, lang, newFileName));
+                        if (oldpath != newpath && System.IO.File.Exists(oldpath))
+                        {
+                            System.IO.File.Delete(newpath);
+                            System.IO.File.Move(oldpath, newpath);
+                        }
+                    }
                     this.ViewState["PictureUrl"] = newFileName;
                     if (ad.Update(ad.AdId, newFileName, int.Parse(ad.OrderNo.ToString()), ad.Name, ad.LanguageFlag, UserState.DepartmentID))
                     {

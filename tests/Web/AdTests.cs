@@ -1,4 +1,6 @@
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests.Web
@@ -18,12 +20,19 @@ namespace BackEnd.Tests.Web
             var page = browser.Get("Ad.aspx");
             page = page.Click("ibtnAdd").Set("txtName", "开业大吉").Check("cblLanguage$0", true, "1").Set("rblOrderNo", "1")
                 .Attach("xPictureUrlUpload", "open.png", png).Click("lbtnSave");
-            page = page.Click("ibtnAdd").Set("txtName", "新品上市").Check("cblLanguage$0", true, "1").Set("rblOrderNo", "2")
+            page = page.Click("ibtnAdd").Set("txtName", "新品上市").Check("cblLanguage$0", true, "1").Check("cblLanguage$1", true, "2").Set("rblOrderNo", "2")
                 .Attach("xPictureUrlUpload", "new.png", png).Click("lbtnSave");
             Assert.Empty(page.Alerts);
             Assert.Contains("开业大吉", page.Text);
             Assert.Contains("新品上市", page.Text);
             Assert.Contains("2_T", page.Text);
+            // the picture of a two-language advert is served in both languages, and so is a new one given on edit
+            string picture = Regex.Match(page.Html, @"href='\./(UserFiles/[^']*/cn/2_T\w+\.png)'").Groups[1].Value;
+            Assert.Equal(Encoding.UTF8.GetString(png), browser.Get(picture.Replace("/cn/", "/en/")).Html);
+            byte[] dish = File.ReadAllBytes(Path.Combine(TestSqlServer.RepositoryRoot, "005_melvaTorManagementWeb/src/InitData/images/dish.png"));
+            page = page.Click(page.InRow("新品上市", "btnEdit")).Attach("xPictureUrlUpload", "dish.png", dish).Click("lbtnSave");
+            Assert.Equal(Encoding.UTF8.GetString(dish), browser.Get(picture).Html);
+            Assert.Equal(Encoding.UTF8.GetString(dish), browser.Get(picture.Replace("/cn/", "/en/")).Html);
 
             page = page.Click(page.InRow("新品上市", "btnEdit"));
             Assert.Equal("新品上市", page.Value("txtName"));
