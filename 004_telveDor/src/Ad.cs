@@ -108,7 +108,8 @@ namespace telveDor
         }
 
         /// <summary>
-        /// One page of the department's adverts whose name contains keywords.
+        /// All the department's adverts whose name contains keywords, sorted: the page filters them by
+        /// language and counts them for its pager, so pageSize and pageIndex take no rows away.
         /// </summary>
         public List<Ad> Query(Guid departmentId, string keywords, string sortExpression, string sortDirection, int pageSize, int pageIndex)
         {
@@ -127,7 +128,7 @@ namespace telveDor
                         case "checkintime": q = asc ? q.OrderBy(c => c.CheckInTime) : q.OrderByDescending(c => c.CheckInTime); break;
                         default: q = q.OrderBy(c => c.OrderNo); break;
                     }
-                    return q.Skip(pageSize * (pageIndex - 1)).Take(pageSize).ToList();
+                    return q.ToList();
                 }
             }
             catch (Exception ex)

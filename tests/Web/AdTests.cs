@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -51,6 +52,19 @@ namespace BackEnd.Tests.Web
             Assert.DoesNotContain("开业大吉", page.Text);
             Assert.Contains("新品推荐", page.Text);
             Assert.DoesNotContain("无语言", page.Text);
+        }
+
+        [Fact]
+        public void EveryAdvertCanBeReachedThroughThePager()
+        {
+            var browser = site.SignIn();
+            var ads = new telveDor.Ad { ConnectString = site.Sql.ConnectionString("iMenuDeveloper") };
+            Guid department = new Guid("8370b23b-2ca0-47c7-9f7d-ef616c7a3039");
+            for (int i = 1; i <= 16; i++)
+                Assert.True(ads.Add(Guid.NewGuid(), "page.png", Math.Min(i, 15), "分页广告" + i, 1, department));
+            var page = browser.Get("Ad.aspx").PostBack("xPager", "2");
+            Assert.Contains("第2/2页", page.Text);
+            Assert.Contains("分页广告16", page.Text);
         }
     }
 }
