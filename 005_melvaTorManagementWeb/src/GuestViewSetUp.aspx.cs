@@ -262,7 +262,6 @@ namespace melvaTorManagementWeb
             if (ID != -1)
             {
                 m = ID;
-                ds.Tables[0].Rows[m]["id"] = ID.ToString().Trim();
                 ds.Tables[0].Rows[m]["name"] = txtname.Text.Trim();
                 ds.Tables[0].Rows[m]["prepicture"] = txtprepicture.Text.Trim();
                 ds.Tables[0].Rows[m]["description"] = txtdescription.Text.Trim();

@@ -287,9 +287,6 @@ namespace melvaTorManagementWeb
             if (ID != -1)
             {
                 int i = ID;
-                // On edit, the "id" column is overwritten with the row position, so ids follow the
-                // current row order rather than their earlier values.
-                ds.Tables[0].Rows[i]["id"] = ID.ToString().Trim();
                 ds.Tables[0].Rows[i]["name"] = txtname.Text.Trim();
                 ds.Tables[0].Rows[i]["prepicture"] = txtprepicture.Text.Trim();
                 ds.Tables[0].Rows[i]["description"] = txtdescription.Text.Trim();

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests.Web
@@ -30,10 +31,12 @@ namespace BackEnd.Tests.Web
             Assert.Contains("Demo/ViewSetup/prea" + key + ".png", page.Html);
             Assert.Contains("ViewSetup/btn/b" + key + ".png", page.Html);
 
+            string number = Regex.Match(page.Html, @"<td>(\d+)</td>\s*<td>模板乙" + key + "<").Groups[1].Value;
             page = page.Click(page.InRow("模板乙" + key, "btnEdit"));
             Assert.Equal("psdb" + key, page.Value("txtpsdPictrue"));
             page = page.Set("txtdescription", "改过的说明").Set("txtpsdPictrue", "none" + key).Click("lbtnSave");
             Assert.Contains("改过的说明", page.Text);
+            Assert.Matches("<td>" + number + @"</td>\s*<td>模板乙" + key + "<", page.Html);
 
             var download = page.Click(page.InRow("模板甲" + key, "btnDown"));
             Assert.Equal("8BPS", download.Html.Substring(0, 4));
