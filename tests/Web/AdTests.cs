@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests.Web
@@ -18,12 +21,19 @@ namespace BackEnd.Tests.Web
             var page = browser.Get("Ad.aspx");
             page = page.Click("ibtnAdd").Set("txtName", "开业大吉").Check("cblLanguage$0", true, "1").Set("rblOrderNo", "1")
                 .Attach("xPictureUrlUpload", "open.png", png).Click("lbtnSave");
-            page = page.Click("ibtnAdd").Set("txtName", "新品上市").Check("cblLanguage$0", true, "1").Set("rblOrderNo", "2")
+            page = page.Click("ibtnAdd").Set("txtName", "新品上市").Check("cblLanguage$0", true, "1").Check("cblLanguage$1", true, "2").Set("rblOrderNo", "2")
                 .Attach("xPictureUrlUpload", "new.png", png).Click("lbtnSave");
             Assert.Empty(page.Alerts);
             Assert.Contains("开业大吉", page.Text);
             Assert.Contains("新品上市", page.Text);
             Assert.Contains("2_T", page.Text);
+            // the picture of a two-language advert is served in both languages, and so is a new one given on edit
+            string picture = Regex.Match(page.Html, @"href='\./(UserFiles/[^']*/cn/2_T\w+\.png)'").Groups[1].Value;
+            Assert.Equal(Encoding.UTF8.GetString(png), browser.Get(picture.Replace("/cn/", "/en/")).Html);
+            byte[] dish = File.ReadAllBytes(Path.Combine(TestSqlServer.RepositoryRoot, "005_melvaTorManagementWeb/src/InitData/images/dish.png"));
+            page = page.Click(page.InRow("新品上市", "btnEdit")).Attach("xPictureUrlUpload", "dish.png", dish).Click("lbtnSave");
+            Assert.Equal(Encoding.UTF8.GetString(dish), browser.Get(picture).Html);
+            Assert.Equal(Encoding.UTF8.GetString(dish), browser.Get(picture.Replace("/cn/", "/en/")).Html);
 
             page = page.Click(page.InRow("新品上市", "btnEdit"));
             Assert.Equal("新品上市", page.Value("txtName"));
@@ -42,6 +52,19 @@ namespace BackEnd.Tests.Web
             Assert.DoesNotContain("开业大吉", page.Text);
             Assert.Contains("新品推荐", page.Text);
             Assert.DoesNotContain("无语言", page.Text);
+        }
+
+        [Fact]
+        public void EveryAdvertCanBeReachedThroughThePager()
+        {
+            var browser = site.SignIn();
+            var ads = new telveDor.Ad { ConnectString = site.Sql.ConnectionString("iMenuDeveloper") };
+            Guid department = new Guid("8370b23b-2ca0-47c7-9f7d-ef616c7a3039");
+            for (int i = 1; i <= 16; i++)
+                Assert.True(ads.Add(Guid.NewGuid(), "page.png", Math.Min(i, 15), "分页广告" + i, 1, department));
+            var page = browser.Get("Ad.aspx").PostBack("xPager", "2");
+            Assert.Contains("第2/2页", page.Text);
+            Assert.Contains("分页广告16", page.Text);
         }
     }
 }
