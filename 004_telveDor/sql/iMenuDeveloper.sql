@@ -1481,6 +1481,9 @@ CREATE PROCEDURE [dbo].[CookStyleAdd]
     @Code varchar(10)
 AS
 BEGIN
+    -- 1: another live cook style of the menu book has the code.
+    IF @Code <> '' AND EXISTS (SELECT 1 FROM dbo.CookStyle WHERE MenuBookId = @MenuBookID AND Code = @Code AND Status > 0 AND CookStyleId <> @CookStyleID)
+        RETURN 1
     IF NOT EXISTS (SELECT 1 FROM dbo.CookStyle WHERE CookStyleId = @CookStyleID)
         INSERT INTO dbo.CookStyle (CookStyleId, CheckInTime, Status, Comment, OrderNo, Code, DishNum, MenuBookId, IsVirtual)
         VALUES (@CookStyleID, GETDATE(), 1, @Comment, ISNULL(@OrderNo, 0), ISNULL(@Code, ''), 0, @MenuBookID, 0)

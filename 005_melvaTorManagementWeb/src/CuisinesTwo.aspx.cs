@@ -390,6 +390,8 @@ namespace melvaTorManagementWeb
                 if (cuis.Load(CuisinesID, LanguageID, ref cuisines))
                 {
                     txtName.Text = cuisines.Name;
+                    this.ViewState["MenuImage"] = (cuisines.MenuImage ?? "").Replace("\\", "/");
+                    this.ViewState["MenuSelectedImage"] = (cuisines.MenuSelectedImage ?? "").Replace("\\", "/");
                     this.ddlOrderNo.SelectedIndex = cuisines.OrderNo - 1;
                     try
                     {
@@ -829,6 +831,7 @@ namespace melvaTorManagementWeb
                 case "del":
                     this.CuisinesID = new Guid(e.CommandArgument.ToString());
                     DeleteData();
+                    this.CuisinesID = new Guid(drCuisines.SelectedValue);
                     ControlUI(EnumPageMode.List);
                     break;
                 case "edit":

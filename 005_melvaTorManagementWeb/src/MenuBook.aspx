@@ -21,7 +21,7 @@
     <Columns>
       <asp:TemplateField><ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Name" HeaderText="菜谱名称" SortExpression="Name" />
-      <asp:BoundField DataField="OrderNo" HeaderText="排序" SortExpression="OrderNo" />
+      <asp:BoundField DataField="OrderNo" HeaderText="排序" SortExpression="orderno,menuid" />
       <asp:TemplateField HeaderText="封面"><ItemTemplate><img class="imgPreview" src="<%# GetImagePath(Eval("CoverPage") as string) %>" alt="" width="60" /></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="菜系"><ItemTemplate><a href="CookStyle.aspx?id=<%# Eval("MenuBookId") %>&amp;m=menu&amp;Type=1"><%# GetCookStyleNum(Eval("MenuBookId").ToString()) %></a></ItemTemplate></asp:TemplateField>
       <asp:TemplateField HeaderText="菜品"><ItemTemplate><%# GetProductNum(Eval("MenuBookId").ToString()) %></ItemTemplate></asp:TemplateField>

@@ -19,7 +19,7 @@ namespace BackEnd.Tests.Web
         public void MenuBooksWithTheirImagesPerLanguage()
         {
             var browser = site.SignIn();
-            var page = browser.Get("MenuBook.aspx").Click("ibtnAdd").Set("txtName", "早茶菜谱")
+            var page = browser.Get("MenuBook.aspx").Click("ibtnAdd").Set("txtName", "早茶菜谱").Set("rblOrderNo", "3")
                 .Attach("xPictureUrlUpload", "cover.png", ProductPages.Png).Attach("xPictureUrlUploadF", "first.png", ProductPages.Png).Click("lbtnSave");
             page = page.Click("ibtnAdd").Set("txtName", "午市菜谱").Click("lbtnSave");
             Assert.Contains("早茶菜谱", page.Text);
@@ -42,6 +42,10 @@ namespace BackEnd.Tests.Web
             page = page.Click("rbChinese");
             Assert.Contains("午市菜谱", page.Text);
             Assert.DoesNotContain("Supper Menu", page.Text);
+            // The 排序 header sorts by the order number (the first click descending), not by the newest first.
+            page = page.Set("txtKeywords", "午").Click("ibtnSearch");
+            page = page.PostBack("gvList", Regex.Match(page.Html, @"(Sort\$[^&]*)&#39;\)"">排序<").Groups[1].Value);
+            Assert.True(page.Text.IndexOf("早午茶菜谱") < page.Text.IndexOf("午市菜谱"));
 
             page = page.Click(page.InRow("午市菜谱", "lbtnDelete"));
             Assert.DoesNotContain("午市菜谱", page.Text);
@@ -63,6 +67,8 @@ namespace BackEnd.Tests.Web
             Assert.Contains("湘菜", page.Text);
             Assert.Equal(200, browser.Get(ProductPages.RowMatch(page, "粤菜", "<img class=\"imgPreview\" src=\"\\./([^\"]+)\"")).Status);
             string cookStyles = page.Url;
+            Assert.Contains("该代码类别已经存在！", page.Click("ibtnAdd").Set("txtName", "川菜").Set("txtCode", "YUE").Click("lbtnSave").Alerts);
+            Assert.DoesNotContain("川菜", browser.Get(cookStyles).Text);
 
             page = browser.Get(ProductPages.RowMatch(page, "粤菜", "href=\"(Cuisines\\.aspx[^\"]+)\""));
             page = page.Click("ibtnAdd").Set("txtName", "烧腊").Set("txtCode", "SL").Attach("xUploader", "m.png", ProductPages.Png).Click("lbtnSave");
@@ -77,6 +83,12 @@ namespace BackEnd.Tests.Web
             Assert.Contains("叉烧", page.Text);
             Assert.Contains("烧鹅", page.Text);
             Assert.Equal(200, browser.Get(ProductPages.RowMatch(page, "叉烧", "<img class=\"imgPreview\" src=\"\\./([^\"]+)\"")).Status);
+            // An edit keeps the pictures; a delete leaves the other sub-cuisines of the parent listed.
+            page = page.Click(page.InRow("叉烧", "lbtnEdit")).Set("txtName", "蜜汁叉烧").Click("lbtnSave");
+            Assert.Equal(200, browser.Get(ProductPages.RowMatch(page, "蜜汁叉烧", "<img class=\"imgPreview\" src=\"\\./([^\"]+\\.png)\"")).Status);
+            page = page.Click(page.InRow("烧鹅", "lbtnDelete"));
+            Assert.DoesNotContain("烧鹅", page.Text);
+            Assert.Contains("蜜汁叉烧", page.Text);
 
             // A cook style that still has cuisines is not deleted; an empty one is.
             page = browser.Get(cookStyles);
