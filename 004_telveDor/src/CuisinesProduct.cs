@@ -411,7 +411,7 @@ namespace telveDor
 				// languageId, so a dish without a translation in that language is left out.
 				var x = from c in xDb.viewProductCuisines
 						from z in xDb.viewProduct
-						where z.Status == 1 && c.ProductId == z.ProductId
+						where z.Status == 1 && c.ProductId == z.ProductId && c.CuisinesId == z.CuisinesId && c.DepartmentID == z.DepartmentID
 						&& c.DepartmentID == departmentId
 						&& c.MenuBookId == menuBookId
 						&& c.LanguageId== languageId
@@ -444,7 +444,7 @@ namespace telveDor
 				var xDb = new dbDataContext(ConnectString);
 				var x = from c in xDb.viewProductCuisines
 						from z in xDb.viewProduct
-						where z.Status == 1 && c.ProductId == z.ProductId
+						where z.Status == 1 && c.ProductId == z.ProductId && c.CuisinesId == z.CuisinesId && c.DepartmentID == z.DepartmentID
 						&& c.DepartmentID == departmentId
 						&& c.MenuBookId == menuBookId
 						&& c.LanguageId == languageId
@@ -480,7 +480,7 @@ namespace telveDor
 				// under that parent are returned.
 				var x = from c in xDb.viewProductCuisines
 						from z in xDb.viewProduct
-						where z.Status == 1 && c.ProductId == z.ProductId
+						where z.Status == 1 && c.ProductId == z.ProductId && c.CuisinesId == z.CuisinesId && c.DepartmentID == z.DepartmentID
 						&& c.DepartmentID == departmentId
 						&& c.ParentId==parentId
 						&& c.LanguageId == languageId
@@ -515,7 +515,7 @@ namespace telveDor
 				// product in the store, across all menu editions.
 				var x = from c in xDb.viewProductCuisines
 						from z in xDb.viewProduct
-						where z.Status == 1 && c.ProductId == z.ProductId
+						where z.Status == 1 && c.ProductId == z.ProductId && c.CuisinesId == z.CuisinesId && c.DepartmentID == z.DepartmentID
 						&& c.ProductId == productId
 						&& c.DepartmentID == departmentId
 						&& c.LanguageId == languageId

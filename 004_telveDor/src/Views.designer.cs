@@ -8403,6 +8403,8 @@ namespace telveDor
 
 		private System.Nullable<System.Guid> _CuisinesId;
 
+		private System.Nullable<System.Guid> _DepartmentID;
+
 		public viewProduct()
 		{
 		}
@@ -8563,6 +8565,22 @@ namespace telveDor
 				if ((this._CuisinesId != value))
 				{
 					this._CuisinesId = value;
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DepartmentID", DbType="UniqueIdentifier")]
+		public System.Nullable<System.Guid> DepartmentID
+		{
+			get
+			{
+				return this._DepartmentID;
+			}
+			set
+			{
+				if ((this._DepartmentID != value))
+				{
+					this._DepartmentID = value;
 				}
 			}
 		}

@@ -120,6 +120,12 @@ namespace BackEnd.Tests.DataLayer
             Assert.True(links.Delete(cat, root, noodles[0].ProductId));
             Assert.False(links.CheckIfExist(cat, root, noodles[0].ProductId));
             Assert.Single(links.List(root, book, "zh-cn"));
+            // A product placed in two categories counts once in each (the menu book's and the cook style's 菜品 count).
+            Guid more = Guid.NewGuid();
+            Assert.True(new Cuisines(conn).Add(more, 1, style, null, 2, "", book, "粉类", "", "", "zh-cn", 2, "ZF", 0));
+            Assert.True(links.Add(more, root, noodles[1].ProductId, 1, 0));
+            Assert.Equal(2, links.List(root, book, "zh-cn").Count);
+            Assert.Equal(2, links.List(root, style, book, "zh-cn").Count);
         }
 
         [Fact]
