@@ -300,6 +300,7 @@ namespace telveDor
                         view.PriceDisplayColor = v.SingleOrDefault().PriceDisplayColor;
                         view.PriceDisplayPosition = v.SingleOrDefault().PriceDisplayPosition;
                         view.OrderNo = v.SingleOrDefault().OrderNo;
+                        view.IsByWeight = v.SingleOrDefault().IsByWeight;
                         return true;
                     }
                     else

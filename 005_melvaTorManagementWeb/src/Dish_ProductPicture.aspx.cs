@@ -312,7 +312,7 @@ namespace melvaTorManagementWeb
                     string sPath = string.Format("{0}", DishUploadFilePath + mProductPicture.PhotoUrl);
                     // Specification No 3 is stored per language, so its file sits under a language
                     // subfolder of the dish folder.
-                    if (mProductPicture.PictureSpecification.No == 3)
+                    if (mProductPicture.PictureSpecification.No == 3 && !mProductPicture.PhotoUrl.Contains("/"))
                     {
                         sPath = string.Format("{0}{1}/{2}", DishUploadFilePath, SiteConfig.Language2path(LanguageID), mProductPicture.PhotoUrl);
                     }
@@ -488,9 +488,7 @@ namespace melvaTorManagementWeb
                 telveDor.ProductPicture mProductPicture = new telveDor.ProductPicture();
                 mProductPicture.ConnectString = SiteConfig.ConnectString;
                 string _PictureUrl=ViewState["PictureUrl"]==null?"":ViewState["PictureUrl"].ToString();
-                // The stored size is divided by 1024. For example, 204800 in the hidden field
-                // becomes 200.
-                int _FileSize = ( (ViewState["FileSize"] == null ? int.Parse(txtFileSize.Value) : int.Parse(ViewState["FileSize"].ToString())))/1024;
+                int _FileSize = (ViewState["FileSize"] == null ? int.Parse(txtFileSize.Value) : int.Parse(ViewState["FileSize"].ToString()) / 1024);
                 // A fresh upload sets ViewState, and then the ViewState values win over the hidden
                 // fields that LoadData filled.
                 string _FileFirstName = ViewState["FileFirstName"] == null ? txtFileFirstName.Value : ViewState["FileFirstName"].ToString();
@@ -571,6 +569,8 @@ namespace melvaTorManagementWeb
                 case "edi":
                     this.ProductPictureId = new Guid(e.CommandArgument.ToString());
                     KeyID = 2;
+                    ViewState["FileSize"] = null;
+                    ViewState["FileFirstName"] = null;
                     ControlUI(EnumPageMode.Edit);
                     break;
                 case "del":
@@ -941,7 +941,7 @@ namespace melvaTorManagementWeb
             {
                 no = mPictureSpecification.No;
             }
-            if (no == 3)
+            if (no == 3 && !sPath.Contains("/"))
             {
                 // Specification No 3 files live under the current language's subfolder, matching
                 // where the upload handler stores them.

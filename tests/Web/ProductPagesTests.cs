@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -77,13 +78,24 @@ namespace BackEnd.Tests.Web
             Assert.Contains("background-image:url(./" + images[0].Groups[1].Value + ")", page.Html);
             Assert.Contains(images[1].Groups[1].Value, page.Html);
 
-            page = browser.Get("Dish_ProductPicture.aspx?id=" + id + "&Type=1&PictureType=1");
+            string productPictures = "Dish_ProductPicture.aspx?id=" + id + "&Type=1&PictureType=1";
+            page = browser.Get(productPictures);
             int pictureRows = Regex.Matches(page.Html, "name=\"[^\"]*chkSelect\"").Count;
             Assert.True(pictureRows >= 2);
+            foreach (Match thumbnail in Regex.Matches(page.Html, "<img class=\"imgPreview\" src=\"\\./([^\"]+\\.png)\""))
+                Assert.Equal(200, browser.Get(thumbnail.Groups[1].Value).Status);
             page = page.Click("ibtnAdd").Select("dllPictureSpecification", "D_菜详细图片").Check("cblLanguage$0")
-                .Attach("xPictureUrlUpload", "detail.png", ProductPages.Png).Click("lbtnSave");
+                .Attach("xPictureUrlUpload", "detail.png", ProductPages.Png.Concat(new byte[2048]).ToArray()).Click("lbtnSave");
             Assert.Contains("detail.png", page.Text);
             Assert.Equal(pictureRows + 1, Regex.Matches(page.Html, "name=\"[^\"]*chkSelect\"").Count);
+            // Another row saved after that upload keeps its own file name; a row opened again keeps its size (KB).
+            page = page.Click(page.InRow("/cn/n", "lbtnEdit"));
+            Assert.Equal(200, browser.Get(Regex.Match(page.Html, "imageurl=\"\\./([^\"]+)\"").Groups[1].Value).Status);
+            page = page.Click("lbtnSave");
+            Assert.Equal(1, Regex.Matches(page.Text, "detail\\.png").Count);
+            page = browser.Get(productPictures);
+            page = page.Click(page.InRow("detail.png", "lbtnEdit")).Click("lbtnSave");
+            Assert.Equal("2", ProductPages.RowMatch(page, "detail.png", "detail\\.png</td>\\s*<td>(\\d+)</td>"));
 
             page = browser.Get("Dish.aspx");
             page = page.Click(page.InRow("干煸豆角", "lbtnDelete"));
@@ -135,6 +147,7 @@ namespace BackEnd.Tests.Web
             string row = ProductPages.RowMatch(page, "白灼基围虾", "(<tr.*)");
             Assert.Contains("98.00", row);
             Assert.Contains("88.00", row);
+            Assert.Equal("1", page.Click(page.InRow("白灼基围虾", "lbtnEdit")).Value("rbtWeight"));
 
             page = browser.Get(ProductPages.RowMatch(page, "白灼基围虾", "href=\"(CurrentPriceDishPicture\\.aspx[^\"]+)\""));
             page.Attach("xDishPictureUpload", "small.png", ProductPages.Png).Attach("xDishPictureDetailUpload", "big.png", ProductPages.Png).Click("lbtnSave");
