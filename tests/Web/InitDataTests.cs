@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests.Web
@@ -14,14 +15,16 @@ namespace BackEnd.Tests.Web
         readonly WebSite site;
         public InitDataTests(WebSite site) { this.site = site; }
 
-        int Count(string sql)
+        int Count(string sql) { return (int)Scalar(sql); }
+
+        object Scalar(string sql)
         {
             using (var c = new System.Data.SqlClient.SqlConnection(site.Sql.ConnectionString("iMenuDeveloper")))
             {
                 c.Open();
                 var cmd = c.CreateCommand();
                 cmd.CommandText = sql;
-                return (int)cmd.ExecuteScalar();
+                return cmd.ExecuteScalar();
             }
         }
 
@@ -39,8 +42,14 @@ namespace BackEnd.Tests.Web
             System.Func<int> pictures = () => Directory.GetDirectories(userFiles).Where(d => Directory.Exists(Path.Combine(d, "Dish")))
                 .SelectMany(d => Directory.GetFiles(Path.Combine(d, "Dish"), "D*.png")).Count();
             int uploaded = pictures();
-            var page = site.SignIn().Get("InitData/InitData.aspx");
+            var browser = site.SignIn();
+            var page = browser.Get("InitData/InitData.aspx");
             Assert.Equal(200, page.Status);
+            // The dishes' name pictures are served where DishPicture.aspx reads them (cn/…, en/…).
+            var names = Regex.Matches(browser.Get("DishPicture.aspx?id=" + Scalar("SELECT ProductId FROM Dish WHERE Name = N'宫保鸡丁'")).Html, "imageurl=\"\\./([^\"]+/[ce]n/n[^\"]+)\"");
+            Assert.Equal(2, names.Count);
+            foreach (Match name in names)
+                Assert.Equal(200, browser.Get(name.Groups[1].Value).Status);
             Assert.Contains("数据初始化成功！", page.Alerts);
             Assert.Equal(before + 6, Count(dishes));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM viewCookStyle WHERE Name = N'中餐'"));

@@ -176,20 +176,20 @@ namespace melvaTorManagementWeb.InitData
         {
             get
             {
-                return SiteConfig.AppSetting("ServerType") == "Cloud" ? string.Format("~/UserFiles/{0}/Dish/Cn/", UserState.DepartmentID) : "~/UserFiles/Dish/Cn/";
+                return SiteConfig.AppSetting("ServerType") == "Cloud" ? string.Format("~/UserFiles/{0}/Dish/cn/", UserState.DepartmentID) : "~/UserFiles/Dish/cn/";
             }
         }
         public static string DishNoteEnUploadFilePath
         {
             get
             {
-                return SiteConfig.AppSetting("ServerType") == "Cloud" ? string.Format("~/UserFiles/{0}/Dish/En/", UserState.DepartmentID) : "~/UserFiles/Dish/En/";
+                return SiteConfig.AppSetting("ServerType") == "Cloud" ? string.Format("~/UserFiles/{0}/Dish/en/", UserState.DepartmentID) : "~/UserFiles/Dish/en/";
             }
         }
 
         /// <summary>
         /// Same as MoveDrinkImage. Dish note images get their language only from the choice of
-        /// folder, Cn or En.
+        /// folder, cn or en.
         /// </summary>
         public void MoveDishImage(Guid nameId, String soureFileUrl, String Prefix, String upLoadPath)
         {

@@ -51,11 +51,11 @@ namespace melvaTorManagementWeb.InitData
             {
                 if (SiteConfig.AppSetting("ServerType") == "Cloud")
                 {
-                    return string.Format("~/UserFiles/{0}/Dish/Cn/", UserState.DepartmentID);
+                    return string.Format("~/UserFiles/{0}/Dish/cn/", UserState.DepartmentID);
                 }
                 else
                 {
-                    return "~/UserFiles/{0}/Dish/Cn/";
+                    return "~/UserFiles/{0}/Dish/cn/";
                 }
             }
         }
@@ -69,11 +69,11 @@ namespace melvaTorManagementWeb.InitData
             {
                 if (SiteConfig.AppSetting("ServerType") == "Cloud")
                 {
-                    return string.Format("~/UserFiles/{0}/Dish/En/", UserState.DepartmentID);
+                    return string.Format("~/UserFiles/{0}/Dish/en/", UserState.DepartmentID);
                 }
                 else
                 {
-                    return "~/UserFiles/{0}/Dish/En/";
+                    return "~/UserFiles/{0}/Dish/en/";
                 }
             }
         }
