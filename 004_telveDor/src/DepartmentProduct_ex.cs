@@ -386,12 +386,13 @@ namespace telveDor
                 var t = mydb.DepartmentProduct.Where(x => x.ProductId == productId && x.DepartmentID == departmentId);
                 if (t.SingleOrDefault() != null)
                 {
-                    // Unlike LoadProduct, this also copies RelationshipType. OrderNo and
-                    // RecommandOrderNo are left as they were.
+                    // Unlike LoadProduct, this also copies RelationshipType. RecommandOrderNo is
+                    // left as it was.
                     this.DepartmentPrice = t.SingleOrDefault().DepartmentPrice;
                     this.SaleStatus = t.SingleOrDefault().SaleStatus;
                     this.DepartmentRecommend = t.SingleOrDefault().DepartmentRecommend;
                     this.RelationshipType=t.SingleOrDefault().RelationshipType;
+                    this.OrderNo = t.SingleOrDefault().OrderNo;
                     return true;
                 }
                 return false;

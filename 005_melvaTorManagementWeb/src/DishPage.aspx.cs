@@ -432,6 +432,7 @@ namespace melvaTorManagementWeb
                         ddlOrderNo.Items.Add(new ListItem(i.ToString(), i.ToString()));
                     }
                     ddlOrderNo.SelectedIndex = model.OrderNo - 1;
+                    ddlOrderNos.SelectedIndex = model.OrderNo - 1;
                         
                     rbtWeight.SelectedValue = model.IsByWeight ? "1" : "0";
                 }

@@ -54,9 +54,13 @@ namespace BackEnd.Tests.Web
             Assert.Equal("已添加", State(page, "总店菜甲"));
             page = page.Check(page.InRow("总店菜乙", "chkSelect")).Click("ibtnAdd");
             Assert.Equal("已添加", State(page, "总店菜乙"));
-            page = page.Click(page.InRow("总店菜甲", "lbtnEdit")).Set("txtDepartmentPrice", "36").Click("lbtnSave");
-            Assert.Contains("36.00", ProductPages.RowMatch(branch.Get("Dish.aspx"), "总店菜甲", "(<tr.*)"));
+            page = page.Click(page.InRow("总店菜甲", "lbtnEdit")).Set("txtDepartmentPrice", "36").Set("ddlOrderNo", "7").Click("lbtnSave");
+            var dishes = branch.Get("Dish.aspx");
+            Assert.Contains("36.00", ProductPages.RowMatch(dishes, "总店菜甲", "(<tr.*)"));
+            // The branch's order number shows in both of its forms.
+            Assert.Equal("7", dishes.Click(dishes.InRow("总店菜甲", "lbtnEdit")).Value("ddlOrderNos"));
             page = branch.Get("PublicDish.aspx");
+            Assert.Equal("7", page.Click(page.InRow("总店菜甲", "lbtnEdit")).Value("ddlOrderNo"));
             page = page.Check(page.InRow("总店菜乙", "chkSelect")).Click("ibtnDelete");
             Assert.Equal("未添加", State(page, "总店菜乙"));
             Assert.Equal("已添加", State(page, "总店菜甲"));
