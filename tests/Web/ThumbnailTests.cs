@@ -30,6 +30,12 @@ namespace BackEnd.Tests.Web
             page.Set("X", "0").Set("Y", "0").Set("W", "600").Set("H", "450").Click("cmdCropIt");
             Assert.False(Directory.Exists(Path.Combine(folder, "a")));
 
+            // A JPEG without a resolution in its header (as libgdiplus writes it) is cropped too.
+            using (var jpeg = new System.Drawing.Bitmap(600, 450))
+                jpeg.Save(Path.Combine(folder, "crop.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            browser.Get("Manage/ThumbnailPage.aspx?s=/UserFiles/crop.jpg&p=T_&w=8&h=6").Set("X", "0").Set("Y", "0").Set("W", "600").Set("H", "450").Click("cmdCropIt");
+            Assert.True(File.Exists(Path.Combine(folder, "T_crop.jpg")));
+
             Assert.DoesNotContain("cmdCropIt", browser.Get("Manage/ThumbnailPage.aspx?s=/UserFiles/crop.txt&p=T_&w=8&h=6").Html);
         }
     }

@@ -128,7 +128,8 @@ namespace Manage
                     //Create new image with specified size and format
                     using (Bitmap bmp = new Bitmap(Width, Height, image.PixelFormat))
                     {
-                        bmp.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                        if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                            bmp.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                         using (Graphics graphic = Graphics.FromImage(bmp))
                         {
                             //Quality settings
