@@ -11,6 +11,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
            --load iMenuDeveloper="$root/004_telveDor/sql/seed.sql"
            --load Oem="$root/stubs/PosDatabases/Oem.sql")
   fi
+  # The POS database that 008's dish refresh reads (its OEMDatabaseConnectString).
+  [ -f "$data/SampleTest.db" ] || loads+=(--load SampleTest="$root/stubs/PosDatabases/SampleTest.sql")
   mono "$root/stubs/SqlServer/bin/Release/net48/SqlServer.exe" --port 14330 --data "$data" "${loads[@]}" >"$data/sqlserver.log" 2>&1 &
   sql_pid=$!
   until grep -q "^listening" "$data/sqlserver.log"; do

@@ -1008,6 +1008,13 @@ namespace telveDor
                         // the current culture, so the decimal separator in price must match it.
                         xQuery.SingleOrDefault().Status = byte.Parse(status);
 
+                        // The store's own price and sale status, which its tablets are shown: on sale
+                        // (1) while the product is (Status 1), else not (0).
+                        System.Guid productId = xQuery.SingleOrDefault().ProductId;
+                        DepartmentProduct depProduct = xDb.DepartmentProduct.Where(y => y.DepartmentID == dep.DepartmentID && y.ProductId == productId).First();
+                        depProduct.DepartmentPrice = decimal.Parse(price);
+                        depProduct.SaleStatus = (byte)(status == "1" ? 1 : 0);
+
                         // Type picks the table that holds the display name: 1 Dish, 2 SeasonDish,
                         // 4 Drink. For any other type only the price, unit and status are synced,
                         // and name is ignored. The name is written through a separate object built

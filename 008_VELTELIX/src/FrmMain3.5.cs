@@ -228,8 +228,9 @@ namespace VELTELIX
                         {
                             foreach (var dish in dishes)
                             {
+                                // The product's status: 1 on sale, 2 sold out (0 would delete it).
                                 if (proxy.WxProductUpdate(Settings.Default.Department, dish.DishNo, FantiToJianTi(dish.DishName), "", "",
-                                    dish.DishPrice, dish.DishUnit, dish.DishCannotOrder ? "1" : "0", "").Result)
+                                    dish.DishPrice, dish.DishUnit, dish.DishCannotOrder ? "2" : "1", "").Result)
                                     count++;
                             }
                         }
