@@ -126,6 +126,7 @@ namespace VELTELIX
                                                 {
                                                     _autoPdaProcessFlag = EnumRunStatus.Success;
                                                     _autoLoginedFlag = EnumRunStatus.Success;
+                                                    btnOpenDesk.Enabled = true;
                                                     WriteLog($"登录成功!");
                                                     // Remove(0, 2) drops the status digit and its
                                                     // separator, so "1 abc" becomes "abc". The second
@@ -179,6 +180,7 @@ namespace VELTELIX
                                                         {
                                                             _autoPdaProcessFlag = EnumRunStatus.Success;
                                                             _autoOpenTableFlag = EnumRunStatus.Success;
+                                                            btnOrder.Enabled = true;
                                                             WriteLog($"开台成功!");
                                                             openTableReturn.Success = true;
                                                             openTableReturn.CanContinue = true;
@@ -214,6 +216,7 @@ namespace VELTELIX
                                                         {
                                                             _autoPdaProcessFlag = EnumRunStatus.Success;
                                                             _autoOpenTableFlag = EnumRunStatus.Success;
+                                                            btnOrder.Enabled = true;
                                                             WriteLog($"开台成功!");
                                                         }
                                                     }

@@ -229,6 +229,7 @@ namespace VELTELIX
                 // Reports this window's handle to the launching server as lParam of message 0x500,
                 // so the server can post back to this form.
                 PostMessage(invokeAppHandle, 0x500, IntPtr.Zero, Handle);
+                btnLogin.Enabled = true;
 
                 if (cbAutoStart.Checked)
                     AutoStart();

@@ -9,8 +9,10 @@
  * sent), which are open, and the dishes ordered, returned and served on each. Table status in its
  * answers: 1 idle, 2 in use.
  *
- *     mono PosServer.exe [EXCHANGE_FOLDER] [BRIDGE_EXE]
+ *     mono PosServer.exe [EXCHANGE_FOLDER] [BRIDGE_EXE] [--staff WORKNO:PASSWORD ...]
  *
+ * --staff adds a member of staff: a login (DL) then needs a work number and password of them
+ * (without any, every login is accepted).
  * The folder (default Exchange beside it) is written to the bridge's setting ExchangeFolder before
  * the bridge (default VELTELIX.exe beside it) is started; closing the window closes the bridge.
  */
@@ -33,9 +35,20 @@ namespace PosServer
         static void Main(string[] args)
         {
             var home = AppDomain.CurrentDomain.BaseDirectory;
-            var folder = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(home, "Exchange"));
-            var bridge = args.Length > 1 ? args[1] : Path.Combine(home, "VELTELIX.exe");
-            Application.Run(new ServerForm(folder, bridge));
+            var staff = new Dictionary<string, string>();
+            var rest = new List<string>();
+            for (var i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--staff" && i + 1 < args.Length)
+                {
+                    var s = args[++i].Split(':');
+                    staff[s[0]] = s[1];
+                }
+                else rest.Add(args[i]);
+            }
+            var folder = Path.GetFullPath(rest.Count > 0 ? rest[0] : Path.Combine(home, "Exchange"));
+            var bridge = rest.Count > 1 ? rest[1] : Path.Combine(home, "VELTELIX.exe");
+            Application.Run(new ServerForm(folder, bridge, staff));
         }
     }
 
@@ -54,12 +67,12 @@ namespace PosServer
         private readonly TextBox _log;
         private IntPtr _bridge;
 
-        public ServerForm(string folder, string bridgePath)
+        public ServerForm(string folder, string bridgePath, Dictionary<string, string> staff)
         {
             _folder = folder;
             _bridgePath = bridgePath;
             Directory.CreateDirectory(folder);
-            _pos = new Pos(Path.Combine(folder, "包房名称表.TXT"));
+            _pos = new Pos(Path.Combine(folder, "包房名称表.TXT")) { Staff = staff };
             Text = "无线点菜服务器";
             Width = 640;
             Height = 400;
@@ -142,6 +155,9 @@ namespace PosServer
         private readonly SortedDictionary<string, Table> _tables = new SortedDictionary<string, Table>();
         private readonly HashSet<string> _loggedIn = new HashSet<string>();
 
+        /// <summary>Staff: work number → password; when empty, every login is accepted.</summary>
+        public Dictionary<string, string> Staff = new Dictionary<string, string>();
+
         public Pos(string tableFile)
         {
             if (!File.Exists(tableFile)) return;
@@ -165,7 +181,10 @@ namespace PosServer
             {
                 case "DL":
                     // device, employee, password
-                    if (first.Length >= 2)
+                    string password;
+                    if (first.Length >= 2 && Staff.Count > 0 && !(Staff.TryGetValue(first[1], out password) && password == (first.Length > 2 ? first[2] : "")))
+                        sb.AppendLine("0 工号或密码错误");
+                    else if (first.Length >= 2)
                     {
                         _loggedIn.Add(pda);
                         sb.AppendLine("1 登录成功 " + first[1]);
