@@ -3912,7 +3912,17 @@ AS
 BEGIN
     -- A dish pushed from the POS: found by its number or created, named alike in every language, placed in category
     -- @CuisinesCode of the menu book and offered by every store that uses the menu book.
-    DECLARE @ProductId uniqueidentifier, @CuisinesId uniqueidentifier, @ProductTypeId uniqueidentifier
+    DECLARE @ProductId uniqueidentifier, @CuisinesId uniqueidentifier, @ProductTypeId uniqueidentifier, @StyleName nvarchar(50)
+    -- Without a category (the import wizard's menus without subcategories) the dish goes under its cook style
+    -- @CookStyleCode: into the category of the cook style's code and name, made with the first such dish.
+    IF ISNULL(@CuisinesCode, '') = ''
+    BEGIN
+        SET @CuisinesCode = @CookStyleCode
+        SELECT TOP 1 @StyleName = e.Name FROM dbo.CookStyle s INNER JOIN dbo.CookStyleEx e ON e.CookStyleId = s.CookStyleId
+        WHERE s.MenuBookId = @MenuBookId AND s.Code = @CookStyleCode AND s.Status > 0
+        IF NOT EXISTS (SELECT 1 FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @CuisinesCode AND Status > 0)
+            EXEC dbo.CuisinesImport @MenuBookId, @CookStyleCode, @StyleName, @CuisinesCode, 0
+    END
     SELECT @CuisinesId = CuisinesId FROM dbo.Cuisines WHERE MenuBookId = @MenuBookId AND Code = @CuisinesCode AND Status > 0
     IF @CuisinesId IS NULL
         RETURN 1

@@ -1330,9 +1330,6 @@ namespace VELTELIX
                         {
 
                             var x = srPOSMain.ReadToEnd();
-                            // Splits on '\n' only, so lines from a CRLF file keep a trailing '\r'.
-                            // The Trim in the blank test and in the field cuts removes it. A plain
-                            // Substring to the end of the line does not.
                             string[] split = x.Split(new char[] { '\n' });
                             // Each line has its own try/catch, so a malformed row is logged and
                             // the rest of the file is still imported.
@@ -1340,7 +1337,7 @@ namespace VELTELIX
                             {
                                 try
                                 {
-                                    string line = split[i];
+                                    string line = split[i].TrimEnd('\r');
                                     if (String.Compare(line.Trim(), "", false) != 0)
                                     {
                                         // Splits the untrimmed line on single spaces, so the field
