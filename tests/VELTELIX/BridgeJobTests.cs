@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceModel.Configuration;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using global::VELTELIX;
 using BackEnd.Tests.WcfService;
@@ -142,35 +143,23 @@ namespace BackEnd.Tests.VELTELIX
             return text + new string(' ', bytes - Encoding.Default.GetByteCount(text));
         }
 
-        [Fact]
-        public void TheImportWizard_BringsThePosExportsIntoTheService()
+        /// <summary>A file of the POS's exports in the import folder: CRLF lines in the ANSI code page.</summary>
+        private string Export(string name, params string[] lines)
         {
-            var m = PosImport.Run(_service, "w1");
-            var folder = Path.Combine(_pair.Exchange, "import");
-            Directory.CreateDirectory(folder);
-            Func<string, string[], string> file = (name, lines) =>
-            {
-                var path = Path.Combine(folder, name);
-                File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.Default);
-                return path;
-            };
-            var styles = file("大类.TXT", new[] { "W8 凉菜" });
-            var cuisines = file("小类.TXT", new[] { "C8 W8 冷盘" });
-            var dishes = file("菜品.TXT", new[] { Col("W8001", 5) + "C8" + Col("拍黄瓜", 20) + Col("12.5", 9) + Col("份", 4) + Col("", 4) + "0" + Col("", 45) });
-            var prices = file("价格.TXT", new[] { "W8001" + "02" + Col("例", 4) + Col("18", 9) });
-            file("包房名称表.TXT", new[] { "W8T1" + "八号桌" });
-            file("退菜理由表.TXT", new[] { "W8" + "上错了" });
-            file("客户要求表.TXT", new[] { "908" + "少放盐" });
-            file("推荐菜品表.TXT", new[] { Col("W8001", 5) + Col("拍黄瓜", 30) });
-            var evaluations = file("评价项目.TXT", new[] { Col("W8P", 4) + " " + Col("菜品口味", 20) });
-            var levels = file("评价等级.TXT", new[] { Col("W8L1", 6) + Col("很满意", 20) + "  " + Col("W8P", 4) });
+            var path = Path.Combine(_pair.Exchange, "import", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.Default);
+            return path;
+        }
 
+        /// <summary>Runs the import wizard into the menu book with its controls as fill sets them; returns its history.</summary>
+        private string Wizard(string menuBookId, Action<Func<string, object>> fill)
+        {
             // 008's client in this process: the endpoint its config gives, at the service of this run.
             var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
             if (client.Endpoints.Cast<ChannelEndpointElement>().All(e => e.Contract != "WXWebService.IiMenuService"))
                 client.Endpoints.Add(new ChannelEndpointElement { Address = new Uri(_pair.Url + "/soap"), Contract = "WXWebService.IiMenuService", Binding = "basicHttpBinding" });
-            global::VELTELIX.Utility.Common.ExchangeFolder = folder;
-            string history;
+            global::VELTELIX.Utility.Common.ExchangeFolder = Path.Combine(_pair.Exchange, "import");
             // No synchronization context on the wizard's thread, as 008's Program.Main has it.
             WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
@@ -178,7 +167,30 @@ namespace BackEnd.Tests.VELTELIX
             {
                 Func<string, object> control = name => typeof(frmXdInitData).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
                 wizard.Show();
-                ((ComboBox)control("cmbMenuBook")).SelectedValue = m.MenuBookId;
+                ((ComboBox)control("cmbMenuBook")).SelectedValue = menuBookId;
+                fill(control);
+                typeof(frmXdInitData).GetMethod("Finish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
+                return ((TextBox)control("txtHistory")).Text;
+            }
+        }
+
+        [Fact]
+        public void TheImportWizard_BringsThePosExportsIntoTheService()
+        {
+            var m = PosImport.Run(_service, "w1");
+            var styles = Export("大类.TXT", "W8 凉菜");
+            var cuisines = Export("小类.TXT", "C8 W8 冷盘");
+            var dishes = Export("菜品.TXT", Col("W8001", 5) + "C8" + Col("拍黄瓜", 20) + Col("12.5", 9) + Col("份", 4) + Col("", 4) + "0" + Col("", 45));
+            var prices = Export("价格.TXT", "W8001" + "02" + Col("例", 4) + Col("18", 9));
+            Export("包房名称表.TXT", "W8T1" + "八号桌");
+            Export("退菜理由表.TXT", "W8" + "上错了");
+            Export("客户要求表.TXT", "908" + "少放盐");
+            Export("推荐菜品表.TXT", Col("W8001", 5) + Col("拍黄瓜", 30));
+            var evaluations = Export("评价项目.TXT", Col("W8P", 4) + " " + Col("菜品口味", 20));
+            var levels = Export("评价等级.TXT", Col("W8L1", 6) + Col("很满意", 20) + "  " + Col("W8P", 4));
+
+            var history = Wizard(m.MenuBookId, control =>
+            {
                 ((TextBox)control("tbCookStyle")).Text = styles;
                 ((TextBox)control("tbCuinisess")).Text = cuisines;
                 ((TextBox)control("tbProduct")).Text = dishes;
@@ -189,9 +201,7 @@ namespace BackEnd.Tests.VELTELIX
                 ((CheckBox)control("cbRecommand")).Checked = true;
                 ((TextBox)control("textBox1")).Text = evaluations;
                 ((TextBox)control("textBox2")).Text = levels;
-                typeof(frmXdInitData).GetMethod("Finish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, null);
-                history = ((TextBox)control("txtHistory")).Text;
-            }
+            });
 
             var style = _service.ListCookStyles(m.MenuBookId, "zh-cn").Single(c => c.Name == "凉菜");
             var cuisineList = _service.ListCuisinesByCookStyle(style.CookStyleId, "zh-cn");
@@ -212,6 +222,78 @@ namespace BackEnd.Tests.VELTELIX
             var evaluation = _service.ListEvaluation().Evaluations.Single(e => e.Code.Trim() == "W8P");
             Assert.Equal("菜品口味", evaluation.Name.Trim());
             Assert.Contains(evaluation.Levels, l => l.LevelCode.Trim() == "W8L1" && l.Name.Trim() == "很满意");
+        }
+
+        [Fact]
+        public void TheImportWizard_WithoutSubcategories_PutsTheDishesUnderTheirCookStyle()
+        {
+            var m = PosImport.Run(_service, "w2");
+            // Cook styles in the fixed layout: the code's 2 characters, then the name to the line's end.
+            var styles = Export("大类.TXT", "W9凉菜");
+            var dishes = Export("菜品.TXT", Col("W9001", 5) + "W9" + Col("拍黄瓜", 20) + Col("12.5", 9) + Col("份", 4) + Col("", 4) + "0",
+                                          Col("W9002", 5) + "W9" + Col("皮蛋豆腐", 20) + Col("16", 9) + Col("份", 4) + Col("", 4) + "0");
+
+            var history = Wizard(m.MenuBookId, control =>
+            {
+                ((RadioButton)control("rdbNoCuisiness")).Checked = true;
+                ((TextBox)control("tbCookStyle")).Text = styles;
+                ((TextBox)control("tbProduct")).Text = dishes;
+            });
+
+            var style = _service.ListCookStyles(m.MenuBookId, "zh-cn").SingleOrDefault(c => c.Name == "凉菜");
+            Assert.True(style != null, history);
+            var cuisines = _service.ListCuisinesByCookStyle(style.CookStyleId, "zh-cn");
+            Assert.True(cuisines != null, history);
+            // The cook style's own category, named as the cook style (without the line's end).
+            Assert.Equal("凉菜", Assert.Single(cuisines).Name);
+            var listed = _service.ListDishesByCuisines(cuisines[0].CuisinesId, "zh-cn", m.Udid);
+            Assert.Equal(new[] { "W9001", "W9002" }, listed.Select(d => d.DishNo).OrderBy(n => n));
+        }
+
+        /// <summary>The pair with 008's dish refresh from a POS database, or with the POS stand-in's staff.</summary>
+        private class Pair : BridgePair
+        {
+            public Pair(string posDatabase, string posArgs) : base("1", posDatabase, posArgs)
+            {
+            }
+        }
+
+        [Fact]
+        public void TheDishRefresh_GivesTheTabletsThePosPrice_AndTakesOffWhatCannotBeOrdered()
+        {
+            var m = PosImport.Run(_service, "r1");
+            // The dishes of the POS database stand-in, at other prices here.
+            PosImport.Ok(_service.WxProductAdd(m.MenuBookId, m.CookStyle, m.Cuisines, "1001", "宫保鸡丁", "28", "份", "0", "", "3"));
+            PosImport.Ok(_service.WxProductAdd(m.MenuBookId, m.CookStyle, m.Cuisines, "1002", "鱼香肉丝", "22", "份", "0", "", "4"));
+            Func<Dish[]> listed = () => _service.ListDishes("zh-cn", m.Udid).Where(d => d.DishNo == "1001" || d.DishNo == "1002").ToArray();
+            Assert.Equal(2, listed().Length);
+
+            using (var pos = TestSqlServer.Start("SampleTest=stubs/PosDatabases/SampleTest.sql"))
+            using (var pair = new Pair(pos.ConnectionString("SampleTest"), ""))
+            {
+                for (var i = 0; i < 60 && listed().Length != 1; i++) Thread.Sleep(500);
+                var dish = Assert.Single(listed());
+                Assert.Equal("1001", dish.DishNo);
+                Assert.Equal(32m, dish.Price);
+                Assert.Equal(0, _service.ListProductsPriceAndStatus(m.Udid).Products.Single(p => p.Code == "1002").Status);
+            }
+        }
+
+        [Fact]
+        public void TheSimulator_LogsIn_OpensATable_AndOrders_ButNotAfterARefusedLogin()
+        {
+            // The simulator's staff member is 001 with the password 001 (its defaults).
+            using (var pair = new Pair(null, "--staff 001:001"))
+            {
+                Assert.True(pair.Click("登录", "R1: DL   001 / 1 "), pair.Output);
+                Assert.True(pair.Click("开台", "R1: KT   001 / 开台成功"), pair.Output);
+                Assert.True(pair.Click("点菜", "R1: DC   101 / 点菜成功"), pair.Output);
+            }
+            using (var pair = new Pair(null, "--staff 001:123"))
+            {
+                Assert.True(pair.Click("登录", "R1: DL   001 / 0 "), pair.Output);
+                Assert.False(pair.Click("开台", "T1: KT", 3), pair.Output);
+            }
         }
     }
 }

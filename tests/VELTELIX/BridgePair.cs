@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Configuration;
 using System.ServiceModel;
 using System.Text;
@@ -44,7 +45,9 @@ namespace BackEnd.Tests.VELTELIX
         }
 
         /// <param name="sendOrderMode">008's SendOrderMode: "0" simple mode, "1" complex mode.</param>
-        protected BridgePair(string sendOrderMode)
+        /// <param name="posDatabase">The POS database of 008's dish refresh (every 5 s), or null for no refresh.</param>
+        /// <param name="posArgs">More arguments of the POS stand-in, as its staff.</param>
+        protected BridgePair(string sendOrderMode, string posDatabase = null, string posArgs = "")
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -68,7 +71,8 @@ namespace BackEnd.Tests.VELTELIX
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(bin, file));
             var config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELTELIX.exe.config"))
                 .Replace("http://127.0.0.1:8090/iMenuService.svc", url);
-            config = Regex.Replace(config, "(name=\"AutoRefreshDishInfo\"[^>]*>\\s*<value>)1", "${1}0");
+            config = posDatabase == null ? Regex.Replace(config, "(name=\"AutoRefreshDishInfo\"[^>]*>\\s*<value>)1", "${1}0")
+                : Regex.Replace(config, "(name=\"OEMDatabaseConnectString\"[^>]*>\\s*<value>)[^<]*", "${1}" + posDatabase).Replace("<value>60</value>", "<value>5</value>");
             config = Regex.Replace(config, "(name=\"SendOrderMode\"[^>]*>\\s*<value>)1", "${1}" + sendOrderMode);
             File.WriteAllText(Path.Combine(bin, "VELTELIX.exe.config"), config);
 
@@ -81,7 +85,7 @@ namespace BackEnd.Tests.VELTELIX
 
             Exchange = Path.Combine(_root, "exchange");
             Directory.CreateDirectory(Exchange);
-            var start = new ProcessStartInfo("mono", "PosServer.exe \"" + Exchange + "\"")
+            var start = new ProcessStartInfo("mono", "PosServer.exe \"" + Exchange + "\" " + posArgs)
             {
                 WorkingDirectory = bin,
                 UseShellExecute = false,
@@ -130,6 +134,63 @@ namespace BackEnd.Tests.VELTELIX
         {
             for (var i = 0; i < seconds * 10 && !Output.Contains(text); i++) Thread.Sleep(100);
             Assert.True(Output.Contains(text), "the POS stand-in did not print " + text + ":\n" + Output);
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] private static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr w, bool propagate, IntPtr mask, ref XButtonEvent e);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XButtonEvent
+        {
+            public int Type; public IntPtr Serial; public int SendEvent; public IntPtr Display, Window, Root, Subwindow, Time;
+            public int X, Y, XRoot, YRoot; public uint State, Button; public int SameScreen;
+        }
+
+        /// <summary>
+        /// Clicks the button of 008's window that shows this text as the mouse does (a press and a
+        /// release of the left button in its window), again each second up to tries times until the
+        /// POS stand-in prints reply; tells whether it did. Mono's WinForms titles a control's X
+        /// window with its text and takes no click on a disabled control.
+        /// </summary>
+        public bool Click(string text, string reply, int tries = 20)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            var button = Find(display, (IntPtr)long.Parse(Regex.Match(Output, @"握手：接口程序句柄 (\d+)").Groups[1].Value), text);
+            Assert.NotEqual(IntPtr.Zero, button);
+            for (var i = 0; i < tries && !Output.Contains(reply); i++)
+            {
+                foreach (var type in new[] { 4, 5 }) // ButtonPress, ButtonRelease
+                {
+                    var e = new XButtonEvent { Type = type, Display = display, Window = button, X = 5, Y = 5, State = type == 5 ? 0x100u : 0, Button = 1, SameScreen = 1 };
+                    XSendEvent(display, button, true, (IntPtr)0xC, ref e);
+                }
+                XFlush(display);
+                for (var j = 0; j < 10 && !Output.Contains(reply); j++) Thread.Sleep(100);
+            }
+            XCloseDisplay(display);
+            return Output.Contains(reply);
+        }
+
+        /// <summary>The control's own window (the one inside the window titled text) below w, or zero.</summary>
+        private static IntPtr Find(IntPtr display, IntPtr w, string text)
+        {
+            IntPtr root, parent, children, name;
+            int count;
+            XQueryTree(display, w, out root, out parent, out children, out count);
+            for (var i = 0; i < count; i++)
+            {
+                var child = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+                if (XFetchName(display, child, out name) != 0 && Marshal.PtrToStringAnsi(name) == text &&
+                    XQueryTree(display, child, out root, out parent, out children, out count) != 0)
+                    return Marshal.ReadIntPtr(children);
+                var found = Find(display, child, text);
+                if (found != IntPtr.Zero) return found;
+            }
+            return IntPtr.Zero;
         }
 
         public virtual void Dispose()
