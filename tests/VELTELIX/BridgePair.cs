@@ -202,6 +202,9 @@ namespace BackEnd.Tests.VELTELIX
             }
             if (!_server.HasExited) _server.Kill();
             _server.WaitForExit(5000);
+            // The service first ends the calls 008 made before it was stopped: one still running
+            // when the host is aborted replies on a disposed response and ends the test run.
+            Thread.Sleep(1000);
             _soap.Abort();
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
