@@ -1,7 +1,8 @@
 # Sourced by the start scripts of 005 and 006, with $root (the repository) and $data set: starts the
 # SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:14330 with the databases that their config
-# files name, iMenuDeveloper and Oem, created in $data on the first start, and sets sql_pid. When the
-# stand-in already listens there (started for the other program), it is shared and sql_pid is empty.
+# files name, iMenuDeveloper and Oem, and SampleTest, which 008's dish refresh reads, created in $data
+# on the first start, and sets sql_pid. When the stand-in already listens there (started for the other
+# program), it is shared and sql_pid is empty.
 sql_pid=
 if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
   loads=()
