@@ -1183,7 +1183,7 @@ namespace telveDor
                 // Returns null when no active row exists for that product in that language.
                 IQueryable<viewProduct> xQuery = from x in xDb.viewProduct where x.Status > 0 && x.ProductId == productId && x.LanguageId == languageId select x;
                 if (xQuery.Count() > 0)
-                    return xQuery.SingleOrDefault();
+                    return xQuery.FirstOrDefault();
                 else
                     return null;
             }

@@ -149,6 +149,10 @@ namespace BackEnd.Tests.WcfService
         {
             var client = web.Soap();
             var m = PosImport.Run(client, "zw");
+            // the first dish is also ticked into a second category (one more row of viewProduct)
+            PosImport.Ok(client.WxCuisinesAdd(m.MenuBookId, m.CookStyle, "zwC2", "啤酒zw", "2"));
+            string beer = client.ListCuisinesByCookStyle(client.ListCookStyles(m.MenuBookId, "zh-cn")[0].CookStyleId, "zh-cn").Single(c => c.Name == "啤酒zw").CuisinesId;
+            Assert.True(new telveDor.CuisinesProduct(web.ConnectionString("iMenuDeveloper")).Add(new Guid(beer), new Guid(Department), new Guid(m.Dish1Id), 1, 0));
             var first = client.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish1Id, m.Dish1, 1, 26)));
             Assert.True(first.Result, first.Message);
             var second = client.SimpleOrderAddOnceV2(m.NewDetail(m.Table1Id, m.NewDish("", m.Dish2Id, m.Dish2, 2, 18)));
