@@ -217,6 +217,7 @@ namespace melvaTorManagementWeb
             {
                 list = list.Where(x => SiteConfig.LanguageFlag2Languages(x.LanguageFlag).Contains(SiteConfig.Language2path(LanguageID))).ToList();
                 RecordCount = list.Count();
+                list = list.Skip(PageSize * (xPager.CurrentPageIndex - 1)).Take(PageSize).ToList();
             }
             xPager.RecordCount = RecordCount;
             gvList.DataSource = list;
@@ -232,6 +233,7 @@ namespace melvaTorManagementWeb
                 if (ad.Load(AdID))
                 {
                     this.ViewState["PictureUrl"] = ad.FileName.Replace("\\", "/");
+                    this.ViewState["PicturePath"] = null; // no new picture yet: the stored one is found by its file name
                     string imgUrl = string.Format("{0}{1}/{2}", DishUploadFilePath, SiteConfig.Language2path(LanguageID), ad.FileName);
                     if (!string.IsNullOrEmpty(this.ViewState["PictureUrl"].ToString()))
                     {
@@ -295,7 +297,7 @@ namespace melvaTorManagementWeb
             {
                 for (int i = 0; i < cblLanguage.Items.Count; i++)
                 {
-                    string filename = string.Format(@"{0}T{1}.png", UserState.DepartID, Guid2String(AdID));
+                    string filename = imgUrl;
                     ListItem li = cblLanguage.Items[i];
                     string path = System.IO.Path.Combine(DishUploadFilePath, SiteConfig.LanguageFlag2Language(Convert.ToInt32(li.Value)));
                     string filepath = System.IO.Path.Combine(path, filename);
@@ -315,7 +317,7 @@ namespace melvaTorManagementWeb
                 for (int i = 0; i < cblLanguage.Items.Count; i++)
                 {
                     ListItem li = cblLanguage.Items[i];
-                    string filename = string.Format(@"{0}T{1}.png", UserState.DepartID, Guid2String(AdID));
+                    string filename = imgUrl;
                     if (li.Selected)
                     {
                         string path = System.IO.Path.Combine(DishUploadFilePath, SiteConfig.LanguageFlag2Language(Convert.ToInt32(li.Value)));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -44,6 +45,12 @@ namespace BackEnd.Tests.Web
             Assert.Contains("3_T", page.Text);
             Assert.DoesNotContain("新品上市", page.Text);
 
+            // a language ticked on edit without a new picture gets the advert's stored picture under its file name
+            string first = Regex.Match(page.Html, @"href='\./(UserFiles/[^']*/cn/1_T\w+\.png)'").Groups[1].Value;
+            page = page.Click(page.InRow("开业大吉", "btnEdit")).Check("cblLanguage$1", true, "2").Click("lbtnSave");
+            Assert.Equal(Encoding.UTF8.GetString(png), browser.Get(first).Html);
+            Assert.Equal(Encoding.UTF8.GetString(png), browser.Get(first.Replace("/cn/", "/en/")).Html);
+
             page = page.Click("ibtnAdd").Set("txtName", "无语言").Attach("xPictureUrlUpload", "none.png", png).Click("lbtnSave");
             Assert.Contains("请选择本则广告所支持的语言", page.Alerts);
 
@@ -61,10 +68,13 @@ namespace BackEnd.Tests.Web
             var ads = new telveDor.Ad { ConnectString = site.Sql.ConnectionString("iMenuDeveloper") };
             Guid department = new Guid("8370b23b-2ca0-47c7-9f7d-ef616c7a3039");
             for (int i = 1; i <= 16; i++)
-                Assert.True(ads.Add(Guid.NewGuid(), "page.png", Math.Min(i, 15), "分页广告" + i, 1, department));
-            var page = browser.Get("Ad.aspx").PostBack("xPager", "2");
-            Assert.Contains("第2/2页", page.Text);
-            Assert.Contains("分页广告16", page.Text);
+                Assert.True(ads.Add(Guid.NewGuid(), "page.png", i, "分页广告" + i, 1, department));
+            var page = browser.Get("Ad.aspx").Set("txtKeywords", "分页广告").Click("ibtnSearch");
+            Assert.Equal(15, Regex.Matches(page.Text, @"分页广告\d+").Count);
+            var second = page.PostBack("xPager", "2");
+            Assert.Contains("第2/2页", second.Text);
+            Assert.Equal(new[] { "分页广告16" }, Regex.Matches(second.Text, @"分页广告\d+").Cast<Match>().Select(m => m.Value));
+            Assert.Equal(16, Regex.Matches(page.Select("ddlPageSize", "30").PostBack("ddlPageSize").Text, @"分页广告\d+").Count);
         }
     }
 }
