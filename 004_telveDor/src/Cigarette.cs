@@ -549,6 +549,7 @@ namespace telveDor
                         view.Tar = k.SingleOrDefault().Tar;
                         view.Package = k.SingleOrDefault().Package;
                         view.Nicotine = k.SingleOrDefault().Nicotine;
+                        view.CO = k.SingleOrDefault().CO;
                         return true;
                     }
                     else
@@ -592,6 +593,7 @@ namespace telveDor
                         this.Tar = k.SingleOrDefault().Tar;
                         this.Package = k.SingleOrDefault().Package;
                         this.Nicotine = k.SingleOrDefault().Nicotine;
+                        this.CO = k.SingleOrDefault().CO;
                         return true;
                     }
                     else
