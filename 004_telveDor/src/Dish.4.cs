@@ -39,6 +39,8 @@ namespace telveDor
                     // dishes in that language. Only rows with Status above zero, in the given
                     // department and cuisine, are kept.
                     var list = db.viewCuisinesProduct.Where(x => (x.LanguageId == languageID || languageID == "") && x.Status > 0 && x.DepartmentID == departmentId && x.CuisinesId == cuisinesId);
+                    if (!string.IsNullOrEmpty(keywords))
+                        list = list.Where(x => x.Name.Contains(keywords));
                     list = list.OrderBy(x => x.OrderNo);
                         
                     
