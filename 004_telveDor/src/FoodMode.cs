@@ -111,16 +111,22 @@ namespace telveDor
             {
                 using (dbDataContext db = new dbDataContext(ConnectString))
                 {
+                    string[] ids = foodModeIDs.Split(new char[] { ',' });
+                    List<Guid> guids = new List<Guid>();
+                    foreach (string id in ids)
+                    {
+                        // Empty pieces, for example from a trailing comma, are skipped. A
+                        // malformed piece makes new Guid throw before anything is deleted.
+                        if (id.Trim().Length > 0)
+                        {
+                            guids.Add(new Guid(id));
+                        }
+                    }
                     if (db.FoodModeDeleteBatch(foodModeIDs) == 0)
                     {
-                        string[] ids = foodModeIDs.Split(new char[] { ',' });
-                        foreach (string id in ids)
+                        foreach (Guid id in guids)
                         {
-                            // An empty or malformed piece, for example from a trailing comma,
-                            // makes new Guid throw. That happens after the batch delete and any
-                            // earlier list deletes, so those stay done while the method returns
-                            // false.
-                            db.FoodModeListDelete(new Guid(id));
+                            db.FoodModeListDelete(id);
                         }
                         return true;
                     }
