@@ -134,9 +134,8 @@ namespace telveDor
             try
             {
                 dbDataContext db = new dbDataContext(ConnectString);
-                // Matches any LanguageId that contains the argument, not only an equal one. If
-                // more than one row matches, SingleOrDefault throws and the catch returns false.
-                var obj = from x in db.Language where x.LanguageId.Contains(languageId) select x;
+                // Matches only a LanguageId equal to the argument, the table's key.
+                var obj = from x in db.Language where x.LanguageId == languageId select x;
                 if (obj.SingleOrDefault() != null)
                 {
                     LanguageId = obj.SingleOrDefault().LanguageId;
