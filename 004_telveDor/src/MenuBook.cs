@@ -522,6 +522,7 @@ namespace telveDor
                     viewmenubook.MenuBookId = _viewmenubook.SingleOrDefault().MenuBookId;
                     viewmenubook.Name = _viewmenubook.SingleOrDefault().Name;
                     viewmenubook.Thumbnail = _viewmenubook.SingleOrDefault().Thumbnail;
+                    viewmenubook.OrderNo = _viewmenubook.SingleOrDefault().OrderNo;
                     return true;
                 }
                 else
@@ -1003,8 +1004,8 @@ namespace telveDor
             {
                 dbDataContext _dc = new dbDataContext(this.ConnectString);
 
-                var _cookstyle = _dc.CookStyle.Where(x => x.Status > 0);
-                var _cuisines = _dc.Cuisines.Where(x => x.Status > 0);
+                var _cookstyle = _dc.CookStyle.Where(x => x.Status > 0 && x.MenuBookId == menuBookId);
+                var _cuisines = _dc.Cuisines.Where(x => x.Status > 0 && x.MenuBookId == menuBookId);
 
                 if (_cuisines.Count() > 0 || _cookstyle.Count() > 0)
                     return true;
