@@ -270,7 +270,7 @@ namespace telveDor
         /// Stores the connection string that every data method below uses to open its
         /// dbDataContext.
         /// </summary>
-        public ModeList(string conn)
+        public ModeList(string conn) : this()
         {
             base.ConnectString = conn;
         }
