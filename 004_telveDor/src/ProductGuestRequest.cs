@@ -57,7 +57,8 @@ namespace telveDor
                     guestRequestId = db.GuestRequest.Where(x => x.Code == guestRequestCode).SingleOrDefault().GuestRequestId;
                 }
 
-                this.Add(productId, guestRequestId);
+                if (!this.Add(productId, guestRequestId))
+                    return false;
 
                 return true;
             }
