@@ -54,7 +54,7 @@ namespace telveDor
             this._Product = default(EntityRef<Product>);
         }
 
-        public ProductPicture(string conn)
+        public ProductPicture(string conn) : this()
         {
             ConnectString = conn;
         }
