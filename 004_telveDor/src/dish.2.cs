@@ -67,6 +67,10 @@ namespace telveDor
                     // Only rows in the requested language with a Status above zero are listed.
                     // This query is also the base that sorting and paging build on.
                     var objectList = xDb.viewDish.Where(x => x.LanguageId == languageID && x.Status > 0);
+                    if (!string.IsNullOrEmpty(keywords))
+                    {
+                        objectList = objectList.Where(x => x.Name.Contains(keywords));
+                    }
                     // Count runs the filter against the database, and the next line runs it again.
                     // An empty result returns null and leaves count unchanged.
                     if (objectList.Count() > 0)
@@ -75,8 +79,8 @@ namespace telveDor
                         // caller can work out the number of pages.
                         count = objectList.Count();
                         // Column names are matched without regard to case. A null sortExpression
-                        // throws here, and the catch block then returns null.
-                        switch (sortExpression.ToLower())
+                        // uses the default ordering.
+                        switch ((sortExpression ?? string.Empty).ToLower())
                         {
                             case "status":
                                 // An empty or missing direction sorts ascending. Any value other
