@@ -164,6 +164,7 @@ namespace melvaTorManagementWeb
         {
             KeyID = 0;
             ProductID = Guid.Empty;
+            RlationShipType = 1;
             txtName.Text = "";
             txtKeywords.Text = "";
             txtName.Text = "";
@@ -439,6 +440,7 @@ namespace melvaTorManagementWeb
                     // panel shows depends on the relationship type read below.
                     txtDepartmentPrice1.Text = v.DepartmentPrice.ToString();
                     rbtSaleStatus.SelectedIndex = rbtSaleStatus.Items.IndexOf(rbtSaleStatus.Items.FindByValue(v.SaleStatus.ToString()));
+                    rblSaleStatus.SelectedIndex = rblSaleStatus.Items.IndexOf(rblSaleStatus.Items.FindByValue(v.SaleStatus.ToString()));
                     rbtDepartmentRecommend.SelectedIndex = rbtDepartmentRecommend.Items.IndexOf(rbtDepartmentRecommend.Items.FindByValue(v.DepartmentRecommend ? "1" : "0"));
                     rbtDepartmentRecommend1.SelectedIndex = rbtDepartmentRecommend.Items.IndexOf(rbtDepartmentRecommend.Items.FindByValue(v.DepartmentRecommend ? "1" : "0"));
                     this.RlationShipType = v.RelationshipType;
