@@ -243,7 +243,7 @@ namespace melvaTorManagementWeb
             {
                 var list = (new MenuBook() { ConnectString = SiteConfig.ConnectString }).ListByDepartment(UserState.DepartmentID, LanguageID) .Where(c=>c.RelationshipType==1);
                var listacc= (new MenuBook() { ConnectString = SiteConfig.ConnectString }).ListByDepartmentAll(UserState.DepartmentID, LanguageID);
-                if (list != null)
+                if (list != null && list.Any())
                 {
                     ddlMenuBook.DataSource = list;
                     ddlMenuBook.DataTextField = "Name";
@@ -931,7 +931,7 @@ namespace melvaTorManagementWeb
             if (objData.Load(UserState.DepartmentID, MenuBookId))
             { Type = objData.RelationshipType.ToString(); }
             LoadCookStyleDown(MenuBookId);
-            CookStyleId = new Guid(drCookStyle.SelectedValue);
+            CookStyleId = string.IsNullOrEmpty(drCookStyle.SelectedValue) ? Guid.Empty : new Guid(drCookStyle.SelectedValue);
             ControlUI(PageBase.EnumPageMode.List);
         }
         protected void drCookStyle_SelectedIndexChanged(object sender, EventArgs e)
