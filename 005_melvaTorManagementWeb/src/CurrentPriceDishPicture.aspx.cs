@@ -116,6 +116,7 @@ namespace melvaTorManagementWeb
                         (DishUploadFilePath + dishPicture_Small.PhotoUrl).Replace("~/","./"));
 
                     DishPictureID = dishPicture_Small.ProductPictureId;
+                    ViewState["DishPicture"] = dishPicture_Small.PhotoUrl;
 
                 }
                 if (dishPicture_Big != null)
@@ -125,6 +126,7 @@ namespace melvaTorManagementWeb
                         (DishUploadFilePath + dishPicture_Big.PhotoUrl).Replace("~/","./"));
 
                     DishPictureDetailID = dishPicture_Big.ProductPictureId;
+                    ViewState["DishPictureDetail"] = dishPicture_Big.PhotoUrl;
                 }
 
             }
