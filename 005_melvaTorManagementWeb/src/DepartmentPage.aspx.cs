@@ -275,7 +275,7 @@ namespace melvaTorManagementWeb
             }
             else
             {
-                if (pDepartment.Update(new Guid(currentId), txtSubName.Text, rdbtSubOrder.SelectedIndex, "", txtTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
+                if (pDepartment.Add(ref newance, Guid.Empty, txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
                 {
                     rtvProductCatalog.Nodes.Clear();
                     LoadRootNodes(rtvProductCatalog, TreeNodeExpandMode.ClientSide);
@@ -367,9 +367,9 @@ namespace melvaTorManagementWeb
                             }
                         }
                     }
-                    if (i == 0)
+                    if (i > 0)
                     {
-                        RadTreeNodeData.ExpandMode = TreeNodeExpandMode.ServerSide;
+                        RadTreeNodeData.ExpandMode = TreeNodeExpandMode.WebService;
                     }
 
                     listRTND.Add(RadTreeNodeData);
@@ -419,9 +419,9 @@ namespace melvaTorManagementWeb
                 viewDepartment viewDepartment = new viewDepartment();
                 if (pDepartment.Load(new Guid(strId), SiteConfig.DefaultLanguageID, ref viewDepartment))
                 {
-                    ltName.Text = viewDepartment.Name;
-                    ltPhone.Text = viewDepartment.Tel;
-                    ltRemark.Text = viewDepartment.Introduction;
+                    ltName.Text = HttpUtility.HtmlEncode(viewDepartment.Name);
+                    ltPhone.Text = HttpUtility.HtmlEncode(viewDepartment.Tel);
+                    ltRemark.Text = HttpUtility.HtmlEncode(viewDepartment.Introduction);
                     ltOrderFlag.Text = viewDepartment.OrderFlag.ToString();
 
                     txtName.Text = viewDepartment.Name;

@@ -52,7 +52,8 @@ namespace Telerik.Web.UI
     public enum TreeNodeExpandMode
     {
         ClientSide,
-        ServerSide
+        ServerSide,
+        WebService
     }
 
     /// <summary>A node as the load-on-demand method takes and returns it.</summary>
