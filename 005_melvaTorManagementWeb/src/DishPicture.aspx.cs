@@ -716,6 +716,9 @@ namespace melvaTorManagementWeb
             {
                 System.IO.File.Delete(Server.MapPath(fileName));
                 ibtnDeleteDishPicture.Visible = false;
+                ViewState["DishPicture"] = null;
+                this.lblDishPicture.Text = "";
+                ViewDish();
             }
         }
     }
