@@ -175,6 +175,7 @@ namespace melvaTorManagementWeb
             KeyID = 0;
 
             ProductID = Guid.Empty;
+            RlationShipType = 1;
             txtName.Text = "";
             txtName.Text = "";
             txtSalePrice.Text = "0"; ;
