@@ -128,8 +128,8 @@ namespace melvaTorManagementWeb
                 this.lblProductName.Text = product.Name;
             }
 
-            // Existing pictures only set the preview and the record key; the file-name ViewState
-            // entries stay null until a new upload.
+            // Existing pictures set the preview, the record key and the stored file name; a new
+            // upload replaces the file name.
             if (productPictures != null)
             {
                 // The two picture kinds are told apart by specification number, taken from the
@@ -145,6 +145,7 @@ namespace melvaTorManagementWeb
                             "<img class=\"imgPreview\" imageurl=\"{0}\" src=\"./images/preview.gif\" />",
                             (DishUploadFilePath + productPicture1071.PhotoUrl).Replace("~/", "./"));
                     this.DishPictureID = productPicture1071.ProductPictureId;
+                    this.ViewState["DishPicture"] = productPicture1071.PhotoUrl;
                 }
 
                 if (productPicture1691 != null)
@@ -154,6 +155,7 @@ namespace melvaTorManagementWeb
                             "<img class=\"imgPreview\" imageurl=\"{0}\" src=\"./images/preview.gif\" />",
                             (DishUploadFilePath + productPicture1691.PhotoUrl).Replace("~/", "./"));
                     this.DishPictureDetailID = productPicture1691.ProductPictureId;
+                    this.ViewState["DishPictureDetail"] = productPicture1691.PhotoUrl;
                 }
             }
         }
@@ -172,8 +174,8 @@ namespace melvaTorManagementWeb
                                                    ConnectString = SiteConfig.ConnectString
                                                };
 
-                // An empty name is saved when no picture was uploaded in this visit, so Save
-                // overwrites a stored file name with an empty one.
+                // An empty name is saved only when no picture was stored and none was uploaded
+                // in this visit.
                 var photoUrl = this.ViewState["DishPicture"] != null
                                    ? this.ViewState["DishPicture"].ToString()
                                    : "";
