@@ -55,7 +55,7 @@ namespace melvaTorManagementWeb.InitData
                 }
                 else
                 {
-                    return "~/UserFiles/{0}/Dish/cn/";
+                    return "~/UserFiles/Dish/cn/";
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace melvaTorManagementWeb.InitData
                 }
                 else
                 {
-                    return "~/UserFiles/{0}/Dish/en/";
+                    return "~/UserFiles/Dish/en/";
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace melvaTorManagementWeb.InitData
                 }
                 else
                 {
-                    return "~/UserFiles/{0}/Dish/";
+                    return "~/UserFiles/Dish/";
                 }
             }
         }
