@@ -212,9 +212,15 @@ namespace melvaTorManagementWeb
         {
             telveDor.Language baseObj = new telveDor.Language();
             baseObj.ConnectString = SiteConfig.ConnectString;
+            int languageFlag;
+            if (!int.TryParse(this.txtLanguageFlag.Text, out languageFlag))
+            {
+                this.Alert("语言标志必须为数字！");
+                return;
+            }
             if (KeyID == 0)
             {
-                if (baseObj.Add(this.txtLanguageId.Text, this.txtName.Text, int.Parse(this.txtLanguageFlag.Text)))
+                if (baseObj.Add(this.txtLanguageId.Text, this.txtName.Text, languageFlag))
                 {
                     this.ControlUI(EnumPageMode.List);
                 }
@@ -225,7 +231,7 @@ namespace melvaTorManagementWeb
             }
             else
             {
-                if (baseObj.Update(this.KeyID, this.txtName.Text, int.Parse(this.txtLanguageFlag.Text)))
+                if (baseObj.Update(this.KeyID, this.txtName.Text, languageFlag))
                 {
                     this.ControlUI(EnumPageMode.List);
                 }
