@@ -500,7 +500,7 @@ public static class MFunction
     /// <returns>返回根地址</returns>
     public static string GetWebSiteRootUrl()
     {
-        return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.AppRelativeCurrentExecutionFilePath.Replace("~/", string.Empty), string.Empty);
+        return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Path).Replace(HttpContext.Current.Request.AppRelativeCurrentExecutionFilePath.Replace("~/", string.Empty), string.Empty);
     }
     /// <summary>
     /// 获取子菜单地址
