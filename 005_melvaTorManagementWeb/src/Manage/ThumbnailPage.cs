@@ -93,6 +93,7 @@ namespace Manage
             byte[] CroppedImage = CropImage(FileName, width, height, x, y, checked((Int16)ThumbnailWidth1), checked((Int16)ThumbnailHeight1));
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(CroppedImage, 0, CroppedImage.Length);
             memoryStream.Write(CroppedImage, 0, CroppedImage.Length);
+            memoryStream.Position = 0;
 
 
 
@@ -126,7 +127,7 @@ namespace Manage
 
 
                     //Create new image with specified size and format
-                    using (Bitmap bmp = new Bitmap(Width, Height, image.PixelFormat))
+                    using (Bitmap bmp = new Bitmap(Width, Height, (image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat))
                     {
                         if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
                             bmp.SetResolution(image.HorizontalResolution, image.VerticalResolution);
