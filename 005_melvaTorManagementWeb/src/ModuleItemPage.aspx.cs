@@ -391,6 +391,7 @@ namespace melvaTorManagementWeb
                     {
                         ModuleItemID = new Guid(e.CommandArgument.ToString());
                         Delete(ModuleItemID.ToString());
+                        ModuleItemID = Guid.Empty;
                         FormVisableControl("list");
                         break;
                     }
