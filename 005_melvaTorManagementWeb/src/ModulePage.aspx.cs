@@ -269,6 +269,7 @@ namespace melvaTorManagementWeb
                 case "del":
                     ModuleID = new Guid(e.CommandArgument.ToString());
                     Delete(ModuleID.ToString());
+                    ModuleID = Guid.Empty;
                     FormVisableControl("list");
                     break;
             }
