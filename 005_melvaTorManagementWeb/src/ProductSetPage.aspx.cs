@@ -120,6 +120,7 @@ public class ProductSetPage : PageBase
         // the update path.
         KeyID = 0;
         ProductID=Guid.Empty;
+        RlationShipType = 1;
         txtName.Text = "";
         txtKeywords.Text = "";
         txtName.Text = "";
@@ -398,6 +399,7 @@ public class ProductSetPage : PageBase
                 txtDepartmentPrice.Text = Dish.DepartmentPrice.ToString();
                 txtDepartmentPrice1.Text = Dish.DepartmentPrice.ToString();
                 rbtSaleStatus.SelectedIndex = rbtSaleStatus.Items.IndexOf(rbtSaleStatus.Items.FindByValue(Dish.SaleStatus.ToString()));
+                rblSaleStatus.SelectedIndex = rblSaleStatus.Items.IndexOf(rblSaleStatus.Items.FindByValue(Dish.SaleStatus.ToString()));
                 rbtDepartmentRecommend.SelectedIndex = rbtDepartmentRecommend.Items.IndexOf(rbtDepartmentRecommend.Items.FindByValue(Dish.DepartmentRecommend ? "1" : "0"));
                 // The index is looked up in rbtDepartmentRecommend's items, so it relies on both
                 // lists holding the same values in the same order.
