@@ -437,8 +437,14 @@ namespace melvaTorManagementWeb
 
             if (ProductID != Guid.Empty)
             {
+                decimal departmentPrice;
+                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                {
+                    Alert("请输入正确的价格！");
+                    return;
+                }
                 if (depProductInfo.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue),
-                    decimal.Parse(txtDepartmentPrice.Text.ToString()), recommend, int.Parse(ddlOrderNo.SelectedValue)))
+                    departmentPrice, recommend, int.Parse(ddlOrderNo.SelectedValue)))
                 {
                     ControlUI(EnumPageMode.List);
                 }
