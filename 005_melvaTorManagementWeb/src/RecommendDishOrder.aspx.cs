@@ -290,9 +290,15 @@ namespace melvaTorManagementWeb
                     {
                         Dish dish = new Dish() { ConnectString = SiteConfig.ConnectString };
                         
-                        // int.Parse throws on empty or non-numeric input. The value is saved as
+                        // Empty or non-numeric input is rejected with a message. The value is saved as
                         // typed, with no check against other rows.
-                        dish.UpdateRecommandOrder(UserState.DepartmentID, ProductId, int.Parse(orderNo.Text));
+                        int newOrderNo;
+                        if (!int.TryParse(orderNo.Text, out newOrderNo))
+                        {
+                            Alert("排序号必须为数字！");
+                            break;
+                        }
+                        dish.UpdateRecommandOrder(UserState.DepartmentID, ProductId, newOrderNo);
                         orderNo.Visible = false;
                         btnSubmit.Visible = false;
                         eidt.Visible = true;
