@@ -181,6 +181,7 @@ namespace melvaTorManagementWeb
         {
             KeyID = 0;
             ProductID = Guid.Empty;
+            RlationShipType = 1;
             txtName.Text = "";
             txtKeywords.Text = "";
             txtName.Text = "";
