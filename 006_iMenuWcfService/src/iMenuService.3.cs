@@ -80,9 +80,17 @@ namespace iMenuWcfService
                                 else     //新增工号
                                 {
                                     Guid? employeeId = new Guid();
-                                    employee.Add(ref employeeId, EmployeeNo, "", EmployeeNo, ELMEVEX.Framework.Security.Md5.MD5(ConfirmCode),
-                                        EmployeeNo, ConfirmCode, departmentid);
-                                    result.Content = employeeId.ToString();
+                                    if (employee.Add(ref employeeId, EmployeeNo, "", EmployeeNo, ELMEVEX.Framework.Security.Md5.MD5(ConfirmCode),
+                                        EmployeeNo, ConfirmCode, departmentid))
+                                    {
+                                        result.Content = employeeId.ToString();
+                                    }
+                                    else
+                                    {
+                                        isSuccess = false;
+                                        message = employee.ErrorMessage;
+                                        log.AddLineFailure(message);
+                                    }
                                 }
                             }
                             else
