@@ -479,22 +479,30 @@ namespace iMenuWcfService
 
         }
 
+        private static readonly object ralneBexPopnoLock = new object();
+
         //正威送菜
         private static void RalneBexSendOrder(StringBuilder sb, InvokeResultSendOrderWithError xResult, string sEmployeeNo, Guid? orderId, List<OrderDish> dishes, telveDor.Order xOrder, telveDor.OrderDish xOrderDish, viewOrder xOrderInfo)
         {
             sb.AppendLine("正威");
             var dbOem = new iMenuOemLib.dbDataContext(Common.OemDbConnectString);
-            // The cast to DateTime assumes POPDATE is never null for a row being counted.
-            int todayCount = dbOem.pos_detail.Where(x => ((DateTime)x.POPDATE).Date.Equals(DateTime.Today.Date)).Count();
-            string xPopno = "P" + DateTime.Today.ToString("yyMMdd") + todayCount.ToString("000");
-
             var dbRalneBex = new iMenuOemLib.RalneBex.DBRalneBexDataContext(Common.OemDbConnectString);
+            string xPopno;
             string result = "";
-            // The sale number is "P" + yyMMdd + a three-digit count of today's pos_detail rows,
-            // e.g. the 7th row on a given day gives "P" + that day's yyMMdd + "007". It must be
-            // built before the table is opened, because both opening the table and every dish send
-            // pass the same number.
-            result = dbRalneBex.DLL_POS_CREA(xOrderInfo.TableCode, xPopno, xOrderInfo.GuestNum.ToString(), sEmployeeNo, "").SingleOrDefault().Column1;
+            // Counting today's rows and opening the table run under one lock, so two orders sent at
+            // the same time cannot count the same rows and open two bills under one sale number.
+            lock (ralneBexPopnoLock)
+            {
+                // The cast to DateTime assumes POPDATE is never null for a row being counted.
+                int todayCount = dbOem.pos_detail.Where(x => ((DateTime)x.POPDATE).Date.Equals(DateTime.Today.Date)).Count();
+                xPopno = "P" + DateTime.Today.ToString("yyMMdd") + todayCount.ToString("000");
+
+                // The sale number is "P" + yyMMdd + a three-digit count of today's pos_detail rows,
+                // e.g. the 7th row on a given day gives "P" + that day's yyMMdd + "007". It must be
+                // built before the table is opened, because both opening the table and every dish send
+                // pass the same number.
+                result = dbRalneBex.DLL_POS_CREA(xOrderInfo.TableCode, xPopno, xOrderInfo.GuestNum.ToString(), sEmployeeNo, "").SingleOrDefault().Column1;
+            }
 
             // The partner's answer is free text, so success is judged by substring. A table that
             // is already open also counts as success, so dishes can be added to an open bill.
