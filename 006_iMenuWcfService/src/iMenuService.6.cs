@@ -130,7 +130,7 @@ namespace iMenuWcfService {
                             {
                                 telveDor.Order order = new telveDor.Order(Common.DbConnectString);
                                    
-                                if (order.Create(ref orderId, new Guid(openTableEmployeeId), new Guid(tableId), (Int16)guestNum, openTabelDeviceId,"zh-cn", new Guid(menubookOrderMenuBookId)))
+                                if (order.Create(ref orderId, new Guid(openTableEmployeeId), new Guid(tableId), (Int16)guestNum, openTabelDeviceId,"zh-cn", menubookOrderMenuBookId == "" ? Guid.Empty : new Guid(menubookOrderMenuBookId)))
                                 {
                                     logger.AddLine("创建正式订单成功！" + orderId.ToString());
                                     // 开台
