@@ -86,7 +86,9 @@ namespace iMenuWcfService
                         // The dish list is replaced wholesale: every existing dish of the order is
                         // removed, then the submitted dishes are inserted. An empty PreOrderDishes
                         // therefore leaves the order with no dishes.
-                        if (xbizDish.Delete(new Guid(preOrder.PreOrderId)))
+                        bool xDishOk = xbizDish.Delete(new Guid(preOrder.PreOrderId));
+                        string xDishError = xDishOk ? null : xbizDish.ErrorMessage;
+                        if (xDishOk)
                         {
                             foreach (var dish in preOrder.PreOrderDishes)
                             {
@@ -95,13 +97,22 @@ namespace iMenuWcfService
                                 if (xbizDish.Add(ref xDishGuid, dish.Num, dish.Spec, dish.UnitPrice, dish.Price, dish.ProductCode, dish.ProductName, dish.Unit, new Guid(preOrder.PreOrderId), new Guid(dish.ProductId)))
                                     logger.AddLineSuccess();
                                 else
+                                {
+                                    xDishOk = false;
+                                    xDishError = xbizDish.ErrorMessage;
                                     logger.AddLineFailure(xbizDish.ErrorMessage);
+                                }
                             }
                         }
-                        // Result reflects only the header update. The outcome of the dish delete
-                        // and the dish inserts appears only in the log.
-                        invokeResult.Result = true;
-                        logger.AddLine("修改预点单成功,单号:" + preOrder.PreOrderId);
+                        // Result is false when the dish delete or any dish insert fails.
+                        invokeResult.Result = xDishOk;
+                        if (xDishOk)
+                            logger.AddLine("修改预点单成功,单号:" + preOrder.PreOrderId);
+                        else
+                        {
+                            invokeResult.Message = xDishError;
+                            logger.AddLineFailure("修改预点单失败,错误:" + xDishError);
+                        }
                     }
                     else
                     {
