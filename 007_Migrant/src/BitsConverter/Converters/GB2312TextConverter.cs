@@ -24,7 +24,7 @@ namespace Migrant.BitsConverter.Converters
 
         public static string From(int startIndex, int length, byte[] request)
         {
-            return Constants.DefaultEncoding.GetString(request, startIndex, length);
+            return Constants.DefaultEncoding.GetString(request, startIndex, length).TrimEnd('\0');
         }
 
         public static void To(string value, int startIndex, int length, byte[] request)
