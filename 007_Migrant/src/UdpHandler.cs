@@ -155,15 +155,25 @@ namespace Migrant
                     // _remoteEndPoint is overwritten with each datagram's sender.
                     var bytes = _client.EndReceive(ar, ref _remoteEndPoint);
                     Receive(bytes);
-                    // Re-arming comes after Receive, so an exception from Receive or EndReceive
-                    // skips it and listening stops for good; Close also ends up here via an
-                    // exception.
+                    // Re-arming comes after Receive; an exception from Receive or EndReceive is
+                    // re-armed in the catch below, while Close ends up there and stops listening.
                     _client.BeginReceive(_endReceive, _State);
                 }
                 catch (Exception exception)
                 {
                     _log.InfoFormat("Listen udp error : {0}", exception.Message);
                     // 具体异常处理 由外部或具体逻辑处理决定
+                    if (!(exception is ObjectDisposedException))
+                    {
+                        try
+                        {
+                            _client.BeginReceive(_endReceive, _State);
+                        }
+                        catch (Exception rearmException)
+                        {
+                            _log.InfoFormat("Listen udp error : {0}", rearmException.Message);
+                        }
+                    }
                 }
             }
         }
@@ -173,7 +183,14 @@ namespace Migrant
         /// <param name="result">状态信息</param>
         private void EndSend(IAsyncResult result)
         {
-            _client.EndSend(result);
+            try
+            {
+                _client.EndSend(result);
+            }
+            catch (Exception exception)
+            {
+                _log.InfoFormat("Send udp error : {0}", exception.Message);
+            }
         }
         #endregion
     }
