@@ -900,47 +900,53 @@ namespace VELTELIX
         /// </summary>
         void ProcessQueue()
         {
-            try
+            while (!_threadStop)
             {
-                using (var proxy = new IiMenuServiceClient())
+                try
                 {
-                    // Any exception from a send ends the loop and the thread. It is logged and not
-                    // retried.
-                    try
+                    using (var proxy = new IiMenuServiceClient())
                     {
-                        while (true)
+                        // Any exception from a send ends the inner loop. It is logged and the
+                        // loop starts again with a new client.
+                        try
                         {
-                            if (_threadStop)
+                            while (true)
                             {
-                                WriteLog("循环退出");
-                                break;
+                                if (_threadStop)
+                                {
+                                    WriteLog("循环退出");
+                                    break;
+                                }
+
+                                if (_autoSendMode)
+                                {
+
+                                    // isSimpleMode is copied when sending starts. Changing the radio
+                                    // button takes effect only on the next start.
+                                    if (!isSimpleMode)
+                                        ProcessSendOtherOperation(proxy);
+                                    else
+                                        ProcessSendOrder(proxy);
+
+                                }
+                                // The short sleep keeps the loop from spinning at full CPU while idle.
+                                Thread.Sleep(10);
+
                             }
-
-                            if (_autoSendMode)
-                            {
-
-                                // isSimpleMode is copied when sending starts. Changing the radio
-                                // button takes effect only on the next start.
-                                if (!isSimpleMode)
-                                    ProcessSendOtherOperation(proxy);
-                                else
-                                    ProcessSendOrder(proxy);
-
-                            }
-                            // The short sleep keeps the loop from spinning at full CPU while idle.
-                            Thread.Sleep(10);
-
+                        }
+                        catch (Exception ex)
+                        {
+                            WriteLog(ex.ToString());
                         }
                     }
-                    catch (Exception ex)
-                    {
-                        WriteLog(ex.ToString());
-                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                WriteLog("错误：" + ex);
+                catch (Exception ex)
+                {
+                    WriteLog("错误：" + ex);
+                }
+
+                if (!_threadStop)
+                    Thread.Sleep(iWait);
             }
         }
         #endregion
