@@ -1299,6 +1299,7 @@ namespace VELTELIX
                     if (result.Result)
                     {
                         lblFileName.Text = "添加菜本成功";
+                        ListMenubooks();
                     }
                     else
                         lblFileName.Text = "添加菜本失败";
@@ -1442,7 +1443,7 @@ namespace VELTELIX
                                             // the line.
                                             code = line.Substring(0, 2);
                                             name = line.Substring(2, 2);
-                                            codebig = line.Substring(4);
+                                            codebig = line.Substring(4).Trim();
                                         }
                                         // If the lookup reports the code exists, the row is
                                         // updated. The add is then attempted anyway. A false
@@ -1826,15 +1827,24 @@ namespace VELTELIX
         private void EvaluationAdd()
         {
             // Both paths must be filled, because the level file is read straight after the item
-            // file. The paths are not checked with File.Exists, so an error opening either file
-            // escapes this method.
+            // file. An error opening either file is logged, and nothing is cleared or imported.
             if (textBox1.Text != "" && textBox2.Text!="" )
             {
 
                 using (IiMenuServiceClient client = new IiMenuServiceClient())
                 {
-                    // Clears all rating data before any line is read. If the item file then fails
-                    // to open, the old data is already gone.
+                    // Clears all rating data before any line is read, once both files have been
+                    // opened successfully.
+                    try
+                    {
+                        using (File.OpenRead(textBox1.Text)) { }
+                        using (File.OpenRead(textBox2.Text)) { }
+                    }
+                    catch (Exception e)
+                    {
+                        WriteLog("运行错误：" + e);
+                        return;
+                    }
                     client.WxEvaluationClear();
                     using (StreamReader sr = new StreamReader(textBox1.Text, System.Text.Encoding.Default))
                     {
