@@ -163,6 +163,7 @@ namespace melvaTorManagementWeb
         {
             KeyID = 0;
             ProductID = Guid.Empty;
+            RlationShipType = 1;
             txtName.Text = "";
             txtBrief.Text = "";
             txtCalorie.Text = "0";
@@ -415,6 +416,7 @@ namespace melvaTorManagementWeb
 
                     txtDepartmentPrice.Text = model.DepartmentPrice.ToString();
                     rbtSaleStatus.SelectedIndex = rbtSaleStatus.Items.IndexOf(rbtSaleStatus.Items.FindByValue(model.SaleStatus.ToString()));
+                    rblSaleStatus.SelectedIndex = rblSaleStatus.Items.IndexOf(rblSaleStatus.Items.FindByValue(model.SaleStatus.ToString()));
 
                     rbtDepartmentRecommend.SelectedIndex = rbtDepartmentRecommend.Items.IndexOf(rbtDepartmentRecommend.Items.FindByValue(model.DepartmentRecommend ? "1" : "0"));
 

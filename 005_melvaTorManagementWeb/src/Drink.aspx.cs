@@ -496,6 +496,7 @@ namespace melvaTorManagementWeb
                     txtDepartmentPrice.Text = vdp.DepartmentPrice.ToString();
                     txtDepartmentPrice1.Text = vdp.DepartmentPrice.ToString();
                     rbtSaleStatus.SelectedIndex = rbtSaleStatus.Items.IndexOf(rbtSaleStatus.Items.FindByValue(vdp.SaleStatus.ToString()));
+                    rblSaleStatus.SelectedIndex = rblSaleStatus.Items.IndexOf(rblSaleStatus.Items.FindByValue(vdp.SaleStatus.ToString()));
                     RlationShipType = vdp.RelationshipType;
 
                     txtSummary.Text = vdp.Summary;

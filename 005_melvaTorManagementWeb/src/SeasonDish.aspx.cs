@@ -496,6 +496,7 @@ namespace melvaTorManagementWeb
                     txtDepartmentPrice.Text = book.DepartmentPrice.ToString();
                     txtDepartmentPrice1.Text = book.DepartmentPrice.ToString();
                     rbtSaleStatus.SelectedIndex = rbtSaleStatus.Items.IndexOf(rbtSaleStatus.Items.FindByValue(book.SaleStatus.ToString()));
+                    rblSaleStatus.SelectedIndex = rblSaleStatus.Items.IndexOf(rblSaleStatus.Items.FindByValue(book.SaleStatus.ToString()));
                     RlationShipType = book.RelationshipType;
                     ddlOrderNo.Items.Clear();
                     ddlOrderNos.Items.Clear();
