@@ -402,7 +402,13 @@ namespace melvaTorManagementWeb
             bool _isRecommend = (this.rbtDepartmentRecommend.SelectedValue == "1" ? true : false);
             if (this.ProductID != Guid.Empty)
             {
-                if (hb.Update(UserState.DepartmentID, this.ProductID, byte.Parse(rbtSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()),_isRecommend, int.Parse(this.ddlOrderNo.SelectedValue)))//更新回原表
+                decimal departmentPrice;
+                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                {
+                    Alert("请输入正确的价格！");
+                    return;
+                }
+                if (hb.Update(UserState.DepartmentID, this.ProductID, byte.Parse(rbtSaleStatus.SelectedValue), departmentPrice,_isRecommend, int.Parse(this.ddlOrderNo.SelectedValue)))//更新回原表
                 {
                     ControlUI(EnumPageMode.List);
                 }

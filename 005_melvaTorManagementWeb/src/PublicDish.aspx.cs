@@ -744,13 +744,19 @@ namespace melvaTorManagementWeb
             // does nothing.
             if (ProductID == Guid.Empty)
                 return;
-            // byte.Parse and decimal.Parse throw on blank or non-numeric input; there is no catch
-            // here, so the exception reaches the page.
+            // A blank or non-numeric price is refused with a message; byte.Parse still throws
+            // on a missing sale status, and there is no catch here.
+            decimal departmentPrice;
+            if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+            {
+                Alert("请输入正确的价格！");
+                return;
+            }
             if (departmentProductDB.Update(
                 UserState.DepartmentID,
                 ProductID,
                 byte.Parse(rbtSaleStatus.SelectedValue),
-                decimal.Parse(txtDepartmentPrice.Text.ToString()),
+                departmentPrice,
                 departmentRecommend,
                 int.Parse(ddlOrderNo.SelectedValue)))
             {

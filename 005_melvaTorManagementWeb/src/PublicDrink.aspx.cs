@@ -445,9 +445,15 @@ namespace melvaTorManagementWeb
             // Guid.Empty, so saving from Add mode does nothing.
             if (ProductID != Guid.Empty)
             {
-                // The parse calls throw on a non-numeric price or an empty sale-status selection.
-                // Nothing here catches that.
-                if (obj.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()), DepartmentRecommend, int.Parse(ddlOrderNo.SelectedValue)))
+                // A non-numeric price is refused with a message; byte.Parse still throws on an
+                // empty sale-status selection, and nothing here catches that.
+                decimal departmentPrice;
+                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                {
+                    Alert("请输入正确的价格！");
+                    return;
+                }
+                if (obj.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue), departmentPrice, DepartmentRecommend, int.Parse(ddlOrderNo.SelectedValue)))
                 {
                     this.ControlUI(EnumPageMode.List);
                 }

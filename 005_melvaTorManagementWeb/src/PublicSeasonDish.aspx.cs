@@ -455,11 +455,16 @@ namespace melvaTorManagementWeb
             }
 
             #region 保存
-            // These parses throw on an empty or malformed price, and nothing here catches the
-            // exception.
+            // An empty or malformed price is refused with a message.
+            decimal departmentPrice;
+            if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+            {
+                Alert("请输入正确的价格！");
+                return;
+            }
             if (
                                           u.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue),
-                                               decimal.Parse(txtDepartmentPrice.Text.ToString()),
+                                               departmentPrice,
                                                 departmentRecommend,int.Parse(ddlOrderNo.SelectedValue))
                                           
                 )
