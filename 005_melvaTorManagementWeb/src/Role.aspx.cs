@@ -434,6 +434,7 @@ namespace melvaTorManagementWeb
                 case "del":
                     GKeyID = new Guid(e.CommandArgument.ToString());
                     Delete(GKeyID.ToString());
+                    GKeyID = Guid.Empty;
                     FormVisableControl("list");
                     break;
             }
