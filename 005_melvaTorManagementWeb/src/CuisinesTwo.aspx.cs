@@ -959,9 +959,9 @@ namespace melvaTorManagementWeb
                 this.Type = bll.RelationshipType.ToString();
             }
             LoadCookStyleDown(MenuBookId);
-            this.CookStyleId = new Guid(drCookStyle.SelectedValue);
+            this.CookStyleId = string.IsNullOrEmpty(drCookStyle.SelectedValue) ? Guid.Empty : new Guid(drCookStyle.SelectedValue);
             LoadCuisines();
-            this.CuisinesID = new Guid(drCuisines.SelectedValue);
+            this.CuisinesID = string.IsNullOrEmpty(drCuisines.SelectedValue) ? Guid.Empty : new Guid(drCuisines.SelectedValue);
             ControlUI(EnumPageMode.List);
         }
 
