@@ -275,6 +275,8 @@ namespace telveDor
                 using (dbDataContext context = new dbDataContext(ConnectString))
                 {
                     var cookStyle = context.viewCookStyle.Where(x => ((x.MenuBookId == menuBookID) || (menuBookID == null)) && ((x.LanguageId == languageID) || (languageID == "")) && x.Status > 0);
+                    if (!string.IsNullOrEmpty(keywords))
+                        cookStyle = cookStyle.Where(x => x.Name.Contains(keywords));
 
                     if (cookStyle.Count() != 0)
                     {

@@ -11,7 +11,7 @@ namespace telveDor
         /// Returns one page of a department's dishes in one language and sale status, and writes
         /// the total match count to count. Returns null when nothing matches or when an error
         /// occurs, and in both cases count is left unchanged, so callers should reset it before the
-        /// call. The keywords argument is not used by the query.
+        /// call. A non-empty keywords argument keeps only dishes whose name contains it.
         /// </summary>
         public List<ViewDepartmentDish> QueryByDepartment(string languageID, string keywords, 
             string sortExpression, string sortDirection, int pageSize, int pageIndex, ref int? count, Guid department,byte saleStatus)
@@ -25,6 +25,8 @@ namespace telveDor
                                                             && x.Status > 0
                                                             && x.DepartmentID == department && x.SaleStatus == saleStatus
                                                             select x;
+                    if (!string.IsNullOrEmpty(keywords))
+                        result = result.Where(x => x.Name.Contains(keywords));
                     // This default ordering is replaced by every sort below, because a later
                     // OrderBy or OrderByDescending starts a fresh ordering instead of adding a
                     // tie-breaker. It only affects the query text sent to the database.
