@@ -24,6 +24,8 @@ namespace BackEnd.Tests.DataLayer
             int? count = 0;
             var lists = modes.Query("L", "", "", 10, 1, ref count);
             Assert.Equal(2, lists.Count);
+            var loaded = new ModeList(conn);
+            Assert.True(loaded.Load(lists[0].ModeListId), Why.Error(loaded));
 
             var food = new FoodMode(conn);
             Guid? portion = null;

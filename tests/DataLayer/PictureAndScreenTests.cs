@@ -47,6 +47,9 @@ namespace BackEnd.Tests.DataLayer
             Assert.True(pictures.CheckExsit(product, small));
             Assert.Equal("upload/s.png", pictures.Load(product, 1, 0).PhotoUrl);
             Assert.Equal(p2, pictures.Load(product, 2, 2).ProductPictureId);
+            var one = new ProductPicture(conn);
+            Assert.True(one.Load(p1), Why.Error(one));
+            Assert.Equal("s.png", one.FileName);
 
             Assert.True(pictures.DeleteBatch(p1 + "," + p2 + "," + p3), Why.Error(pictures));
             Assert.Null(pictures.List(product));

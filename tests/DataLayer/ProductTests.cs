@@ -100,8 +100,10 @@ namespace BackEnd.Tests.DataLayer
             var english = new viewCigarette();
             Assert.True(cig.Load(yuxi, "en-us", ref english));
             Assert.Equal("Yuxi", english.Name);
+            Assert.Equal("13mg", english.CO);
             Assert.True(cig.Load(yuxi, "zh-cn"));
             Assert.Equal("玉溪", cig.Name);
+            Assert.Equal("13mg", cig.CO);
             Assert.True(cig.CheckDelete(root, yuxi));
         }
 

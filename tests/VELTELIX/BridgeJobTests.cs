@@ -179,7 +179,7 @@ namespace BackEnd.Tests.VELTELIX
         {
             var m = PosImport.Run(_service, "w1");
             var styles = Export("大类.TXT", "W8 凉菜");
-            var cuisines = Export("小类.TXT", "C8 W8 冷盘");
+            var cuisines = Export("小类.TXT", "C8 W8 冷盘", "C9W8凉拌");
             var dishes = Export("菜品.TXT", Col("W8001", 5) + "C8" + Col("拍黄瓜", 20) + Col("12.5", 9) + Col("份", 4) + Col("", 4) + "0" + Col("", 45));
             var prices = Export("价格.TXT", "W8001" + "02" + Col("例", 4) + Col("18", 9));
             Export("包房名称表.TXT", "W8T1" + "八号桌");
@@ -207,6 +207,8 @@ namespace BackEnd.Tests.VELTELIX
             var cuisineList = _service.ListCuisinesByCookStyle(style.CookStyleId, "zh-cn");
             Assert.True(cuisineList != null, "cuisines " + history);
             var cuisine = cuisineList.Single(c => c.Name == "冷盘");
+            // A fixed-form line: its name ends before the line's end.
+            Assert.Contains(cuisineList, c => c.Name == "凉拌");
             var dishList = _service.ListDishesByCuisines(cuisine.CuisinesId, "zh-cn", m.Udid);
             Assert.True(dishList != null, "dishes " + history);
             var dish = dishList.Single(d => d.DishNo == "W8001");
@@ -222,6 +224,14 @@ namespace BackEnd.Tests.VELTELIX
             var evaluation = _service.ListEvaluation().Evaluations.Single(e => e.Code.Trim() == "W8P");
             Assert.Equal("菜品口味", evaluation.Name.Trim());
             Assert.Contains(evaluation.Levels, l => l.LevelCode.Trim() == "W8L1" && l.Name.Trim() == "很满意");
+
+            // A ratings file that cannot be opened leaves the ratings as they were.
+            Wizard(m.MenuBookId, control =>
+            {
+                ((TextBox)control("textBox1")).Text = evaluations;
+                ((TextBox)control("textBox2")).Text = levels + ".missing";
+            });
+            Assert.Contains(_service.ListEvaluation().Evaluations, e => e.Code.Trim() == "W8P");
         }
 
         [Fact]

@@ -76,6 +76,8 @@ namespace BackEnd.Tests.WcfService
 
                 var unknown = service.PodTask(Guid.NewGuid().ToString(), "3", new OrderTask { Content = open.Replace(m.Table1Id, "not a table") });
                 Assert.False(unknown.Result);
+                var noBook = service.PodTask(Guid.NewGuid().ToString(), "3", new OrderTask { Content = open.Replace(m.Table1Id, m.Table2Id).Replace(",\"MenuBookId\":\"" + m.MenuBookId + "\"", "") });
+                Assert.True(noBook.Result, noBook.Message);
             });
         }
 

@@ -117,6 +117,10 @@ namespace BackEnd.Tests.Web
             Assert.Equal(2, images.Count);
             foreach (Match image in images)
                 Assert.Equal(200, browser.Get(image.Groups[1].Value).Status);
+            // Saved again without a new upload, the drink keeps both pictures.
+            seeded.Click("lbtnSave");
+            seeded = browser.Get(ProductPages.RowMatch(browser.Get("Drink.aspx"), "赤霞珠干红", "href=\"(Drink_Picture\\.aspx[^\"]+)\""));
+            Assert.Equal(2, Regex.Matches(seeded.Html, "imageurl=\"\\./[^\"]+\\.png\"").Count);
 
             ProductPages.EnsureProductType(browser, "葡萄酒");
             page = browser.Get("Drink.aspx").Click("ibtnAdd").Set("txtName", "长城干红").Set("txtSalePrice", "99").Set("txtDepartmentPrice1", "90")
@@ -155,6 +159,9 @@ namespace BackEnd.Tests.Web
             var images = Regex.Matches(page.Html, "imageurl=\"\\./([^\"]+\\.png)\"");
             Assert.Equal(2, images.Count);
             Assert.Equal(200, browser.Get(images[1].Groups[1].Value).Status);
+            page.Click("lbtnSave");
+            page = browser.Get(ProductPages.RowMatch(browser.Get("SeasonDish.aspx"), "白灼基围虾", "href=\"(CurrentPriceDishPicture\\.aspx[^\"]+)\""));
+            Assert.Equal(2, Regex.Matches(page.Html, "imageurl=\"\\./[^\"]+\\.png\"").Count);
 
             page = browser.Get("SeasonDish.aspx");
             page = page.Click(page.InRow("椒盐皮皮虾", "lbtnDelete"));

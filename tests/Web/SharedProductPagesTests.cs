@@ -81,6 +81,16 @@ namespace BackEnd.Tests.Web
                 Assert.Equal("已添加", State(page, shared.Item2));
             }
 
+            // The branch's sale status of a shared set meal fills its form, and a set meal added
+            // after saving that form is the branch's own.
+            ProductPages.EnsureProductType(branch, "套餐类");
+            page = branch.Get("ProductSetPage.aspx");
+            page = page.Click(page.InRow("总店套餐甲", "lbtnEdit")).Set("rblSaleStatus", "0").Click("Button1");
+            page = page.Click("ibtnAdd").Set("txtName", "分店套餐乙").Set("txtSalePrice", "80").Set("txtDepartmentPrice1", "80").Click("lbtnSave");
+            Assert.Contains("分店套餐乙", page.Text);
+            page = branch.Get("ProductSetPage.aspx");
+            Assert.Equal("0", page.Click(page.InRow("总店套餐甲", "lbtnEdit")).Value("rblSaleStatus"));
+
             page = branch.Get("MenuBook_Children.aspx");
             Assert.Equal("未添加", State(page, "总店菜谱"));
             page = page.Click(page.InRow("总店菜谱", "lbtnCopy"));
