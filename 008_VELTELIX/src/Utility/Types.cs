@@ -104,7 +104,7 @@ namespace VELTELIX
 namespace VELTELIX.Business
 {
     /// <summary>
-    /// Params under the name that FrmMain3.2.cs aliases.
+    /// Params under the name that FrmMain3.RepliesAndAutoSend.cs aliases.
     /// </summary>
     public class Params : VELTELIX.Params
     {
