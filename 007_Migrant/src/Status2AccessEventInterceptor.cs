@@ -84,9 +84,9 @@ namespace Migrant
 
         private void on(string commandName, ReturnInfomation result)
         {
-            var isOk = result.HasError ? "HasError" : String.Empty;
+            var hasError = result.HasError ? "HasError" : String.Empty;
             var address = result.Address == null ? "<Null>" : result.Address.ToString();
-            var message = String.Format("{0}/{1} - <{2}> {3} Address:{4} Hint:{5}", _com, _portName, commandName, isOk, address, result.Message);
+            var message = String.Format("{0}/{1} - <{2}> {3} Address:{4} Hint:{5}", _com, _portName, commandName, hasError, address, result.Message);
             _actionShowStatus(message);
         }
 

@@ -234,10 +234,10 @@ namespace VELTELIX
                     DateTime xStart = DateTime.Now;
                     _autoPdaProcessFlag = EnumRunStatus.Wait;
                     _autoPdaProcessReply = "";
-                    // DoIt sends the command. The loop below then polls _autoPdaProcessFlag, which
+                    // SendCommand sends the command. The loop below then polls _autoPdaProcessFlag, which
                     // the reply handling must change from Wait. After 60 s with no change, it
                     // throws, and the task is reported as "系统异常".
-                    DoIt(xsb.ToString());
+                    SendCommand(xsb.ToString());
 
                     while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                     {
@@ -524,7 +524,7 @@ namespace VELTELIX
                 DateTime xStart = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(xsb.ToString());
+                SendCommand(xsb.ToString());
 
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -645,7 +645,7 @@ namespace VELTELIX
                 DateTime xStart = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(xsb.ToString());
+                SendCommand(xsb.ToString());
 
                 Log.AppendLine(string.Format("向接口发送命令 [{0}]", DateTime.Now.ToShortTimeString()));
 
@@ -917,7 +917,7 @@ namespace VELTELIX
                   fixString(txtPassword.Text, 8)
                   ));
 
-            DoIt(xb.ToString());
+            SendCommand(xb.ToString());
         }
 
         /// <summary>
@@ -933,7 +933,7 @@ namespace VELTELIX
                   fixString(txtUserNo.Text, 5)
                   ));
 
-            DoIt(xb.ToString());
+            SendCommand(xb.ToString());
         }
 
 

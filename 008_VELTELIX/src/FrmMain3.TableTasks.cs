@@ -81,14 +81,14 @@ namespace VELTELIX
                 realSb.AppendLine(sbCommand.ToString());
 
                 DateTime dtmFirst = DateTime.Now;
-                // Both the flag and the reply must be reset before DoIt is called. If they were
+                // Both the flag and the reply must be reset before SendCommand is called. If they were
                 // reset afterwards, a reply that arrives quickly could be overwritten and the loop
                 // would wait the full 60 seconds.
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
 
-                // The wait relies on DoIt's reply handling moving _autoPdaProcessFlag out of Wait.
+                // The wait relies on SendCommand's reply handling moving _autoPdaProcessFlag out of Wait.
                 // Polling every 100 ms, the loop gives up after 60 seconds, and the timeout is
                 // reported through the catch block as status "3".
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
@@ -184,7 +184,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
  
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -282,7 +282,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
 
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -367,7 +367,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
 
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -490,7 +490,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
                 realSb.AppendLine("发送命令给接口 " + DateTime.Now.ToLongTimeString());
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -598,7 +598,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
 
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {
@@ -682,7 +682,7 @@ namespace VELTELIX
                 DateTime dtmFirst = DateTime.Now;
                 _autoPdaProcessFlag = EnumRunStatus.Wait;
                 _autoPdaProcessReply = "";
-                DoIt(sbCommand.ToString());
+                SendCommand(sbCommand.ToString());
 
                 while (_autoPdaProcessFlag == EnumRunStatus.Wait)
                 {

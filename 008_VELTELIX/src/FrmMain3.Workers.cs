@@ -175,7 +175,7 @@ namespace VELTELIX
             DateTime xStart = DateTime.Now;
             _autoPdaProcessFlag = EnumRunStatus.Wait;
             _autoPdaProcessReply = "";
-            DoIt(command);
+            SendCommand(command);
 
             while (_autoPdaProcessFlag == EnumRunStatus.Wait)
             {

@@ -386,10 +386,10 @@ namespace VELTELIX
             sb.AppendLine("101     3003  1     热一点          1 10615001");
             sb.AppendLine("101     3002  12.5  001002          0 10615001");
 
-            DoIt(sb.ToString());
+            SendCommand(sb.ToString());
         }
 
-        private void DoIt(string s)
+        private void SendCommand(string s)
         {
             try
             {

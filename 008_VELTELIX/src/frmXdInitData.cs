@@ -884,7 +884,7 @@ namespace VELTELIX
 
         private void btnPreview_Click(object sender, EventArgs e)
         {
-            WizardPreview();
+            WizardPrevious();
         }
 
         private void btnExit_Click(object sender, EventArgs e)
@@ -1140,7 +1140,7 @@ namespace VELTELIX
         /// checked. On the first panel, this method does nothing. The back button is hidden there
         /// in any case.
         /// </summary>
-        private void WizardPreview()
+        private void WizardPrevious()
         {
             if (currentPanel == panelCookStyle)
             {
@@ -1925,7 +1925,7 @@ namespace VELTELIX
         /// recommended dishes. Each block has its own service client and error handling, so a
         /// failure in one block does not stop the later ones.
         /// </summary>
-        private void CCCCAll()
+        private void OtherItemsAdd()
         {
             StringBuilder sb = new StringBuilder();
             if (cbGuestRequest.Checked)
@@ -2186,7 +2186,7 @@ namespace VELTELIX
                 }
                 if (cbATable.Checked || cbCancelReason.Checked || cbGuestRequest.Checked || cbRecommand.Checked)
                 {
-                    CCCCAll();
+                    OtherItemsAdd();
                 }
                 if (textBox1.Text != null && textBox2.Text != null)
                 {
@@ -2209,7 +2209,7 @@ namespace VELTELIX
                 }
                 if (cbATable.Checked || cbCancelReason.Checked || cbGuestRequest.Checked || cbRecommand.Checked)
                 {
-                    CCCCAll();
+                    OtherItemsAdd();
                 }
                 // This branch tests for empty text, while the branch above tests for null.
                 // EvaluationAdd repeats the empty test itself, so both branches end up with the
