@@ -682,10 +682,10 @@ namespace telveDor
                 using (dbDataContext adc = new dbDataContext(this.ConnectString))
                 {
                     // A null or empty keywords disables the name filter. Only an empty languageId
-                    // matches every language. relationshipType 99 matches every relationship type;
-                    // any other value must match exactly.
+                    // matches every language. relationshipType MenuBookStatus.ALL (99) matches every
+                    // relationship type; any other value must match exactly.
                     var _viewdepartmentmenubook = adc.ViewDepartmentMenuBook.Where(x => (x.Name.Contains(keywords) || string.IsNullOrEmpty(keywords)) 
-                        && x.Status > 0 && x.DepartmentID == departmentID && (x.LanguageId == languageId || languageId == "") && ( x.RelationshipType == relationshipType||relationshipType==99));
+                        && x.Status > 0 && x.DepartmentID == departmentID && (x.LanguageId == languageId || languageId == "") && ( x.RelationshipType == relationshipType||relationshipType==MenuBookStatus.ALL));
                     if (_viewdepartmentmenubook.Count() > 0)
                     {
                         // count is set only when at least one row matches. On no match it keeps

@@ -297,14 +297,13 @@ namespace melvaTorManagementWeb
             {
                 for (int i = 0; i < cblLanguage.Items.Count; i++)
                 {
-                    string filename = imgUrl;
                     ListItem li = cblLanguage.Items[i];
                     string path = System.IO.Path.Combine(DishUploadFilePath, SiteConfig.LanguageFlag2Language(Convert.ToInt32(li.Value)));
-                    string filepath = System.IO.Path.Combine(path, filename);
+                    string filepath = System.IO.Path.Combine(path, imgUrl);
                     if (File.Exists(Server.MapPath(filepath)))
                     {
                         string parentfolder = System.IO.Path.Combine(DishUploadFilePath, AdID.ToString());
-                        string desfilepath = System.IO.Path.Combine(parentfolder, filename);
+                        string desfilepath = System.IO.Path.Combine(parentfolder, imgUrl);
                         E0571.Framework.IO.Directory.CreateDirectory(Server.MapPath(parentfolder), false);
                         File.Copy(Server.MapPath(filepath), Server.MapPath(desfilepath), true);
                         this.ViewState["PicturePath"] = desfilepath;
@@ -317,11 +316,10 @@ namespace melvaTorManagementWeb
                 for (int i = 0; i < cblLanguage.Items.Count; i++)
                 {
                     ListItem li = cblLanguage.Items[i];
-                    string filename = imgUrl;
                     if (li.Selected)
                     {
                         string path = System.IO.Path.Combine(DishUploadFilePath, SiteConfig.LanguageFlag2Language(Convert.ToInt32(li.Value)));
-                        string filepath = System.IO.Path.Combine(path, filename);
+                        string filepath = System.IO.Path.Combine(path, imgUrl);
                         E0571.Framework.IO.Directory.CreateDirectory(Server.MapPath(path), false);
                         string copyfrom = this.ViewState["PicturePath"].ToString();
 
@@ -333,7 +331,7 @@ namespace melvaTorManagementWeb
                     else
                     {
                         string path = System.IO.Path.Combine(DishUploadFilePath, SiteConfig.LanguageFlag2Language(Convert.ToInt32(li.Value)));
-                        string filepath = System.IO.Path.Combine(path, filename);
+                        string filepath = System.IO.Path.Combine(path, imgUrl);
                         if (File.Exists(Server.MapPath(filepath)))
                         {
                             File.Delete(Server.MapPath(filepath));

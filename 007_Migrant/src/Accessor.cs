@@ -505,8 +505,8 @@ namespace Migrant
                     parser = _commands[commandCode];
                     _invoker.Header.点菜机机号 = address;
                     _invoker.Header.类型码 = parser.TextCode;
-                    // Argument bytes are the package minus 10 framing bytes.
-                    var arguments = parser.GetArguments(address, packageLength - 10, buffer);
+                    // Argument bytes are the package minus the FrameLength (10) framing bytes.
+                    var arguments = parser.GetArguments(address, packageLength - FormatAccessor.FrameLength, buffer);
                     result.Parameters = arguments;
                     result.Result = parser.Invoke(_invoker, arguments);
                     converter = parser.ReturnValueConverter;

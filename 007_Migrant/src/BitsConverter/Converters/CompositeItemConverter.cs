@@ -357,12 +357,12 @@ namespace Migrant.BitsConverter.Converters
 
         public override MnemonicCode Bits2Object(int index, byte[] data)
         {
-            return (MnemonicCode)GB2312Converter.From(index, Length, data);
+            return GB2312Converter.From(index, Length, data);
         }
 
         public override void Object2Bits(MnemonicCode value, int index, byte[] data)
         {
-            GB2312Converter.To((string)(Text)value, index, Length, data);
+            GB2312Converter.To(value, index, Length, data);
         }
     }
 }
