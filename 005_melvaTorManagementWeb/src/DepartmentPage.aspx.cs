@@ -258,10 +258,10 @@ namespace melvaTorManagementWeb
             Department pDepartment;
             pDepartment = new Department();
             pDepartment.ConnectString = SiteConfig.ConnectString;
-            Guid? newance = new Guid?(Guid.Empty);
+            Guid? newDepartmentId = new Guid?(Guid.Empty);
             if (!string.IsNullOrEmpty(currentId))
             {
-                if (pDepartment.Add(ref newance, new Guid(currentId), txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
+                if (pDepartment.Add(ref newDepartmentId, new Guid(currentId), txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
                 {
                     rtvProductCatalog.Nodes.Clear();
                     LoadRootNodes(rtvProductCatalog, TreeNodeExpandMode.ClientSide);
@@ -275,7 +275,7 @@ namespace melvaTorManagementWeb
             }
             else
             {
-                if (pDepartment.Add(ref newance, Guid.Empty, txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
+                if (pDepartment.Add(ref newDepartmentId, Guid.Empty, txtSubName.Text, 0, rdbtSubOrder.SelectedIndex, "", txtSubTel.Text, txtSubCommont.Text, SiteConfig.DefaultLanguageID, txtCode.Text))
                 {
                     rtvProductCatalog.Nodes.Clear();
                     LoadRootNodes(rtvProductCatalog, TreeNodeExpandMode.ClientSide);
