@@ -578,7 +578,13 @@ namespace melvaTorManagementWeb
                 }
                 else//edit
                 {
-                    if (departmentProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()), isRecommend, int.Parse(this.ddlOrderNos.SelectedValue)))
+                    decimal departmentPrice;
+                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                    {
+                        Alert("请输入正确的价格！");
+                        return;
+                    }
+                    if (departmentProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, isRecommend, int.Parse(this.ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);
                     }

@@ -587,7 +587,13 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    if (bllDp.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()), departmentRecommend, int.Parse(ddlOrderNos.SelectedValue)))
+                    decimal departmentPrice;
+                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                    {
+                        Alert("请输入正确的价格！");
+                        return;
+                    }
+                    if (bllDp.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, departmentRecommend, int.Parse(ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);
                     }

@@ -617,7 +617,13 @@ namespace melvaTorManagementWeb
 
                 if (ProductID != Guid.Empty)
                 {
-                    if (dp1.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()), false, int.Parse(ddlOrderNos.SelectedValue)))
+                    decimal departmentPrice;
+                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                    {
+                        Alert("请输入正确的价格！");
+                        return;
+                    }
+                    if (dp1.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, false, int.Parse(ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);
                     }

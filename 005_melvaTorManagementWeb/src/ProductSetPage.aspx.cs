@@ -543,8 +543,14 @@ public class ProductSetPage : PageBase
             // is shown.
             if (ProductID != Guid.Empty)
             {
+                decimal departmentPrice;
+                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                {
+                    Alert("请输入正确的价格！");
+                    return;
+                }
                 if (DRM.Update(UserState.DepartmentID,ProductID,byte.Parse(rblSaleStatus.SelectedValue.ToString()),
-                       decimal.Parse(txtDepartmentPrice.Text.ToString()),
+                       departmentPrice,
                departmentrec, int.Parse(ddlOrderNos.SelectedValue))) 
                 {
                     ControlUI(EnumPageMode.List);

@@ -611,7 +611,13 @@ namespace melvaTorManagementWeb
                 }
                 else
                 {
-                    if (depProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), decimal.Parse(txtDepartmentPrice.Text.ToString()), false, int.Parse(ddlOrderNos.SelectedValue)))
+                    decimal departmentPrice;
+                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
+                    {
+                        Alert("请输入正确的价格！");
+                        return;
+                    }
+                    if (depProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, false, int.Parse(ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);
                     }
