@@ -579,11 +579,8 @@ namespace melvaTorManagementWeb
                 else//edit
                 {
                     decimal departmentPrice;
-                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                    {
-                        Alert("请输入正确的价格！");
+                    if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                         return;
-                    }
                     if (departmentProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, isRecommend, int.Parse(this.ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);

@@ -618,11 +618,8 @@ namespace melvaTorManagementWeb
                 if (ProductID != Guid.Empty)
                 {
                     decimal departmentPrice;
-                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                    {
-                        Alert("请输入正确的价格！");
+                    if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                         return;
-                    }
                     if (dp1.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, false, int.Parse(ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);

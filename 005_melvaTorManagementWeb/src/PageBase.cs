@@ -80,6 +80,15 @@ namespace melvaTorManagementWeb
             Alert(ex.Message);
         }
 
+        /// <summary>Reads a price the user typed; a blank or non-numeric one is refused with a message.</summary>
+        public bool TryParsePrice(string text, out decimal price)
+        {
+            if (decimal.TryParse(text, out price))
+                return true;
+            Alert("请输入正确的价格！");
+            return false;
+        }
+
         /// <summary>The form of a Guid in file names.</summary>
         public static string Guid2String(Guid id)
         {

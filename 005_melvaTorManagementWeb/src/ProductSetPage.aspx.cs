@@ -544,11 +544,8 @@ public class ProductSetPage : PageBase
             if (ProductID != Guid.Empty)
             {
                 decimal departmentPrice;
-                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                {
-                    Alert("请输入正确的价格！");
+                if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                     return;
-                }
                 if (DRM.Update(UserState.DepartmentID,ProductID,byte.Parse(rblSaleStatus.SelectedValue.ToString()),
                        departmentPrice,
                departmentrec, int.Parse(ddlOrderNos.SelectedValue))) 

@@ -403,11 +403,8 @@ namespace melvaTorManagementWeb
             if (this.ProductID != Guid.Empty)
             {
                 decimal departmentPrice;
-                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                {
-                    Alert("请输入正确的价格！");
+                if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                     return;
-                }
                 if (hb.Update(UserState.DepartmentID, this.ProductID, byte.Parse(rbtSaleStatus.SelectedValue), departmentPrice,_isRecommend, int.Parse(this.ddlOrderNo.SelectedValue)))//更新回原表
                 {
                     ControlUI(EnumPageMode.List);

@@ -747,11 +747,8 @@ namespace melvaTorManagementWeb
             // A blank or non-numeric price is refused with a message; byte.Parse still throws
             // on a missing sale status, and there is no catch here.
             decimal departmentPrice;
-            if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-            {
-                Alert("请输入正确的价格！");
+            if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                 return;
-            }
             if (departmentProductDB.Update(
                 UserState.DepartmentID,
                 ProductID,

@@ -448,11 +448,8 @@ namespace melvaTorManagementWeb
                 // A non-numeric price is refused with a message; byte.Parse still throws on an
                 // empty sale-status selection, and nothing here catches that.
                 decimal departmentPrice;
-                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                {
-                    Alert("请输入正确的价格！");
+                if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                     return;
-                }
                 if (obj.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue), departmentPrice, DepartmentRecommend, int.Parse(ddlOrderNo.SelectedValue)))
                 {
                     this.ControlUI(EnumPageMode.List);

@@ -438,11 +438,8 @@ namespace melvaTorManagementWeb
             if (ProductID != Guid.Empty)
             {
                 decimal departmentPrice;
-                if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                {
-                    Alert("请输入正确的价格！");
+                if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                     return;
-                }
                 if (depProductInfo.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue),
                     departmentPrice, recommend, int.Parse(ddlOrderNo.SelectedValue)))
                 {

@@ -457,11 +457,8 @@ namespace melvaTorManagementWeb
             #region 保存
             // An empty or malformed price is refused with a message.
             decimal departmentPrice;
-            if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-            {
-                Alert("请输入正确的价格！");
+            if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                 return;
-            }
             if (
                                           u.Update(UserState.DepartmentID, ProductID, byte.Parse(rbtSaleStatus.SelectedValue),
                                                departmentPrice,

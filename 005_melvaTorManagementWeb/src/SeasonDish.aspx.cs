@@ -612,11 +612,8 @@ namespace melvaTorManagementWeb
                 else
                 {
                     decimal departmentPrice;
-                    if (!decimal.TryParse(txtDepartmentPrice.Text, out departmentPrice))
-                    {
-                        Alert("请输入正确的价格！");
+                    if (!TryParsePrice(txtDepartmentPrice.Text, out departmentPrice))
                         return;
-                    }
                     if (depProduct.Update(UserState.DepartmentID, ProductID, byte.Parse(rblSaleStatus.SelectedValue), departmentPrice, false, int.Parse(ddlOrderNos.SelectedValue)))
                     {
                         ControlUI(EnumPageMode.List);
