@@ -36,7 +36,9 @@ namespace melvaTorManagementWeb
                 Employee _employee = new Employee();
                 _employee.ConnectString = SiteConfig.ConnectString;
                 string msg = "";
-                if (txtYz.Value == Cloud.GetCookieValue("checkCode"))
+                string checkCode = Session["CheckCode"] as string;
+                Session.Remove("CheckCode");
+                if (txtYz.Value == checkCode)
                 {
 
                     if (_employee.Login(txtName.Value, E0571.Framework.Security.Md5.MD5(txtPwd.Value)))

@@ -43,7 +43,8 @@ public class Admin_ValidateCode : System.Web.UI.Page
                 checkCode += code.ToString();
             }
         }
-        AddCookies("CheckCode", checkCode);
+        // The code stays on the server, for Cloud.aspx to compare once.
+        HttpContext.Current.Session["CheckCode"] = checkCode;
         return checkCode;
     }
 

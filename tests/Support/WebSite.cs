@@ -52,6 +52,8 @@ namespace BackEnd.Tests
             string config = File.ReadAllText(Path.Combine(source, "web.config"));
             config = Regex.Replace(config, "Data Source=127\\.0\\.0\\.1,\\d+", "Data Source=127.0.0.1," + Sql.Port);
             File.WriteAllText(Path.Combine(SiteFolder, "web.config"), config);
+            // The captcha's code stays in the session: this page of the tests' own copy shows it, as a person reads the image.
+            File.WriteAllText(Path.Combine(SiteFolder, "TestCheckCode.aspx"), "<%@ Page Language=\"C#\" %><%= Session[\"CheckCode\"] %>");
 
             int port = FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/";
@@ -91,7 +93,7 @@ namespace BackEnd.Tests
         /// <summary>A browser with no session yet.</summary>
         public WebBrowser NewBrowser() { return new WebBrowser(BaseUrl); }
 
-        /// <summary>A browser signed in on Cloud.aspx (captcha read from its cookie); fails if the sign-in does.</summary>
+        /// <summary>A browser signed in on Cloud.aspx (captcha read by TestCheckCode.aspx); fails if the sign-in does.</summary>
         public WebBrowser SignIn(string workNo = "admin", string password = "admin")
         {
             var browser = NewBrowser();
@@ -126,8 +128,7 @@ namespace BackEnd.Tests
     /// <summary>A browser session: keeps cookies, follows redirects.</summary>
     public sealed class WebBrowser
     {
-        // Mono's browser capabilities report cookie support for this agent, so the captcha
-        // travels in the cookie that ValidateCode.aspx writes.
+        // Mono's browser capabilities report cookie support for this agent.
         const string UserAgent = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1)";
         public CookieContainer Cookies { get; private set; }
         public string BaseUrl { get; private set; }
@@ -138,18 +139,12 @@ namespace BackEnd.Tests
             Cookies = new CookieContainer();
         }
 
-        public string Cookie(string name)
-        {
-            var cookie = Cookies.GetCookies(new Uri(BaseUrl))[name];
-            return cookie == null ? null : cookie.Value;
-        }
-
         /// <summary>Signs in on Cloud.aspx and returns the page reached (Default.aspx on success).</summary>
         public WebPage SignIn(string workNo, string password, string captcha = null)
         {
             var page = Get("Cloud.aspx");
             Get("ValidateCode.aspx");
-            return page.Set("txtName", workNo).Set("txtPwd", password).Set("txtYz", captcha ?? Cookie("CheckCode")).Click("imgBtnLogin");
+            return page.Set("txtName", workNo).Set("txtPwd", password).Set("txtYz", captcha ?? Get("TestCheckCode.aspx").Html.Trim()).Click("imgBtnLogin");
         }
 
         public WebPage Get(string url) { return Send(url, "GET", null, null); }

@@ -39,6 +39,12 @@ namespace BackEnd.Tests.Web
             Assert.EndsWith("/Cloud.aspx", page.Url);
             Assert.Single(page.Alerts);
             Assert.EndsWith("/Cloud.aspx", browser.Get("Default.aspx").Url);
+            // a shown code is good for one try, and it is the server's: an empty one or the client's own cookie does not pass
+            Assert.Contains("验证码输入错误", page.Set("txtPwd", "admin").Click("imgBtnLogin").Alerts);
+            var other = site.NewBrowser();
+            Assert.Contains("验证码输入错误", other.Get("Cloud.aspx").Set("txtName", "admin").Set("txtPwd", "admin").Set("txtYz", "").Click("imgBtnLogin").Alerts);
+            other.Cookies.Add(new System.Uri(site.BaseUrl), new System.Net.Cookie("CheckCode", "12345"));
+            Assert.Contains("验证码输入错误", other.Get("Cloud.aspx").Set("txtName", "admin").Set("txtPwd", "admin").Set("txtYz", "12345").Click("imgBtnLogin").Alerts);
         }
     }
 }
