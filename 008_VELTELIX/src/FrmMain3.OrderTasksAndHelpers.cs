@@ -384,9 +384,12 @@ namespace VELTELIX
                         }
                         else
                         {
-                            // If OrderNew2 fails, only the log records it. No task status is set
-                            // on this path.
                             Log.AppendLine("    [iMenu]创建订单失败：" + xrof.Message);
+                            xService.PdaTaskSetStatus(
+                                            xOperation.OperationId.ToString(),
+                                            "3",
+                                            "送单失败",
+                                            _autoPdaProcessReply);
                         }
                     }
                     else

@@ -70,6 +70,11 @@ namespace BackEnd.Tests.VELTELIX
             var stored = _service.GetTableLastOrder(m.Table1Id, m.Udid);
             Assert.True(stored.Result, stored.Message);
             Assert.Equal(orderId, stored.TheOrder.OrderId);
+
+            // The POS takes an order that the service cannot store (no table id): the tablet is told.
+            var unstored = OnTable(m, Guid.NewGuid().ToString(), ",\"Comment\":\"[]\",\"PeopleNum\":1,\"Dishes\":[" + Dish(m.Dish1, m.Dish1Id, "宫保鸡丁", 1, 28.5m, "0") + "]");
+            Assert.False(_pair.Task("8", unstored.Replace(m.Table1Id, "")).Result);
+            Assert.Equal("送单失败", _pair.Operation.ErrorMessage);
         }
 
         [Fact]
