@@ -138,6 +138,7 @@ namespace melvaTorManagementWeb
         #region 增删改查
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             Ad ad = new Ad();
             ad.ConnectString = SiteConfig.ConnectString;
             if (ad.Load(AdID))
@@ -165,6 +166,7 @@ namespace melvaTorManagementWeb
         }
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             Ad ad = new Ad();
             ad.ConnectString = SiteConfig.ConnectString;
             if (GetSelectIds() != "")

@@ -97,6 +97,7 @@ namespace melvaTorManagementWeb
 
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             telveDor.Area area = new telveDor.Area();
             area.ConnectString = SiteConfig.ConnectString;
             if (area.CheckDelete(this.AreaID))

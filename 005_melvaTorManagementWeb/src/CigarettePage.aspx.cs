@@ -248,6 +248,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void  DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 DepartmentProduct departmentProduct = new DepartmentProduct();
@@ -321,6 +322,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             DepartmentProduct departmentProduct = new DepartmentProduct();
             departmentProduct.ConnectString = SiteConfig.ConnectString;
             Cigarette cigarette = new Cigarette();

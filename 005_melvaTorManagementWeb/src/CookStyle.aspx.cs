@@ -240,6 +240,7 @@ namespace melvaTorManagementWeb
 
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
 
             CookStyle mCookStyle = new CookStyle();
             mCookStyle.ConnectString = SiteConfig.ConnectString;

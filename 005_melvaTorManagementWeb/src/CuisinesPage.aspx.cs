@@ -399,6 +399,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         protected void DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 telveDor.Cuisines objCuisines = new telveDor.Cuisines();

@@ -121,6 +121,7 @@ namespace melvaTorManagementWeb
         [WebMethod(EnableSession = true)]
         public static bool UpdateCuisinesProduct(bool selected, Guid cuisinesID, Guid departmentID, Guid productID)
         {
+            if (UserState.AdminID == Guid.Empty || departmentID != UserState.DepartmentID) return false;
             try
             {
                 CuisinesProduct cuisinesProduct = new CuisinesProduct();

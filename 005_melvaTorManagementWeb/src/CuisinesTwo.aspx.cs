@@ -359,7 +359,7 @@ namespace melvaTorManagementWeb
                 Cuisines cuis = new Cuisines();
                 cuis.ConnectString = SiteConfig.ConnectString;
                 int? recordCount = 0;
-                var coul = cuis.Query(cookstyle, null, LanguageID, "", "", "", 10, 1, ref recordCount);
+                var coul = cuis.Query(cookstyle, null, LanguageID, "", "", "", 1000, 1, ref recordCount);
                 if (coul != null)
                 {
                     ddlCuisines.Visible = true;
@@ -450,6 +450,7 @@ namespace melvaTorManagementWeb
 
         protected void DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 Cuisines bllProvince = new Cuisines();

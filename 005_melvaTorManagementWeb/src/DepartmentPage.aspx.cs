@@ -185,6 +185,7 @@ namespace melvaTorManagementWeb
 
         protected void btnDelete_Click(object sender, EventArgs e)
         {
+            if (!btnDelete.Enabled) return;
             if (currentId == "" || currentId == null)
             {
                 Alert("请选择要删除的内容"); return;

@@ -113,6 +113,8 @@ namespace melvaTorManagementWeb
             try
             {
                 DeviceWelcomePage DeviceWelcomePageDAL = new DeviceWelcomePage() { ConnectString = SiteConfig.ConnectString };
+                Device DeviceDAL = new Device() { ConnectString = SiteConfig.ConnectString };
+                if (UserState.AdminID == Guid.Empty || !DeviceDAL.Load(deviceId) || DeviceDAL.DepartmentID != UserState.DepartmentID) return false;
                 switch (selected)
                 {
                     //如果没有选中

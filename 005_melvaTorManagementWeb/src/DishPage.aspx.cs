@@ -252,6 +252,7 @@ namespace melvaTorManagementWeb
 
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 DepartmentProduct bllDp = new DepartmentProduct();
@@ -879,8 +880,9 @@ namespace melvaTorManagementWeb
                 SqlConnection sqlConnection1 = new SqlConnection(SiteConfig.ConnectString);
                 sqlConnection1.Open();
 
-                SqlDataAdapter myCommand = new SqlDataAdapter("SELECT DISTINCT dbo.viewProduct.ProductNo AS 编码, dbo.viewProduct.Name AS 名称, dbo.viewCuisines.Name AS 二级类别, dbo.viewCookStyle.Name AS 一级类别, dbo.ViewMenuBook.Name AS 菜本名称, dbo.viewProduct.Unit AS 单位, dbo.viewProduct.SalePrice AS 价格 FROM  dbo.viewCookStyle INNER JOIN dbo.viewCuisines ON dbo.viewCookStyle.Name = dbo.viewCuisines.CookStyleName INNER JOIN dbo.viewProductCuisines ON dbo.viewCuisines.CuisinesId = dbo.viewProductCuisines.CuisinesId INNER JOIN dbo.ViewMenuBook ON dbo.viewCookStyle.MenuBookId = dbo.ViewMenuBook.MenuBookId RIGHT OUTER JOIN dbo.viewProduct ON dbo.viewProductCuisines.ProductId = dbo.viewProduct.ProductId WHERE (dbo.viewProduct.LanguageId = @LanguageId) AND (dbo.viewCuisines.LanguageId = @LanguageId) AND (dbo.viewCookStyle.LanguageId = @LanguageId)  ORDER BY 菜本名称,二级类别", sqlConnection1);
+                SqlDataAdapter myCommand = new SqlDataAdapter("SELECT DISTINCT dbo.viewProduct.ProductNo AS 编码, dbo.viewProduct.Name AS 名称, dbo.viewCuisines.Name AS 二级类别, dbo.viewCookStyle.Name AS 一级类别, dbo.ViewMenuBook.Name AS 菜本名称, dbo.viewProduct.Unit AS 单位, dbo.viewProduct.SalePrice AS 价格 FROM  dbo.viewCookStyle INNER JOIN dbo.viewCuisines ON dbo.viewCookStyle.Name = dbo.viewCuisines.CookStyleName INNER JOIN dbo.viewProductCuisines ON dbo.viewCuisines.CuisinesId = dbo.viewProductCuisines.CuisinesId INNER JOIN dbo.ViewMenuBook ON dbo.viewCookStyle.MenuBookId = dbo.ViewMenuBook.MenuBookId RIGHT OUTER JOIN dbo.viewProduct ON dbo.viewProductCuisines.ProductId = dbo.viewProduct.ProductId WHERE (dbo.viewProduct.LanguageId = @LanguageId) AND (dbo.viewCuisines.LanguageId = @LanguageId) AND (dbo.viewCookStyle.LanguageId = @LanguageId) AND (dbo.viewProductCuisines.DepartmentID = @DepartmentID)  ORDER BY 菜本名称,二级类别", sqlConnection1);
                 myCommand.SelectCommand.Parameters.AddWithValue("@LanguageId", Convert.ToString(this.LanguageID));
+                myCommand.SelectCommand.Parameters.AddWithValue("@DepartmentID", UserState.DepartmentID);
 
                 DataSet myDataSet = new DataSet();
                 myCommand.Fill(myDataSet);

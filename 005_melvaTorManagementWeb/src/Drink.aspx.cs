@@ -343,6 +343,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 DepartmentProduct dish = new DepartmentProduct();

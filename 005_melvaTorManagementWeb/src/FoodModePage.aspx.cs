@@ -261,6 +261,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             GuestRequest guestRequestCtl = new GuestRequest();
             guestRequestCtl.ConnectString = SiteConfig.ConnectString;
 
@@ -279,6 +280,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             GuestRequest guestRequestCtl = new GuestRequest();
             guestRequestCtl.ConnectString = SiteConfig.ConnectString;
 

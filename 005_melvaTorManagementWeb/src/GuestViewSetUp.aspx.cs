@@ -34,6 +34,13 @@ namespace melvaTorManagementWeb
         static string url = "/App_Data/ViewSetUp.xml";
         static DataSet ds = new DataSet();
 
+        /// <summary>One request at a time uses the shared DataSet.</summary>
+        public override void ProcessRequest(System.Web.HttpContext context)
+        {
+            lock (ds)
+                base.ProcessRequest(context);
+        }
+
         #endregion
 
         #region 公共属性

@@ -126,6 +126,7 @@ namespace melvaTorManagementWeb
         }
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             telveDor.Language baseObj = new telveDor.Language();
             baseObj.ConnectString = SiteConfig.ConnectString;
             if (baseObj.Delete(KeyID))
@@ -139,6 +140,7 @@ namespace melvaTorManagementWeb
         }
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             telveDor.Language baseObj = new telveDor.Language();
             baseObj.ConnectString = SiteConfig.ConnectString;
             if (this.GetSelectIds() != "")

@@ -148,6 +148,7 @@ namespace melvaTorManagementWeb
         #region 遥控OPERATE
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             if (this.CheckDelete(MenuBookID))
             {
                 //不是创始人

@@ -146,6 +146,7 @@ namespace melvaTorManagementWeb
         #region 删除数据
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             GuestRequestCatalog guestRequestCatalog = new GuestRequestCatalog();
             guestRequestCatalog.ConnectString = SiteConfig.ConnectString;
             if (guestRequestCatalog.CheckCanDelete(this.GuestRequestCatalogID))

@@ -146,6 +146,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void Delete(string keyID)
         {
+            if (!IsCanDelete) return;
             try
             {
                 CmsManageFramework.ModuleItem dpo = new CmsManageFramework.ModuleItem();
@@ -310,6 +311,8 @@ namespace melvaTorManagementWeb
         {
             try
             {
+                CmsManageFramework.ModuleItem mipo = new CmsManageFramework.ModuleItem { ConnectString = SiteConfig.ConnectString };
+                if (!mipo.LoadByPageUrl("ModuleItemPage.aspx") || !mipo.LoadByAdminForEffactCode(UserState.AdminID, mipo.ModuleItemID) || (mipo.EffectiveCode & 8) != 8) return false;
                 ModuleItemPrivilege mrpo = new ModuleItemPrivilege();
                 mrpo.ConnectString = SiteConfig.ConnectString;
                 switch (selected)

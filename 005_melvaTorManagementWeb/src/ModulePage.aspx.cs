@@ -132,6 +132,7 @@ namespace melvaTorManagementWeb
         /// <param name="keyID">The module ID</param>
         private void Delete(string keyID)
         {
+            if (!IsCanDelete) return;
             try
             {
                 CmsManageFramework.Module pModule = new CmsManageFramework.Module();

@@ -92,6 +92,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             ProductType productType = new ProductType { ConnectString = SiteConfig.ConnectString };
             if (productType.Delete(this.ProductTypeID))
             {

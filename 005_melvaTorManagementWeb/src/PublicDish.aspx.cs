@@ -496,6 +496,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         public void CopeOrNotDeleteBatch()
         {
+            if (!IsCanDelete) return;
             try
             {
                 if (GetSelectIds() != "")

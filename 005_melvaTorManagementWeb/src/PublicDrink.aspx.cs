@@ -488,6 +488,7 @@ namespace melvaTorManagementWeb
 
         public void CopeOrNotDeleteBatch()
         {
+            if (!IsCanDelete) return;
             try
             {
                 if (GetSelectIds() != "")

@@ -382,6 +382,7 @@ namespace melvaTorManagementWeb
         [Ajax.AjaxMethod]
         public bool UpdateModuleRight(bool selected, string vModuleID, string vRoleID)
         {
+            if (UserState.AdminID == Guid.Empty) return false;
             try
             {
                 ModuleRolePermission mrp = new ModuleRolePermission();

@@ -87,6 +87,7 @@ namespace melvaTorManagementWeb
         [AjaxMethod]
         public bool UpdateModuleItemRight(bool selected, string vModuleItemID, string vRoleID)
         {
+            if (UserState.AdminID == Guid.Empty) return false;
             bool selectedChanged = true;
 
             try
@@ -120,6 +121,7 @@ namespace melvaTorManagementWeb
         [AjaxMethod]
         public bool UpdateUserRight(bool selected, int opValue, string vModuleItemID, string vRoleID)
         {
+            if (UserState.AdminID == Guid.Empty) return false;
             bool selectedChanged = true;//用于避免直接使用true,以后形成BUG
 
             try

@@ -326,6 +326,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             try
             {
                 DepartmentProduct department = new DepartmentProduct();
@@ -396,6 +397,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             DepartmentProduct department = new DepartmentProduct();
             department.ConnectString = SiteConfig.ConnectString;
             SeasonDish book = new SeasonDish();

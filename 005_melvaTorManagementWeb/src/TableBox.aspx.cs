@@ -198,6 +198,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             TableBox ObjTableBox = new TableBox();
 	        ObjTableBox.ConnectString = SiteConfig.ConnectString;
 
@@ -216,6 +217,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteDataBatch()
         {
+            if (!IsCanDelete) return;
             TableBox ObjTableBox = new TableBox();
             ObjTableBox.ConnectString = SiteConfig.ConnectString;
 

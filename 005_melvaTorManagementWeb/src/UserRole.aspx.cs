@@ -65,6 +65,7 @@ namespace melvaTorManagementWeb
         [Ajax.AjaxMethod]
         public bool UpdateModuleRight(bool selected, string vModuleID, string vRoleID)
         {
+            if (UserState.AdminID == Guid.Empty) return false;
             try
             {
                 ModuleRolePermission mrpo = new ModuleRolePermission();

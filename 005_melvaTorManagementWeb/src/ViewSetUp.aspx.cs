@@ -42,9 +42,15 @@ namespace melvaTorManagementWeb
         /// <summary>
         /// The DataSet is static, so every request and user shares one in-memory copy. ReadXmlInfo
         /// reloads it from the file, and the edit and save handlers use whatever it holds at that
-        /// moment.
+        /// moment. A request holds it for its whole run (ProcessRequest).
         /// </summary>
         private static DataSet ds = new DataSet();
+
+        public override void ProcessRequest(System.Web.HttpContext context)
+        {
+            lock (ds)
+                base.ProcessRequest(context);
+        }
         #region 属性
 
         /// <summary>

@@ -193,6 +193,7 @@ namespace melvaTorManagementWeb
         /// </summary>
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             //是否有欢迎页关联iPad
             telveDor.DeviceWelcomePage wpc = new DeviceWelcomePage();
             wpc.ConnectString = SiteConfig.ConnectString;

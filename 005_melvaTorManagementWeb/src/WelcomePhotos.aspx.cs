@@ -150,6 +150,7 @@ namespace melvaTorManagementWeb
 
         private void DeleteData()
         {
+            if (!IsCanDelete) return;
             if (CheckExsit())
             {
                 Alert("请先删除引用该图片的欢迎页！");

@@ -76,8 +76,14 @@ namespace BackEnd.Tests.Web
             Assert.Contains("烧腊", page.Text);
             Assert.Contains("点心", page.Text);
             Assert.Contains("时价菜", page.Text);
+            string subCuisines = ProductPages.RowMatch(page, "烧腊", "href=\"(CuisinesTwo\\.aspx[^\"]+)\"");
+            for (int i = 1; i <= 9; i++)
+                page = page.Click("ibtnAdd").Set("txtName", "菜类" + i).Set("txtCode", "C" + i).Click("lbtnSave");
 
-            page = browser.Get(ProductPages.RowMatch(page, "烧腊", "href=\"(CuisinesTwo\\.aspx[^\"]+)\""));
+            page = browser.Get(subCuisines);
+            // every cuisine of the cook style chosen in the form is offered as the parent, more than ten too
+            var parents = page.Click("ibtnAdd").Select("ddlCookStyleTwo", "湘菜").PostBack("ddlCookStyleTwo").Select("ddlCookStyleTwo", "粤菜").PostBack("ddlCookStyleTwo");
+            Assert.Equal(11, Regex.Matches(Regex.Match(parents.Html, "<select[^>]*\"ddlCuisines\".*?</select>", RegexOptions.Singleline).Value, "<option").Count);
             page = page.Click("ibtnAdd").Set("txtName", "叉烧").Attach("xUploader", "m.png", ProductPages.Png).Click("lbtnSave");
             page = page.Click("ibtnAdd").Set("txtName", "烧鹅").Click("lbtnSave");
             Assert.Contains("叉烧", page.Text);
@@ -114,16 +120,23 @@ namespace BackEnd.Tests.Web
                 ProductPages.AddDish(browser, name, "30", "28", true);
 
             page = browser.Get(products);
+            Assert.False(ProductPages.SetCuisineProduct(site.NewBrowser(), page, "推荐菜甲", true));
             foreach (var name in new[] { "推荐菜甲", "推荐菜乙", "推荐菜丙" })
                 Assert.True(ProductPages.SetCuisineProduct(browser, page, name, true));
             page = browser.Get(products);
             Assert.Contains("checked=\"checked\"", ProductPages.RowMatch(page, "推荐菜甲", "(<input[^>]*chkselect[^>]*>)"));
             Assert.True(ProductPages.SetCuisineProduct(browser, page, "推荐菜丙", false));
             Assert.DoesNotContain("checked=\"checked\"", ProductPages.RowMatch(browser.Get(products), "推荐菜丙", "(<input[^>]*chkselect[^>]*>)"));
-            // The dish export lists the dishes with their cuisine, cook style and menu book (tab-separated, GB2312).
+            // The dish export lists the dishes with their cuisine, cook style and menu book (tab-separated, GB2312),
+            // those of this restaurant's menu only.
+            ProductPages.AddDish(browser, "他店菜", "31", "31", false);
+            var link = Regex.Match(ProductPages.RowMatch(browser.Get(products), "他店菜", "UpdateCuisinesProduct\\(this\\.checked,([^)]*)\\)"), "'([^']+)','([^']+)','([^']+)'");
+            Assert.True(new telveDor.CuisinesProduct { ConnectString = site.Sql.ConnectionString("iMenuDeveloper") }
+                .Add(new System.Guid(link.Groups[1].Value), System.Guid.NewGuid(), new System.Guid(link.Groups[3].Value), 1, 1));
             var export = browser.Get("Dish.aspx").Click("btnExport");
             Assert.Empty(export.Alerts);
             Assert.Contains("\t30.00\n", export.Html);
+            Assert.DoesNotContain("\t31.00\n", export.Html);
 
             page = browser.Get("RecommendDishOrder.aspx?mid=" + menuBookId);
             Assert.Contains("推荐菜甲", page.Text);

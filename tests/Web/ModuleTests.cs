@@ -61,6 +61,7 @@ namespace BackEnd.Tests.Web
             page = browser.Get("ModuleItemPage.aspx").Set("txtKeywords", "测试页").Click("ibtnSearch");
             string args = PrivilegeCall(page, "测试页一", out isChecked);
             Assert.True(isChecked);
+            Assert.Contains("\"value\":false", site.NewBrowser().PostJson(page.AjaxUrl("ModuleItemPage", "UpdateModuleItemPrivilege"), args.Replace("[true,", "[false,")));
             string answer = browser.PostJson(page.AjaxUrl("ModuleItemPage", "UpdateModuleItemPrivilege"), args.Replace("[true,", "[false,"));
             Assert.Contains("\"value\":true", answer);
             page = browser.Get("ModuleItemPage.aspx").Set("txtKeywords", "测试页").Click("ibtnSearch");

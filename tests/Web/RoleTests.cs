@@ -58,6 +58,7 @@ namespace BackEnd.Tests.Web
             bool isChecked;
             var args = Box(page, "传菜员", "RolePage.UpdateModuleRight", out isChecked);
             Assert.False(isChecked);
+            Assert.Contains("\"value\":false", site.NewBrowser().PostJson(page.AjaxUrl("RolePage", "UpdateModuleRight"), Json(true, args)));
             Assert.Contains("\"value\":true", browser.PostJson(page.AjaxUrl("RolePage", "UpdateModuleRight"), Json(true, args)));
             Box(browser.Get("Role.aspx"), "传菜员", "RolePage.UpdateModuleRight", out isChecked);
             Assert.True(isChecked);
@@ -77,6 +78,10 @@ namespace BackEnd.Tests.Web
             bool isChecked;
             var item = Box(page, "区域管理", "RoleInfo.UpdateModuleItemRight", out isChecked);
             Assert.False(isChecked);
+            // the rights change only for a signed-in staff member
+            var stranger = site.NewBrowser();
+            Assert.Contains("\"value\":false", stranger.PostJson(page.AjaxUrl("RoleInfo", "UpdateModuleItemRight"), Json(true, item)));
+            Assert.Contains("\"value\":false", stranger.PostJson(page.AjaxUrl("RoleInfo", "UpdateUserRight"), Json(true, "4", item[0], item[1])));
             Assert.Contains("\"value\":true", browser.PostJson(page.AjaxUrl("RoleInfo", "UpdateModuleItemRight"), Json(true, item)));
             Assert.Contains("\"value\":true", browser.PostJson(page.AjaxUrl("RoleInfo", "UpdateUserRight"), Json(true, "4", item[0], item[1])));
             page = browser.Get("RoleInfo.aspx?id=" + roleId).Select("ddlPageSize", "100").PostBack("ddlPageSize");
@@ -85,6 +90,7 @@ namespace BackEnd.Tests.Web
 
             page = browser.Get("UserRole.aspx");
             var module = Box(page, "领位", "UserRole.UpdateModuleRight", out isChecked);
+            Assert.Contains("\"value\":false", stranger.PostJson(page.AjaxUrl("UserRole", "UpdateModuleRight"), Json(true, module)));
             Assert.Contains("\"value\":true", browser.PostJson(page.AjaxUrl("UserRole", "UpdateModuleRight"), Json(true, module)));
             Box(browser.Get("UserRole.aspx"), "领位", "UserRole.UpdateModuleRight", out isChecked);
             Assert.True(isChecked);
@@ -104,6 +110,18 @@ namespace BackEnd.Tests.Web
             Assert.Empty(page.Names("btnEdit"));
             Assert.Empty(page.Names("btnDel"));
             Assert.NotEmpty(browser.Get("Area.aspx").Names("btnEdit"));
+
+            // without the delete right, a posted delete command deletes nothing; without the edit
+            // right on ModuleItemPage.aspx, its privileges stay as they are
+            string del = browser.Get("Area.aspx").InRow("门厅", "btnDel");
+            host.Get("Area.aspx").Set(del, "删除").PostBack("");
+            Assert.Contains("门厅", browser.Get("Area.aspx").Text);
+            ProductPages.AddDish(browser, "白灼虾", "58", "58", false);
+            del = browser.Get("Dish.aspx").InRow("白灼虾", "lbtnDelete");
+            host.Get("Dish.aspx").Set(del, "删除").PostBack("");
+            Assert.Contains("白灼虾", browser.Get("Dish.aspx").Text);
+            Assert.Contains("\"value\":false", host.PostJson(browser.Get("ModuleItemPage.aspx").AjaxUrl("ModuleItemPage", "UpdateModuleItemPrivilege"),
+                Json(true, System.Guid.NewGuid().ToString(), System.Guid.NewGuid().ToString())));
         }
     }
 }

@@ -75,6 +75,11 @@ namespace BackEnd.Tests.Web
             Assert.Contains("前台iPad", list.Text);
             Assert.Contains("包厢iPad", list.Text);
             Assert.Null(list.Value(list.InRow("前台iPad", "0")));
+            // only a signed-in staff member, and only for a device of the restaurant
+            Assert.Equal("{\"d\":false}", UpdateDeviceWelcomePage(site.NewBrowser(), true, device, screen));
+            id = Guid.Empty;
+            Assert.True(devices.Add(ref id, "iPad", "D03", "SN03", "1.0", "UDID03", 1, "他店iPad", "", "127.0.0.1", Guid.NewGuid(), "P03", ""));
+            Assert.Equal("{\"d\":false}", UpdateDeviceWelcomePage(browser, true, id.Value, screen));
             Assert.Equal("{\"d\":true}", UpdateDeviceWelcomePage(browser, true, device, screen));
             list = browser.Get("DeviceWelcomePageInfo.aspx?id=" + screen);
             Assert.Equal(device.ToString(), list.Value(list.InRow("前台iPad", "0")));
